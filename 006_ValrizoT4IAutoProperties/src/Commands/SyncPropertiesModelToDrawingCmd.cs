@@ -1,0 +1,50 @@
+using Valrizo.EvneRa.InventorCommon.InventorUI;
+using Valrizo.T4I.AutoProperties.Configuration;
+using Valrizo.T4I.AutoProperties.Properties;
+using Valrizo.T4I.AutoProperties.Tools;
+using Valrizo.T4I.Types;
+using Valrizo.T4I.Types.Impl;
+using Valrizo.T4I.Types.Interfaces;
+using Inventor;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Valrizo.T4I.AutoProperties.Commands
+{
+	/// <summary>
+	/// Mirror of the drawing-to-model command: copies the chosen properties from the model into the
+	/// active drawing.
+	/// </summary>
+	internal class SyncPropertiesModelToDrawingCmd : T4ICommand
+    {
+        private readonly ISyncPropertiesConfig config;
+        private readonly ISyncPropertiesModelDrawing syncPropertiesModelDrawing;
+
+        public SyncPropertiesModelToDrawingCmd(
+            IModuleServer moduleServer, AutoPropertiesConfig config, ISyncPropertiesModelDrawing syncPropertiesModelDrawing)
+            : base(moduleServer, true)
+        {
+            this.config = config;
+            this.syncPropertiesModelDrawing = syncPropertiesModelDrawing;
+        }
+
+        protected override void ExecuteCommand(NameValueMap context)
+        {
+            // The "as" cast yields null for any document that is not a drawing, and also when no
+            // document is open.
+            var drawingDocument = ThisApplication.ActiveDocument as DrawingDocument;
+
+            if (drawingDocument == null)
+            {
+                // Warn and stop here, because the sync call needs a drawing to find its model.
+                PromptBox.Show(ThisApplication, Resources.Msg_Availabe_only_in_drawing);
+                return;
+            }
+            
+            //copy the properties from the model file to the drawing file
+            syncPropertiesModelDrawing.ModelToDrawing(drawingDocument);
+
+            ThisApplication.ShowBubbleTip(Resources.Msg_Done);
+        }
+    }
+}
