@@ -7,7 +7,7 @@ namespace Valrizo.EvneRa.MfgCommon.Configuration
     /// Editable grid over one configuration that can undo to the values it held when the grid was
     /// built.
     /// </summary>
-    class ConfigGrid : PropertyGrid, IConfigControl
+    public class ConfigGrid : PropertyGrid, IConfigControl
     {
         private readonly IConfiguration configuration;
         /// <summary>

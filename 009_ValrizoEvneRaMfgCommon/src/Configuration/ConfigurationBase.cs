@@ -108,7 +108,7 @@ public abstract class ConfigurationBase : IConfiguration
         return defaultValue;
     }
 
-    protected T GetSetting<T>(string settingName, T defaultValue) where T : Enum
+    protected T GetSetting<T>(string settingName, T defaultValue)
     {
         var val = GetSettingObject(settingName, defaultValue);
 
@@ -122,14 +122,14 @@ public abstract class ConfigurationBase : IConfiguration
                     result = (T)val;
                     break;
                 case int:
-                    result = (T)val;
+                    result = typeof(T).IsEnum ? (T)val : (T)Convert.ChangeType(val, typeof(T), CultureInfo.InvariantCulture);
                     break;
-                // Enum.Parse matches names case-sensitively and also accepts numeric text. Any
-                // parse failure yields the default.
+                // Enum.Parse matches names case-sensitively and also accepts numeric text; other
+                // types are converted from invariant text. Any parse failure yields the default.
                 case string convert:
                     try
                     {
-                        result = (T)Enum.Parse(typeof(T), convert);
+                        result = typeof(T).IsEnum ? (T)Enum.Parse(typeof(T), convert) : (T)Convert.ChangeType(convert, typeof(T), CultureInfo.InvariantCulture);
                     }
                     catch
                     {

@@ -1,7 +1,9 @@
+using Valrizo.EvneRa.InventorCommon.CommandBase;
 using Valrizo.EvneRa.InventorCommon.InventorUI;
 using Inventor;
 using stdole;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -42,8 +44,8 @@ namespace Valrizo.T4I.Types.Impl
         private readonly string extensionsPanelDisplayName;
         private readonly string extensionsTabDisplayName;
         /// <summary>
-        /// Nothing in this class adds to this list, so the enable and icon loops act only on
-        /// commands added elsewhere.
+        /// The T4I commands whose buttons were made with their light and dark icons; the enable
+        /// and icon loops act on them.
         /// </summary>
         private readonly List<T4ICommand> t4iCommands = new List<T4ICommand>();
 
@@ -94,6 +96,26 @@ namespace Valrizo.T4I.Types.Impl
         public RibbonPanel ExtensionsPrtRibbonPanel => ExtensionsRibbonPanel(ExtensionsPrtRibbonTab, ExtensionsPrtRibbonPanelIntName);
 
         public RibbonTab ExtensionsPrtRibbonTab => ExtensionsRibbonTab(Ribbons.PartRibbon, ExtensionsPrtRibbonTabIntName);
+
+        /// <summary>
+        /// Creates the command's button with the icon of the active theme. A T4I command keeps
+        /// both icons, so that the licence and theme switches below reach it.
+        /// </summary>
+        public void CreateCommandButton(ICommand command, string displayName, Icon lightIcon, Icon darkIcon, string description, string toolTip, CommandTypesEnum commandType = CommandTypesEnum.kEditMaskCmdType)
+        {
+            var lightCommandIcon = new CommandIcon(lightIcon);
+            var darkCommandIcon = darkIcon == null ? lightCommandIcon : new CommandIcon(darkIcon);
+            var icon = inventor.IconByTheme(lightIcon, darkIcon) == lightIcon ? lightCommandIcon : darkCommandIcon;
+
+            CreateCommandButton(command, displayName, icon, description, toolTip, commandType);
+
+            if (command is T4ICommand t4iCommand)
+            {
+                t4iCommand.LightIcon = lightCommandIcon;
+                t4iCommand.DarkIcon = darkCommandIcon;
+                t4iCommands.Add(t4iCommand);
+            }
+        }
 
         /// <summary>
         /// Commands that need no license always stay enabled; the others follow the flag.

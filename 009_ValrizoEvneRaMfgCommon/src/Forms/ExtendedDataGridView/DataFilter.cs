@@ -85,9 +85,9 @@ namespace Valrizo.EvneRa.MfgCommon.Forms.ExtendedDataGridView
 		private bool							useStringFilterAsLike = true;
 
 		/// <summary>最大日付</summary>
-		private readonly DateTime			maxDate = ExtendedDataGridView.MaxDate;
+		private readonly DateTime			maxDate = new DateTime(2099, 12, 31);
 		/// <summary>最小日付</summary>
-		private readonly DateTime			minDate = ExtendedDataGridView.MinDate;
+		private readonly DateTime			minDate = new DateTime(1900, 1, 1);
 
 		/// <summary>
 		/// コンストラクタ
@@ -135,7 +135,7 @@ namespace Valrizo.EvneRa.MfgCommon.Forms.ExtendedDataGridView
 		/// <param name="text">フィルター文字列
 		/// 複数指定した場合は「or」で検索を行います。
 		/// Stringの場合はLike比較になります。
-		/// Stringの場合、!を指定すればnullまたは空文字の行、!!を指定すればnullでない行または空文字でない行を
+		/// Stringの場合、!を指定すればnullまたは空文字の行、!!を指定すればnullでも空文字でもない行を
 		/// 比較することもできます。
 		/// </param>
 		public void				Add ( string columnName, string text )
@@ -159,7 +159,7 @@ namespace Valrizo.EvneRa.MfgCommon.Forms.ExtendedDataGridView
 					if ( s.Equals ( "!" ) )
 						filter += String.Format("{0}({1} IS NULL OR {1} = '')", or, columnName );
 					else if ( s.Equals ( "!!" ) )
-						filter += String.Format("{0}({1} IS NOT NULL OR {1} <> '')", or, columnName );
+						filter += String.Format("{0}({1} IS NOT NULL AND {1} <> '')", or, columnName );
 				    else if ( s.StartsWith ( "!=" ) && s.Length > 2 )
 					{
 						var	sWildCard = s.Substring ( 2 );

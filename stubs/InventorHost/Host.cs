@@ -1,0 +1,199 @@
+// Stand-in for the CAD program (see README, "Stand-ins"): it creates the API stand-in's
+// Application, loads the add-ins as the program would, opens a document, selects, picks, clicks
+// buttons, drives the dialogs they open and saves. It is not the CAD program.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Inventor;
+
+namespace InventorHost
+{
+    public class Host : IDisposable
+    {
+        public const string MainAddInId = "{0e77709f-2dfa-4e12-960d-836f654a3f78}";
+
+        private readonly Queue<string> dialogSpecs = new Queue<string>();
+        private Timer dialogTimer;
+
+        public Host()
+        {
+            Application = new Inventor.Application();
+        }
+
+        public Inventor.Application Application { get; }
+
+        /// <summary>
+        /// Registers and activates the add-ins as the CAD program does: the main add-in first, then
+        /// the extensions that load into it. A failed activation is reported and the add-in stays out.
+        /// </summary>
+        public void Start()
+        {
+            Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
+            foreach (var addIn in Application.ApplicationAddIns)
+            {
+                try
+                {
+                    addIn.Activate(Application);
+                }
+                catch (Exception ex)
+                {
+                    HostOutput.Write($"[addin] {addIn.DisplayName} failed to load: {ex.Message}");
+                }
+            }
+        }
+
+        public ApplicationAddIn Register(string clientId, string displayName, ApplicationAddInServer server) =>
+            Application.ApplicationAddIns.Register(clientId, displayName, server);
+
+        public Document Open(string path) => Application.Documents.Open(path);
+
+        public void Select(string name)
+        {
+            var document = Application.ActiveEditDocument;
+            document.SelectSet.Select(document.FindObject(name));
+        }
+
+        public void QueuePick(string name) => Application.CommandManager.PendingPicks.Enqueue(name);
+
+        /// <summary>
+        /// The next dialog that opens gets these fills and presses: "name=value;...;button", each
+        /// name a control's Name or Text.
+        /// </summary>
+        public void QueueDialog(string spec) => dialogSpecs.Enqueue(spec);
+
+        /// <summary>Clicks the button of that internal or display name when it is enabled.</summary>
+        public bool Run(string button)
+        {
+            var definition = Application.CommandManager.ControlDefinitions
+                .FirstOrDefault(c => c.InternalName == button || c.DisplayName == button) as ButtonDefinition;
+            if (definition == null)
+            {
+                HostOutput.Write($"[run] no button '{button}'");
+                return false;
+            }
+            if (!definition.Enabled)
+            {
+                HostOutput.Write($"[run] '{definition.DisplayName}' is disabled");
+                return false;
+            }
+            HostOutput.Write($"[run] {definition.DisplayName}");
+            StartDialogDriver();
+            definition.Execute();
+            return true;
+        }
+
+        public void Save()
+        {
+            StartDialogDriver();
+            Application.ActiveDocument.Save();
+        }
+
+        /// <summary>Every ribbon, tab, panel and control, with the state of each button.</summary>
+        public IEnumerable<string> ListRibbon()
+        {
+            foreach (var ribbon in Application.UserInterfaceManager.Ribbons)
+            {
+                yield return $"Ribbon {ribbon.InternalName}";
+                foreach (var control in ribbon.QuickAccessControls)
+                    yield return $"  Quick access: {Describe(control)}";
+                foreach (var tab in ribbon.RibbonTabs)
+                {
+                    yield return $"  Tab {tab.DisplayName} ({tab.InternalName})";
+                    foreach (var panel in tab.RibbonPanels)
+                    {
+                        yield return $"    Panel {panel.DisplayName} ({panel.InternalName})";
+                        foreach (var control in panel.CommandControls.Concat(panel.SlideoutControls))
+                            yield return $"      {Describe(control)}";
+                    }
+                }
+            }
+        }
+
+        private static string Describe(CommandControl control) =>
+            control.IsSeparator ? "---" : $"[{(control.ControlDefinition.Enabled ? "enabled" : "disabled")}] {control.DisplayName} ({control.InternalName})";
+
+        private void StartDialogDriver()
+        {
+            if (dialogTimer != null) return;
+            dialogTimer = new Timer { Interval = 200 };
+            dialogTimer.Tick += (s, e) => DriveDialogs();
+            dialogTimer.Start();
+        }
+
+        /// <summary>
+        /// A modal dialog gets the next queued spec; with none queued it is described and canceled,
+        /// so that a run never waits on it.
+        /// </summary>
+        private void DriveDialogs()
+        {
+            var form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (form == null || form.Tag as string == "driven") return;
+            form.Tag = "driven";
+            HostOutput.Write($"[dialog] {form.Text}");
+            if (dialogSpecs.Count == 0)
+            {
+                HostOutput.Write("[dialog] no input given: canceled");
+                form.DialogResult = DialogResult.Cancel;
+                return;
+            }
+            foreach (var step in dialogSpecs.Dequeue().Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
+            {
+                var eq = step.IndexOf('=');
+                var control = Find(form, eq < 0 ? step : step.Substring(0, eq));
+                if (control == null)
+                {
+                    HostOutput.Write($"[dialog] no control '{step}'");
+                    continue;
+                }
+                if (eq < 0)
+                {
+                    HostOutput.Write($"[dialog] press {control.Text}");
+                    if (control is Button button) button.PerformClick();
+                    else if (control is IButtonControl b) b.PerformClick();
+                    continue;
+                }
+                Fill(control, step.Substring(eq + 1));
+            }
+        }
+
+        private static Control Find(Control parent, string name) =>
+            parent.Controls.Find(name, true).FirstOrDefault()
+            ?? All(parent).FirstOrDefault(c => c.Text == name && (c is ButtonBase));
+
+        private static IEnumerable<Control> All(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        private static void Fill(Control control, string value)
+        {
+            HostOutput.Write($"[dialog] {control.Name} = {value}");
+            switch (control)
+            {
+                case CheckBox checkBox: checkBox.Checked = bool.Parse(value); break;
+                case RadioButton radio: radio.Checked = bool.Parse(value); break;
+                case NumericUpDown numeric: numeric.Value = decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture); break;
+                case ComboBox combo when combo.DropDownStyle == ComboBoxStyle.DropDownList:
+                    combo.SelectedIndex = combo.Items.Cast<object>().Select(i => combo.GetItemText(i)).ToList().IndexOf(value);
+                    break;
+                case ListBox list: list.SelectedIndex = list.Items.Cast<object>().Select(i => list.GetItemText(i)).ToList().IndexOf(value); break;
+                default: control.Text = value; break;
+            }
+        }
+
+        public void Dispose()
+        {
+            dialogTimer?.Dispose();
+            foreach (var addIn in Application.ApplicationAddIns.Reverse())
+            {
+                try
+                {
+                    addIn.Deactivate();
+                }
+                catch (Exception ex)
+                {
+                    HostOutput.Write($"[addin] {addIn.DisplayName} failed to unload: {ex.Message}");
+                }
+            }
+        }
+    }
+}

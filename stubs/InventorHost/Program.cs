@@ -1,0 +1,41 @@
+// Stand-in for the CAD program (see README, "Stand-ins"): the command line of the host.
+using System;
+using System.Linq;
+using Inventor;
+
+namespace InventorHost
+{
+    public static class Program
+    {
+        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--list]";
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            using (var host = new Host())
+            {
+                host.Start();
+                for (var i = 0; i < args.Length; i++)
+                {
+                    string Next() => i + 1 < args.Length ? args[++i] : throw new ArgumentException(Usage);
+                    switch (args[i])
+                    {
+                        case "--select": host.Select(Next()); break;
+                        case "--pick": host.QueuePick(Next()); break;
+                        case "--dialog": host.QueueDialog(Next()); break;
+                        case "--answer": host.Application.PromptAnswers.Enqueue((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), Next())); break;
+                        case "--run": host.Run(Next()); break;
+                        case "--save": host.Save(); break;
+                        case "--list": foreach (var line in host.ListRibbon()) Console.WriteLine(line); break;
+                        default:
+                            if (args[i].StartsWith("--")) { Console.Error.WriteLine(Usage); return 2; }
+                            var document = host.Open(args[i]);
+                            HostOutput.Write($"[open] {document.FullFileName}");
+                            break;
+                    }
+                }
+            }
+            return 0;
+        }
+    }
+}
