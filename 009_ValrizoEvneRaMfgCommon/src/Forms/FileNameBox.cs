@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Windows.Forms;
 
@@ -7,7 +6,7 @@ namespace Valrizo.EvneRa.MfgCommon.Forms
     /// <summary>
     /// A text box for a file name with a browse button that opens OpenFileDialog.
     /// </summary>
-    public class FileNameBox : UserControl
+    public class FileNameBox : BrowseBox
     {
         /// <summary>
         /// LoadFile keeps the chosen file's full path; RuleFile keeps only the rule's name, the
@@ -17,20 +16,6 @@ namespace Valrizo.EvneRa.MfgCommon.Forms
         {
             LoadFile,
             RuleFile
-        }
-
-        private readonly TextBox textBox;
-        private readonly Button browseButton;
-
-        public FileNameBox()
-        {
-            textBox = new TextBox { Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top };
-            browseButton = new Button { Text = "...", Width = 30, Anchor = AnchorStyles.Right | AnchorStyles.Top };
-            browseButton.Click += BrowseButton_Click;
-            Controls.Add(textBox);
-            Controls.Add(browseButton);
-            Height = textBox.Height;
-            LayoutChildren();
         }
 
         public OpenFileDialog OpenFileDialog { get; } = new OpenFileDialog();
@@ -43,20 +28,7 @@ namespace Valrizo.EvneRa.MfgCommon.Forms
             set => textBox.Text = value ?? string.Empty;
         }
 
-        protected override void OnResize(EventArgs e)
-        {
-            base.OnResize(e);
-            LayoutChildren();
-        }
-
-        private void LayoutChildren()
-        {
-            if (textBox == null) return;
-            browseButton.SetBounds(Width - browseButton.Width, 0, browseButton.Width, textBox.Height);
-            textBox.SetBounds(0, 0, Math.Max(0, Width - browseButton.Width - 3), textBox.Height);
-        }
-
-        private void BrowseButton_Click(object sender, EventArgs e)
+        protected override void Browse()
         {
             if (OpenFileDialog.ShowDialog(this) != DialogResult.OK) return;
             FileName = FileMode == FileModeEnum.RuleFile
