@@ -99,7 +99,8 @@ namespace Valrizo.T4I.Types.Impl
 
         /// <summary>
         /// Creates the command's button with the icon of the active theme. A T4I command keeps
-        /// both icons, so that the licence and theme switches below reach it.
+        /// both icons, so that the licence and theme switches below reach it, and answers the
+        /// button's help.
         /// </summary>
         public void CreateCommandButton(ICommand command, string displayName, Icon lightIcon, Icon darkIcon, string description, string toolTip, CommandTypesEnum commandType = CommandTypesEnum.kEditMaskCmdType)
         {
@@ -113,6 +114,7 @@ namespace Valrizo.T4I.Types.Impl
             {
                 t4iCommand.LightIcon = lightCommandIcon;
                 t4iCommand.DarkIcon = darkCommandIcon;
+                t4iCommand.ButtonDefinition.OnHelp += t4iCommand.OnHelp;
                 t4iCommands.Add(t4iCommand);
             }
         }
