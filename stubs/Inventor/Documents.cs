@@ -151,7 +151,8 @@ namespace Inventor
             Xml = root;
             FullFileName = path;
             root.AddAnnotation(this);
-            PropertySets.EnsureStandard(this);
+            PropertySets.EnsureStandard(PropertySets);
+            Dirty = false;
         }
 
         public string FullFileName { get; private set; }
@@ -184,14 +185,20 @@ namespace Inventor
 
         public void Activate() => Parent.Documents.Show(this);
 
-        /// <summary>Saves to the file, firing the save events before and after; a canceled before-save writes nothing.</summary>
-        public void Save()
+        /// <summary>
+        /// Saves to the file, firing the save events before and after; a canceled before-save writes
+        /// nothing. The changed documents it refers to are saved first, read-only ones left as they are.
+        /// </summary>
+        public void Save() => Save2();
+
+        public void Save2(bool SaveDependents = true, object DocumentsToSave = null)
         {
             if (string.IsNullOrEmpty(FullFileName)) throw new InvalidOperationException("The document was never saved: use SaveAs.");
+            if (SaveDependents)
+                foreach (var dependent in AllReferencedDocuments)
+                    if (dependent.Dirty && !dependent.ReadOnly && !string.IsNullOrEmpty(dependent.FullFileName)) dependent.SaveTo(dependent.FullFileName);
             SaveTo(FullFileName);
         }
-
-        public void Save2(bool SaveDependents = true, object DocumentsToSave = null) => Save();
 
         public void SaveAs(string FileName, bool SaveCopyAs)
         {
@@ -216,6 +223,7 @@ namespace Inventor
             }
             if (ReadOnly) throw new UnauthorizedAccessException($"'{path}' is read-only.");
             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            Xml.SetAttr("fileSaveCounter", FileSaveCounter + 1);
             new XDocument(Xml).Save(path);
             FullFileName = path;
             Dirty = false;
@@ -334,9 +342,8 @@ namespace Inventor
 
         internal PropertySets(XElement parent) : base(parent, "PropertySet", e => new PropertySet(e)) { }
 
-        internal static void EnsureStandard(Document document)
+        internal static void EnsureStandard(PropertySets sets)
         {
-            var sets = document.PropertySets;
             foreach (var s in Standard)
             {
                 var set = sets.FirstOrDefault(p => p.InternalName == s[1] || p.Name == s[0]) ?? sets.Add(s[0], s[1]);
