@@ -137,8 +137,18 @@ namespace InventorHost
                 form.DialogResult = DialogResult.Cancel;
                 return;
             }
-            foreach (var step in dialogSpecs.Dequeue().Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
+            RunSteps(form, new Queue<string>(dialogSpecs.Dequeue().Split(';').Select(s => s.Trim()).Where(s => s.Length > 0)));
+        }
+
+        /// <summary>
+        /// A press runs from the form's message loop, after the timer's tick is over, so that a
+        /// dialog it opens gets driven too; the steps after it follow when it returns.
+        /// </summary>
+        private void RunSteps(Form form, Queue<string> steps)
+        {
+            while (steps.Count > 0)
             {
+                var step = steps.Dequeue();
                 var eq = step.IndexOf('=');
                 var control = Find(form, eq < 0 ? step : step.Substring(0, eq));
                 if (control == null)
@@ -149,9 +159,13 @@ namespace InventorHost
                 if (eq < 0)
                 {
                     HostOutput.Write($"[dialog] press {control.Text}");
-                    if (control is Button button) button.PerformClick();
-                    else if (control is IButtonControl b) b.PerformClick();
-                    continue;
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        if (control is Button button) button.PerformClick();
+                        else if (control is IButtonControl b) b.PerformClick();
+                        RunSteps(form, steps);
+                    }));
+                    return;
                 }
                 Fill(control, step.Substring(eq + 1));
             }

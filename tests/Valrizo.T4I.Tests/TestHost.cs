@@ -18,7 +18,12 @@ namespace Valrizo.T4I.Tests
         {
             Folder = Path.Combine(Path.GetTempPath(), "t4i-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
-            foreach (var file in Directory.GetFiles(Samples)) System.IO.File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
+            foreach (var file in Directory.GetFiles(Samples, "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(Folder, file.Substring(Samples.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                System.IO.File.Copy(file, copy);
+            }
             HostOutput.Write = Output.Add;
             Host = new InventorHost.Host();
             beforeStart?.Invoke(Host);
