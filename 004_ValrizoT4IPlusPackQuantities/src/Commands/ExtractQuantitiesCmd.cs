@@ -1,5 +1,4 @@
 using Valrizo.EvneRa.InventorCommon.InventorUI;
-using Valrizo.EvneRa.MfgCommon.Extract.Attributes;
 using Valrizo.T4I.PlusPackQuantities.Configuration;
 using Valrizo.T4I.PlusPackQuantities.ExtractQuantities;
 using Valrizo.T4I.PlusPackQuantities.Properties;

@@ -73,7 +73,8 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
                     return false;
                 }
 
-                DataTable.Columns.Add("Thumbnail", typeof(Image)); 
+                // Typed Bitmap: a grid makes an image column for it on every runtime (Mono does not for Image).
+                DataTable.Columns.Add("Thumbnail", typeof(Bitmap)); 
                 DataTable.Columns.Add("Filename", typeof(string));
                 DataTable.Columns.Add("ModelState", typeof(string)); 
                 DataTable.Columns.Add("Quantity", typeof(int));
@@ -187,7 +188,7 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
                     foreach (DataColumn dc in this.DataTable.Columns)
                     {
                         //Exclude data table images, since we're setting them directly as a drawing
-                        if (dc.DataType != typeof(Image))
+                        if (!typeof(Image).IsAssignableFrom(dc.DataType))
                         {
                             worksheet.Cells[1, j].Value = dc.ColumnName;
                             j++;
@@ -214,16 +215,14 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
 
                                 if (part.ThumbnailPath != null)
                                 {
-                                    using (FileStream fs = new FileStream(part.ThumbnailPath, FileMode.Open))
-                                        picture = worksheet.Drawings.AddPicture(part.ThumbnailPath, fs);
+                                    picture = worksheet.Drawings.AddPicture(part.ThumbnailPath, new FileInfo(part.ThumbnailPath));
                                 }
                                 else
                                 {
 
+                                    // Drawing names must be unique in the sheet, so the row is part of the name.
                                     System.Drawing.Bitmap bmp = Properties.Resources.PreviewNotAvailable;
-                                    Stream stream = new System.IO.MemoryStream();
-                                    bmp.Save(stream, ImageFormat.Jpeg);                                    
-                                    picture = worksheet.Drawings.AddPicture("Preview not available", stream);
+                                    picture = worksheet.Drawings.AddPicture("Preview not available " + (i - 1), bmp);
 
                                 }
 

@@ -323,7 +323,7 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
                             // can find them.
                             foreach (BOMRow bomChildRow in bomRowChild.ChildRows)
                             {
-                                if (bomRowChild.ItemQuantity == 0) continue;
+                                if (bomChildRow.ItemQuantity == 0) continue;
                                 ComponentDefinition bomChildRowComponentDefinition = bomChildRow.ComponentDefinitions[1];
                                 if (bomChildRowComponentDefinition is VirtualComponentDefinition) continue;
                                 Document bomChildRowDocument = (Document)bomChildRowComponentDefinition.Document;

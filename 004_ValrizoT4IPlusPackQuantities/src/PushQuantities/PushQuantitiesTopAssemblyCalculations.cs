@@ -469,8 +469,10 @@ namespace Valrizo.T4I.PlusPackQuantities.PushQuantities
             try
             {
                 // Only the first definition of the row is used; Inventor collections start at 1,
-                // and a failed read gives null.
-                return bomRow.ComponentDefinitions[1];
+                // and a failed read gives null. So does a virtual component: its Document is the
+                // assembly that holds it, which must not be counted for it.
+                var definition = bomRow.ComponentDefinitions[1];
+                return definition is VirtualComponentDefinition ? null : definition;
             }
             catch
             {

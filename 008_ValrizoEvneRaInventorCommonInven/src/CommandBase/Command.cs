@@ -14,7 +14,13 @@ namespace Valrizo.EvneRa.InventorCommon.CommandBase
         protected Command(Inventor.Application inventor)
         {
             ThisApplication = inventor;
+            this.inventor = inventor;
         }
+
+        /// <summary>
+        /// The same application as ThisApplication, under the name some commands use.
+        /// </summary>
+        protected readonly Inventor.Application inventor;
 
         public ButtonDefinition ButtonDefinition { get; private set; }
 

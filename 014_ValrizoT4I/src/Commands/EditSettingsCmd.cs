@@ -31,6 +31,10 @@ namespace Valrizo.T4I.Commands
             using (var form = new ConfigForm(pages) { Text = "T4I Settings" })
             {
                 form.ShowDialog(InventorMainWindow);
+
+                // A module's own page is shown again next time: it leaves the form before the form
+                // is disposed, which would dispose it too.
+                foreach (var page in pages) page.NativeControl.Parent = null;
             }
         }
     }
