@@ -96,7 +96,9 @@ namespace Inventor
             get
             {
                 var sets = XmlView.Of(x.Child("PropertySets"), e => new PropertySets(e));
+                var dirty = Owner.Dirty;
                 PropertySets.EnsureStandard(sets);
+                Owner.Dirty = dirty;
                 return sets;
             }
         }
@@ -203,11 +205,13 @@ namespace Inventor
         internal Document OpenDocument => parent.Owner.Parent.Documents.FirstOrDefault(d => Documents.SamePath(d.FullFileName, FilePath));
 
         /// <summary>
-        /// The element that describes the definition without loading it: the virtual component's
-        /// occurrence, the open document's root, else the root read from the file.
+        /// The element that describes the definition: the virtual component's occurrence, the
+        /// loaded document's root; for a suppressed one the open document's root, else the root
+        /// read from the file without loading it.
         /// </summary>
         internal XElement DefinitionRoot =>
-            IsVirtual ? X : OpenDocument?.Xml ?? (System.IO.File.Exists(FilePath) ? XDocument.Load(FilePath).Root : new XElement("Document"));
+            IsVirtual ? X : !Suppressed ? ReferencedDocument.Xml
+            : OpenDocument?.Xml ?? (System.IO.File.Exists(FilePath) ? XDocument.Load(FilePath).Root : new XElement("Document"));
 
         internal static string DefinitionName(string occurrenceName) =>
             occurrenceName.Contains(':') ? occurrenceName.Substring(0, occurrenceName.LastIndexOf(':')) : occurrenceName;
