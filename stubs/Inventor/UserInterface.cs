@@ -226,7 +226,7 @@ namespace Inventor
 
     public partial class CommandManager
     {
-        internal CommandManager(Application application) { Application = application; }
+        internal CommandManager(Application application) { Application = application; ControlDefinitions.Application = application; }
 
         public Application Application { get; }
         public ControlDefinitions ControlDefinitions { get; } = new ControlDefinitions();

@@ -24,11 +24,13 @@ namespace InventorHost
         public Inventor.Application Application { get; }
 
         /// <summary>
-        /// Registers and activates the add-ins as the CAD program does: the main add-in first, then
-        /// the extensions that load into it. A failed activation is reported and the add-in stays out.
+        /// Registers and activates the add-ins as the CAD program does: its own rule engine first, then
+        /// the main add-in, then the extensions that load into it. A failed activation is reported
+        /// and the add-in stays out.
         /// </summary>
         public void Start()
         {
+            Register(RuleEngine.RuleEngineAddInServer.ClientId, "Rule engine", new RuleEngine.RuleEngineAddInServer());
             Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
             foreach (var addIn in Application.ApplicationAddIns)
             {
@@ -48,6 +50,11 @@ namespace InventorHost
 
         public Document Open(string path) => Application.Documents.Open(path);
 
+        /// <summary>A new document of that kind (Part, Assembly, Drawing, Presentation), as File New makes it.</summary>
+        public Document New(string kind) => Application.Documents.Add((DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), $"k{kind}DocumentObject"));
+
+        public void Close() => Application.ActiveDocument.Close();
+
         public void Select(string name)
         {
             var document = Application.ActiveEditDocument;
@@ -60,7 +67,11 @@ namespace InventorHost
         /// The next dialog that opens gets these fills and presses: "name=value;...;button", each
         /// name a control's Name or Text.
         /// </summary>
-        public void QueueDialog(string spec) => dialogSpecs.Enqueue(spec);
+        public void QueueDialog(string spec)
+        {
+            dialogSpecs.Enqueue(spec);
+            StartDialogDriver();
+        }
 
         /// <summary>Clicks the button of that internal or display name when it is enabled.</summary>
         public bool Run(string button)
@@ -79,7 +90,15 @@ namespace InventorHost
             }
             HostOutput.Write($"[run] {definition.DisplayName}");
             StartDialogDriver();
-            definition.Execute();
+            try
+            {
+                definition.Execute();
+            }
+            catch (Exception ex)
+            {
+                // The CAD program survives a command that throws; it reports the error.
+                HostOutput.Write($"[run] '{definition.DisplayName}' failed: {ex.GetBaseException().Message}");
+            }
             return true;
         }
 
@@ -146,6 +165,8 @@ namespace InventorHost
                     HostOutput.Write($"[dialog] no control '{step}'");
                     continue;
                 }
+                // As a user's click does, so the control that is left validates its input.
+                control.Focus();
                 if (eq < 0)
                 {
                     HostOutput.Write($"[dialog] press {control.Text}");
@@ -176,6 +197,7 @@ namespace InventorHost
                     combo.SelectedIndex = combo.Items.Cast<object>().Select(i => combo.GetItemText(i)).ToList().IndexOf(value);
                     break;
                 case ListBox list: list.SelectedIndex = list.Items.Cast<object>().Select(i => list.GetItemText(i)).ToList().IndexOf(value); break;
+                case UserControl box when box.Controls.OfType<TextBox>().Count() == 1: box.Controls.OfType<TextBox>().Single().Text = value; break;
                 default: control.Text = value; break;
             }
         }

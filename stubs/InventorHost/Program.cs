@@ -7,7 +7,7 @@ namespace InventorHost
 {
     public static class Program
     {
-        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--list]";
+        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--new KIND]... [--close]... [--list]";
 
         [STAThread]
         public static int Main(string[] args)
@@ -26,6 +26,8 @@ namespace InventorHost
                         case "--answer": host.Application.PromptAnswers.Enqueue((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), Next())); break;
                         case "--run": host.Run(Next()); break;
                         case "--save": host.Save(); break;
+                        case "--new": HostOutput.Write($"[new] {host.New(Next()).DisplayName}"); break;
+                        case "--close": host.Close(); break;
                         case "--list": foreach (var line in host.ListRibbon()) Console.WriteLine(line); break;
                         default:
                             if (args[i].StartsWith("--")) { Console.Error.WriteLine(Usage); return 2; }
