@@ -80,6 +80,7 @@ namespace Valrizo.T4I.iLogicExtension
             CreateRibbonUiClassic(ribbonUi);
             CreateRibbonUiBuiltIn(ribbonUi);
             CreatePanelsForRuleCommands(ribbonUi);
+            CreateRuleCommands();
         }
 
         public void Deactivate()
@@ -221,6 +222,25 @@ namespace Valrizo.T4I.iLogicExtension
                 ribbonUi.CreateRibbonPanel(ribbonUi.DefaultDrwRibbonTab, Resources.iLogicCommandsPanel_DisplayName, "MimeNo_iLogicCommandsPanel", "", false);
                 ribbonUi.CreateRibbonPanel(ribbonUi.DefaultPrtRibbonTab, Resources.iLogicCommandsPanel_DisplayName, "MimeNo_iLogicCommandsPanel", "", false);
                 ribbonUi.CreateRibbonPanel(ribbonUi.DefaultAsmRibbonTab, Resources.iLogicCommandsPanel_DisplayName, "MimeNo_iLogicCommandsPanel", "", false);
+
+                log.Info("Successful");
+            }
+            catch (Exception ex)
+            {
+                log.Error("Failed", ex);
+            }
+        }
+
+        /// <summary>
+        /// The rule buttons of the commands file go on the ribbon once their panels exist; without
+        /// a commands file there are none.
+        /// </summary>
+        private void CreateRuleCommands()
+        {
+            log.Info("Start");
+            try
+            {
+                RecreateCommands();
 
                 log.Info("Successful");
             }

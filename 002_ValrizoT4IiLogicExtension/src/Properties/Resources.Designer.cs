@@ -57,6 +57,15 @@ namespace Valrizo.T4I.iLogicExtension.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to LiveExtensions.
+        /// </summary>
+        internal static string DisplayName {
+            get {
+                return ResourceManager.GetString("DisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to This dialog allows you to customize any LiveExtensions Rules..
         /// </summary>
         internal static string EditCommandsCmdDescription {

@@ -30,6 +30,25 @@ namespace Valrizo.T4I.iLogicExtension.Tools
             this.iLogic = iLogic;
         }
 
+        /// <summary>
+        /// Hooks the close, new and open events; saves reach the module through OnSaveDocument.
+        /// </summary>
+        public void Start()
+        {
+            applicationEvents = inventor.ApplicationEvents;
+            applicationEvents.OnCloseDocument += ApplicationEvents_OnCloseDocument;
+            applicationEvents.OnNewDocument += ApplicationEvents_OnNewDocument;
+            applicationEvents.OnOpenDocument += ApplicationEvents_OnOpenDocument;
+        }
+
+        public void Stop()
+        {
+            applicationEvents.OnCloseDocument -= ApplicationEvents_OnCloseDocument;
+            applicationEvents.OnNewDocument -= ApplicationEvents_OnNewDocument;
+            applicationEvents.OnOpenDocument -= ApplicationEvents_OnOpenDocument;
+            applicationEvents = null;
+        }
+
         private void ApplicationEvents_OnCloseDocument(_Document documentObject, string fullDocumentName, EventTimingEnum beforeOrAfter, NameValueMap context, out HandlingCodeEnum handlingCode)
         {
             // Always handled, so a failing rule never blocks closing.

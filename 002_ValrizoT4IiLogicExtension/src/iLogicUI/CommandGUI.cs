@@ -1,4 +1,3 @@
-using Valrizo.EvneRa.InventorCommon.InventorCOM;
 using Inventor;
 using System;
 

@@ -23,6 +23,22 @@ namespace Valrizo.T4I.iLogicExtension.iLogicUI
         private string ruleName;
 
         /// <summary>
+        /// Creates the button definition under the given client id, named after the rule, and
+        /// hooks its click; the icon is optional.
+        /// </summary>
+        public iLogicCommand(Valrizo.T4I.Types.Interfaces.IModule module, Application iApp, string displayName, string description, string toolTip,
+            string ruleName, CommandTypesEnum commandType, ICommandIcon icon, string clientId)
+        {
+            this.module = module;
+            this.iApp = iApp;
+            this.ruleName = ruleName;
+            this.icon = icon;
+            Button = iApp.CommandManager.ControlDefinitions.AddButtonDefinition(displayName, InternalNameFromRuleName(ruleName), commandType,
+                clientId, description, toolTip, icon?.SmallRibboIcon, icon?.LargeRibboIcon);
+            Button.OnExecute += Button_OnExecute;
+        }
+
+        /// <summary>
         /// Builds the button's internal name from the rule name, replacing each directory separator
         /// with a colon, so "Sub\Rule" becomes "Valrizo:T4I:iLogicExtension:Sub:Rule".
         /// </summary>
@@ -71,6 +87,15 @@ namespace Valrizo.T4I.iLogicExtension.iLogicUI
         {
             Tools.iLogicExec exec = new Tools.iLogicExec(iApp);
             exec.RunExternalRule(iApp.ActiveEditDocument, ruleName);
+        }
+
+        /// <summary>
+        /// Unhooks the click and deletes the button definition; its controls must be gone first.
+        /// </summary>
+        public void RemoveButton()
+        {
+            Button.OnExecute -= Button_OnExecute;
+            Button.Delete();
         }
 
 

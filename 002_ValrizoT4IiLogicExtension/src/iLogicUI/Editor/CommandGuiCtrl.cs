@@ -387,8 +387,6 @@ namespace Valrizo.T4I.iLogicExtension.iLogicUI.Editor
             {
                 return;
             }
-            // Every item that does not match clears the panel selection until a match is found.
-            // With an empty list, the previous SelectedPanel is kept.
             string panelName = commandGui.RibbonPanelName;
             var wantedPanel = SelectedTab.GetRibbonPanel(panelName);
             // go over all items and try to select item
@@ -402,14 +400,12 @@ namespace Valrizo.T4I.iLogicExtension.iLogicUI.Editor
                         SelectedPanel = panelItem;
                         return;
                     }
-                    else
-                    {
-                        cmbPanel.SelectedItem = null;
-                        cmbPanel.Text = "";
-                        SelectedPanel = null;
-                    }
                 }
             }
+            // item not selected, set panel
+            cmbPanel.SelectedItem = null;
+            cmbPanel.Text = "";
+            SelectedPanel = null;
         }
 
         private void SelectRibbonByCommandGui()
@@ -623,7 +619,7 @@ namespace Valrizo.T4I.iLogicExtension.iLogicUI.Editor
                 {
                     foreach (Inventor.RibbonPanel panel in RibbonTab.RibbonPanels)
                     {
-                        if (panel.InternalName == name)
+                        if (panel.DisplayName == name)
                         {
                             return new RibbonPanelProxy(panel);
                         }
