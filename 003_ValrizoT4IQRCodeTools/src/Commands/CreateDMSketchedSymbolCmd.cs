@@ -134,7 +134,7 @@ namespace Valrizo.T4I.QRCodeTools.Commands
       }
       catch (System.Exception)
       {
-        symbol = (new QRCodeSketchedSymbolBuilder()).BuildSymbol(drw, markerName);
+        symbol = (new QRCodeSketchedSymbolBuilder(c.QRMarkFontName, c.QRMarkFontSize, c.QRMarkLineSpacing, c.QRMarkWidthScale)).BuildSymbol(drw, markerName);
       }
       return symbol;
     }
