@@ -141,6 +141,7 @@ namespace InventorHost
             {
                 var eq = step.IndexOf('=');
                 var control = Find(form, eq < 0 ? step : step.Substring(0, eq));
+                if (control == null && eq > 0 && FillGrid(form, step.Substring(0, eq), step.Substring(eq + 1))) continue;
                 if (control == null)
                 {
                     HostOutput.Write($"[dialog] no control '{step}'");
@@ -163,6 +164,24 @@ namespace InventorHost
 
         private static IEnumerable<Control> All(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>
+        /// A setting of the object that a property grid of the dialog shows, by its property name,
+        /// set as the user sets it in the grid.
+        /// </summary>
+        private static bool FillGrid(Control form, string name, string value)
+        {
+            foreach (var grid in All(form).OfType<PropertyGrid>().Where(g => g.SelectedObject != null))
+            {
+                var property = System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)[name];
+                if (property == null || !property.IsBrowsable || property.IsReadOnly) continue;
+                property.SetValue(grid.SelectedObject, property.Converter.ConvertFromInvariantString(value));
+                grid.Refresh();
+                HostOutput.Write($"[dialog] {property.Category}: {name} = {property.GetValue(grid.SelectedObject)}");
+                return true;
+            }
+            return false;
+        }
 
         private static void Fill(Control control, string value)
         {
