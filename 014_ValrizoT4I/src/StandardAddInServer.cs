@@ -60,6 +60,7 @@ namespace Valrizo.T4I
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
             new iLogicExtension.iLogicExtension(),
+            new Valrizo.T4I.QRCodeTools.QRCodeTools(),
         };
 
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)

@@ -160,6 +160,7 @@ namespace InventorHost
             {
                 var eq = step.IndexOf('=');
                 var control = Find(form, eq < 0 ? step : step.Substring(0, eq));
+                if (control == null && eq > 0 && FillGrid(form, step.Substring(0, eq), step.Substring(eq + 1))) continue;
                 if (control == null)
                 {
                     HostOutput.Write($"[dialog] no control '{step}'");
@@ -185,6 +186,24 @@ namespace InventorHost
         private static IEnumerable<Control> All(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
+        /// <summary>
+        /// A setting of the object that a property grid of the dialog shows, by its property name,
+        /// set as the user sets it in the grid.
+        /// </summary>
+        private static bool FillGrid(Control form, string name, string value)
+        {
+            foreach (var grid in All(form).OfType<PropertyGrid>().Where(g => g.SelectedObject != null))
+            {
+                var property = System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)[name];
+                if (property == null || !property.IsBrowsable || property.IsReadOnly) continue;
+                property.SetValue(grid.SelectedObject, property.Converter.ConvertFromInvariantString(value));
+                grid.Refresh();
+                HostOutput.Write($"[dialog] {property.Category}: {name} = {property.GetValue(grid.SelectedObject)}");
+                return true;
+            }
+            return false;
+        }
+
         private static void Fill(Control control, string value)
         {
             HostOutput.Write($"[dialog] {control.Name} = {value}");
@@ -197,7 +216,7 @@ namespace InventorHost
                     combo.SelectedIndex = combo.Items.Cast<object>().Select(i => combo.GetItemText(i)).ToList().IndexOf(value);
                     break;
                 case ListBox list: list.SelectedIndex = list.Items.Cast<object>().Select(i => list.GetItemText(i)).ToList().IndexOf(value); break;
-                case UserControl box when box.Controls.OfType<TextBox>().Count() == 1: box.Controls.OfType<TextBox>().Single().Text = value; break;
+                case UserControl box when box.Controls.OfType<System.Windows.Forms.TextBox>().Count() == 1: box.Controls.OfType<System.Windows.Forms.TextBox>().Single().Text = value; break;
                 default: control.Text = value; break;
             }
         }

@@ -15,7 +15,7 @@ namespace Valrizo.T4I.Tests
 {
     /// <summary>
     /// The user's application data (the commands file) is a temp folder here: under Mono it is
-    /// XDG_CONFIG_HOME. The rule settings the settings page saves are removed afterwards.
+    /// XDG_CONFIG_HOME. The user's rule settings, which the settings page saves, are put back.
     /// </summary>
     public class iLogicExtensionTests : IDisposable
     {
@@ -23,17 +23,24 @@ namespace Valrizo.T4I.Tests
 
         private readonly string appData = Path.Combine(Path.GetTempPath(), "t4i-appdata", Guid.NewGuid().ToString("N"));
         private readonly string xdg = System.Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private const string RulesKey = @"SOFTWARE\Valrizo\T4I\iLogicExtensions";
+        private readonly System.Collections.Generic.Dictionary<string, object> userRules;
 
         public iLogicExtensionTests()
         {
             Directory.CreateDirectory(appData);
             System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+            using (var key = Registry.CurrentUser.OpenSubKey(RulesKey))
+                userRules = key?.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
         }
 
         public void Dispose()
         {
             System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
-            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Valrizo\T4I\iLogicExtensions", false);
+            Registry.CurrentUser.DeleteSubKeyTree(RulesKey, false);
+            if (userRules != null)
+                using (var key = Registry.CurrentUser.CreateSubKey(RulesKey))
+                    foreach (var value in userRules) key.SetValue(value.Key, value.Value);
             Directory.Delete(appData, true);
         }
 
@@ -51,6 +58,14 @@ namespace Valrizo.T4I.Tests
 
         private static iLogicExtension.iLogicExtension Module(TestHost host) =>
             ((StandardAddInServer)host.App.ApplicationAddIns.get_ItemById(InventorHost.Host.MainAddInId).Automation).Modules.OfType<iLogicExtension.iLogicExtension>().Single();
+
+        /// <summary>Switches every event rule on or off, in memory, whatever the user's settings say.</summary>
+        private static iLogicExtensionsConfig Rules(TestHost host, bool on)
+        {
+            var config = (iLogicExtensionsConfig)Module(host).Config;
+            config.RunRuleAfterOpen = config.RunRuleBeforeSave = config.RunRuleAfterSave = config.RunRuleBeforeClose = config.RunRuleAfterNew = on;
+            return config;
+        }
 
         private static string Runs(TestHost host) =>
             string.Join("\n", Engine(host).Runs.Select(r => $"{r.Method} {r.RuleName} {r.Document?.DisplayName} [{r.Arguments}]{(r.Failed ? " failed" : "")}"));
@@ -125,6 +140,7 @@ namespace Valrizo.T4I.Tests
             WriteCommands($"<Command RuleName=\"{rule}\" DisplayName=\"Check mass\"><GUI Ribbon=\"Part\" Tab=\"MimeNo_PrtTab\" Panel=\"MimeNo_iLogicCommandsPanel\"/></Command>");
             using (var host = new TestHost())
             {
+                Rules(host, false);
                 host.Open("iLogic-Lever.ipt");
                 Assert.True(host.Host.Run("Check mass"));
                 Assert.Equal($"RunExternalRule {rule} iLogic-Lever.ipt []", Runs(host));
@@ -136,14 +152,15 @@ namespace Valrizo.T4I.Tests
         {
             using (var host = new TestHost())
             {
+                Rules(host, false);
                 host.Open("Bracket.ipt");
                 host.Host.Save();
                 Assert.Empty(Engine(host).Runs);
 
-                var config = (iLogicExtensionsConfig)Module(host).Config;
-                config.RunRuleAfterOpen = config.RunRuleBeforeSave = config.RunRuleAfterSave = config.RunRuleBeforeClose = config.RunRuleAfterNew = true;
+                var config = Rules(host, true);
                 config.AfterOpenRuleName = " \"After Open\" ";
                 config.BeforeSaveRuleName = "\"/no/such/folder/BeforeSave.iLogicVb\"";
+                (config.AfterSaveRuleName, config.BeforeCloseRuleName, config.AfterNewRuleName) = ("AfterSave", "BeforeClose", "AfterNew");
 
                 var lever = host.Open("iLogic-Lever.ipt");
                 lever.PropertySets["Design Tracking Properties"]["Description"].Value = "Saved";
