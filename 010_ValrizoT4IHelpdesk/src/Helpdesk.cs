@@ -118,9 +118,9 @@ namespace Valrizo.T4I.Helpdesk
             CreateRibbonUiClassic(ribbonUi);
             CreateRibbonUiCompact(ribbonUi);
 
-            // The quick-start window is created in start-up mode, while the feedback window is
-            // created without it.
-            quickStartGuideWindow.Create(startUp: true);
+            // The quick-start window is created visible, while the feedback window is created
+            // hidden.
+            quickStartGuideWindow.Create(visible: true);
             feedbackWindow.Create(false);
         }
 
@@ -165,9 +165,9 @@ namespace Valrizo.T4I.Helpdesk
         public void OnSaveDocument(Document documentObject, EventTimingEnum beforeOrAfter, NameValueMap context,
             out HandlingCodeEnum handlingCode)
         {
-            // Every save reports kEventCanceled; any code added between the two log lines runs
-            // with that result already set.
-            handlingCode = HandlingCodeEnum.kEventCanceled;
+            // The module does nothing on save, so it never cancels one: every save reports
+            // kEventNotHandled.
+            handlingCode = HandlingCodeEnum.kEventNotHandled;
             log.Info("Start");
 
             log.Info("Successful");

@@ -22,7 +22,7 @@ namespace Valrizo.T4I.Helpdesk.Commands
             // navigation still runs, so the page is reloaded either way.
             if (feedbackWindow.Show())
             {
-                inventor.ShowBubbleTip(Properties.Resources.Msg_QsgAllreadyVisible);
+                ThisApplication.ShowBubbleTip(Properties.Resources.Msg_QsgAllreadyVisible);
             }
             // Runs on every invocation, whether the window was just opened or already visible.
             feedbackWindow.NavigateToUrl();

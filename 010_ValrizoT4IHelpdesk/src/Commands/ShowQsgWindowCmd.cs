@@ -21,7 +21,7 @@ namespace Valrizo.T4I.Helpdesk.Commands
             // than a second window.
             if (quickStartGuideWindow.Show())
             {
-                inventor.ShowBubbleTip(Properties.Resources.Msg_QsgAllreadyVisible);
+                ThisApplication.ShowBubbleTip(Properties.Resources.Msg_QsgAllreadyVisible);
             }
             // Navigation happens in both cases, so an open guide is reset to its page.
             quickStartGuideWindow.NavigateToUrl();

@@ -68,7 +68,7 @@ namespace Valrizo.T4I.Helpdesk.Tools
         {
             try
             {
-                Process.Start(new ProcessStartInfo {FileName = "https://vendor.wetransfer.example", UseShellExecute = true});
+                ShellStart(new ProcessStartInfo {FileName = "https://vendor.wetransfer.example", UseShellExecute = true});
             }
             catch (Exception ex)
             {
@@ -110,15 +110,13 @@ namespace Valrizo.T4I.Helpdesk.Tools
         /// <summary>
         ///     Open Helpdesk url from config
         /// </summary>
-        public void OpenHelpdeskWeb() => Process
-            .Start(new ProcessStartInfo
+        public void OpenHelpdeskWeb() => ShellStart(new ProcessStartInfo
             {
                 FileName = c.HelpdeskUrl,
                 UseShellExecute = true
             });
 
-        public void OpenHelpWebpage() => Process
-            .Start(new ProcessStartInfo
+        public void OpenHelpWebpage() => ShellStart(new ProcessStartInfo
             {
                 FileName = "https://help.vendor.example/t4i",
                 UseShellExecute = true
@@ -164,6 +162,22 @@ namespace Valrizo.T4I.Helpdesk.Tools
         public void CheckAndUpdateSupportCountry()
         {
             CheckAndUpdateSupportCountry(c);
+        }
+
+        /// <summary>
+        ///     Start a file or URL through the shell. Off Windows, Mono's shell execute hands it to no
+        ///     program, so there the desktop's opener xdg-open gets it.
+        /// </summary>
+        internal static Process ShellStart(ProcessStartInfo startInfo)
+        {
+            try
+            {
+                return Process.Start(startInfo);
+            }
+            catch (System.ComponentModel.Win32Exception) when (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return Process.Start(new ProcessStartInfo("xdg-open", "\"" + startInfo.FileName + "\"") {UseShellExecute = false});
+            }
         }
 
         #endregion

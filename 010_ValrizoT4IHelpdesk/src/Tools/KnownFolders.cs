@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace Valrizo.T4I.Helpdesk.Tools
@@ -32,7 +33,18 @@ namespace Valrizo.T4I.Helpdesk.Tools
             uint dwFlags,
             int hToken = 0);
 
-        public static string GetPath(KnownFolder knownFolder) => SHGetKnownFolderPath(Guids[knownFolder], 0);
+        public static string GetPath(KnownFolder knownFolder)
+        {
+            try
+            {
+                return SHGetKnownFolderPath(Guids[knownFolder], 0);
+            }
+            catch (TypeLoadException)
+            {
+                // No shell32 off Windows (Mono): the folder of that name in the user's home.
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), knownFolder.ToString());
+            }
+        }
 
     }
 }

@@ -36,7 +36,7 @@ namespace Valrizo.T4I.Helpdesk.Tools
         {
             try
             {
-                Process.Start(new ProcessStartInfo(TeamViewerDownloadUrl) {UseShellExecute = true});
+                HelpdeskTools.ShellStart(new ProcessStartInfo(TeamViewerDownloadUrl) {UseShellExecute = true});
             }
             catch (Exception e)
             {

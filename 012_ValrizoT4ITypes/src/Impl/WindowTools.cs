@@ -50,7 +50,15 @@ namespace Valrizo.T4I.Types.Impl
         /// </summary>
         public static void ApplyWindowStyle(IntPtr hwnd, int value)
         {
-            SetWindowLong(hwnd, GWL_STYLE, GetWindowLong(hwnd, GWL_STYLE) & ~value);
+            try
+            {
+                SetWindowLong(hwnd, GWL_STYLE, GetWindowLong(hwnd, GWL_STYLE) & ~value);
+            }
+            catch (TypeLoadException)
+            {
+                // No user32, or not these entries in it, off Windows (Mono): the window keeps its
+                // style.
+            }
         }
 
         /// <summary>
