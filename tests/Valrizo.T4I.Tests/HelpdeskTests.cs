@@ -273,13 +273,13 @@ namespace Valrizo.T4I.Tests
             {
                 var config = Config(host);
                 config.HelpdeskUrl = "https://before.example";
-                host.Host.QueueDialog("cmbSelectSupportCountry=France;btnCancel");
+                host.Host.QueueDialog("ConfigTabs=Support;cmbSelectSupportCountry=France;btnCancel");
                 host.Host.Run("Settings");
                 Assert.Equal("https://before.example", config.HelpdeskUrl);
             }
             using (var host = new TestHost())
             {
-                host.Host.QueueDialog("cmbSelectSupportCountry=Poland;tbScreenCapturePrefix=Pl_;btnOK");
+                host.Host.QueueDialog("ConfigTabs=Support;cmbSelectSupportCountry=Poland;tbScreenCapturePrefix=Pl_;btnOK");
                 host.Host.Run("Settings");
                 var saved = new HelpdeskConfig(((IModuleServer)host.App.ApplicationAddIns.get_ItemById(InventorHost.Host.MainAddInId).Automation).ConfigurationManager);
                 Assert.Equal("https://service-pl.example", saved.HelpdeskUrl);
