@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Inventor;
+using Microsoft.Win32;
 using Valrizo.T4I.Helpdesk;
 using Valrizo.T4I.Helpdesk.Tools;
 using Valrizo.T4I.Types.Interfaces;
@@ -16,9 +17,12 @@ namespace Valrizo.T4I.Tests
     /// <summary>
     /// The helpdesk module (010) as the main add-in joins it. The desktop shell and TeamViewer are the
     /// stand-ins of stubs/shell and stubs/TeamViewerQS; what they were asked to open lands in a log.
+    /// The user's helpdesk settings, which the country dialog and the settings page save, are put back.
     /// </summary>
-    public class HelpdeskTests
+    public class HelpdeskTests : IDisposable
     {
+        private const string SettingsKey = @"SOFTWARE\Valrizo\T4I\HelpdeskHelperConfig";
+        private readonly System.Collections.Generic.Dictionary<string, object> userSettings;
         private const string Sample = "Helpdesk-Support.ipt";
         private static readonly string ShellLog = Path.Combine(Path.GetTempPath(), "t4i-helpdesk-shell.log");
 
@@ -34,6 +38,16 @@ namespace Valrizo.T4I.Tests
         {
             System.IO.File.Delete(ShellLog);
             if (Directory.Exists(HelpdeskTools.HelpdeskDirectory)) Directory.Delete(HelpdeskTools.HelpdeskDirectory, true);
+            using (var key = Registry.CurrentUser.OpenSubKey(SettingsKey))
+                userSettings = key?.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
+            if (userSettings != null)
+                using (var key = Registry.CurrentUser.CreateSubKey(SettingsKey))
+                    foreach (var value in userSettings) key.SetValue(value.Key, value.Value);
         }
 
         private static HelpdeskConfig Config(TestHost host) =>
@@ -285,8 +299,6 @@ namespace Valrizo.T4I.Tests
                 Assert.Equal("https://service-pl.example", saved.HelpdeskUrl);
                 Assert.Equal("https://get.teamviewer.com/example-pl", saved.TeamViewerQsUrl);
                 Assert.Equal("Pl_", saved.ScreenCapturePrefix);
-                saved.ScreenCapturePrefix = "Screen_";
-                saved.Save();
             }
         }
 
