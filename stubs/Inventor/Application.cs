@@ -148,8 +148,6 @@ namespace Inventor
         public ApplicationAddIn get_ItemById(string ClientId) =>
             Items.FirstOrDefault(a => string.Equals(a.ClientId, ClientId, StringComparison.OrdinalIgnoreCase)) ?? throw new ArgumentException($"No add-in '{ClientId}'.");
 
-        public ApplicationAddIn ItemById(string ClientId) => get_ItemById(ClientId);
-
         /// <summary>Registers an add-in as its manifest would.</summary>
         public ApplicationAddIn Register(string clientId, string displayName, ApplicationAddInServer server)
         {

@@ -51,8 +51,6 @@ namespace Inventor
 
         public string get_Name(int index) => items[index - 1].Key;
 
-        public object Value(string name) => get_Item(name);
-
         private int IndexOf(object index)
         {
             if (index is string name)

@@ -24,11 +24,13 @@ namespace InventorHost
         public Inventor.Application Application { get; }
 
         /// <summary>
-        /// Registers and activates the add-ins as the CAD program does: the main add-in first, then
-        /// the extensions that load into it. A failed activation is reported and the add-in stays out.
+        /// Registers and activates the add-ins as the CAD program does: its translators, the main
+        /// add-in, then the extensions that load into it. A failed activation is reported and the
+        /// add-in stays out.
         /// </summary>
         public void Start()
         {
+            Application.ApplicationAddIns.RegisterTranslators();
             Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
             foreach (var addIn in Application.ApplicationAddIns)
             {

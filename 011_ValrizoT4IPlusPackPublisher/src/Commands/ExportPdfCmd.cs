@@ -1,5 +1,4 @@
 using Valrizo.EvneRa.InventorCommon.InventorUI;
-using Valrizo.EvneRa.MfgCommon.Util;
 using Valrizo.T4I.PlusPackPublisher.Properties;
 using Valrizo.T4I.PlusPackPublisher.Tools;
 using Valrizo.T4I.Types;

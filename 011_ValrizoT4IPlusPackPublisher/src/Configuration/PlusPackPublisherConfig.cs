@@ -5,19 +5,6 @@ using Valrizo.EvneRa.MfgCommon.Configuration;
 
 namespace Valrizo.T4I.PlusPackPublisher.Configuration
 {
-    #region Enums
-    
-    /// <summary>
-    /// Sheets to Export
-    /// </summary>
-    public enum PdfSheetsExport
-    {
-        SinglePdf,
-        MultiplePdfs
-    }
-
-    #endregion
-    
     /// <summary>
     /// Configuration settings for PlusPackPublisher plugin
     /// </summary>

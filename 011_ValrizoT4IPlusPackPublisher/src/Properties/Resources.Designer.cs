@@ -845,6 +845,8 @@ namespace Valrizo.T4I.PlusPackPublisher.Properties {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to DXF 3d.</summary>
         internal static string LocCat_DXF3D {
             get {
                 return ResourceManager.GetString("LocCat_DXF3D", resourceCulture);
@@ -1134,6 +1136,14 @@ namespace Valrizo.T4I.PlusPackPublisher.Properties {
         internal static string PlusPackPublisher_PublishPanel_DisplayName {
             get {
                 return ResourceManager.GetString("PlusPackPublisher_PublishPanel_DisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plus Pack Publisher.</summary>
+        internal static string PlusPackPublisher_DisplayName {
+            get {
+                return ResourceManager.GetString("PlusPackPublisher_DisplayName", resourceCulture);
             }
         }
         

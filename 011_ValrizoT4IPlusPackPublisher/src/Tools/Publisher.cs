@@ -52,12 +52,12 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         /// Handles the document save event. Only the after-save call exports. Drawing exports (PDF,
         /// DWG, DXF) apply only to DrawingDocument, and model exports (flat-pattern DXF, STEP, SAT,
         /// IGES, STL) only to PartDocument. Any other document type passes through untouched.
-        /// handlingCode is always set to kEventCanceled, even on the early returns.
+        /// handlingCode is always kEventNotHandled, so the save itself always goes on.
         /// </summary>
         public void PublishOnSaveDocument(Document documentObject, EventTimingEnum beforeOrAfter, NameValueMap context, out HandlingCodeEnum handlingCode)
         {
             // set the default handling code
-            handlingCode = HandlingCodeEnum.kEventCanceled;
+            handlingCode = HandlingCodeEnum.kEventNotHandled;
 
             // avoid recursive calls to publisher by save operation itselffrom publisher
             if (this.publishing) { return; }
@@ -308,6 +308,11 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
 
                 if (!this.PublishFlatpatternDxfPrecheck(partDoc, out string _)) return;
 
+                // The precheck lets a part without a flat pattern through only when
+                // AutoCreateFlatPattern is on: the flat pattern is created here.
+                var sheetMetal = (SheetMetalComponentDefinition)partDoc.ComponentDefinition;
+                if (!sheetMetal.HasFlatPattern) sheetMetal.Unfold();
+
                 // The folder was already resolved in the precheck, where a missing folder made it
                 // return false. Here it is only recomputed to build the path.
                 string workFolder = OutputFolder(this.settings.ExportFolderDXF3D, "DXF", partDoc.FullFileName);
@@ -460,7 +465,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
 
                 // Sheet_Range is set outside the options check above, so it is assigned even when
                 // the translator reports no options.
-                if (this.settings.PdfSheetsExport == PdfSheetsExportEnum.All_sheets_in_one_file)
+                if (this.settings.PdfSheetsExport == PdfSheetsExport.SinglePdf)
                 {
                     oOptions.Value["Sheet_Range"] = PrintRangeEnum.kPrintAllSheets;
                     var pathPDF = Path.Combine(fileworkFolder, $"{Path.GetFileNameWithoutExtension(drawingDocument.FullFileName)}.pdf");
@@ -489,9 +494,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
             }
             catch (Exception _Ex)
             {
-                // The log names the active edit document, which is not necessarily the drawing
-                // passed in.
-                Logger.Error("Export SaveAs PDF failed for: " + this.inventor.ActiveEditDocument.FullFileName, _Ex);
+                Logger.Error("Export SaveAs PDF failed for: " + drawingDocument.FullFileName, _Ex);
             }
 
             return generatedFiles.ToArray();

@@ -196,7 +196,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
             this.igesFaceTypeEnumComboBox1.FormattingEnabled = true;
             this.igesFaceTypeEnumComboBox1.Location = new System.Drawing.Point(3, 148);
             this.igesFaceTypeEnumComboBox1.Name = "igesFaceTypeEnumComboBox1";
-            this.igesFaceTypeEnumComboBox1.SelectedEnumValue = Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl.IgesFaceType.NURBS;
+            this.igesFaceTypeEnumComboBox1.SelectedEnumValue = Valrizo.T4I.PlusPackPublisher.Configuration.IgesFaceType.NURBS;
             this.igesFaceTypeEnumComboBox1.Size = new System.Drawing.Size(283, 21);
             this.igesFaceTypeEnumComboBox1.TabIndex = 9;
             // 
@@ -207,7 +207,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
             this.igesOutputSolidsEnumComboBox1.FormattingEnabled = true;
             this.igesOutputSolidsEnumComboBox1.Location = new System.Drawing.Point(3, 28);
             this.igesOutputSolidsEnumComboBox1.Name = "igesOutputSolidsEnumComboBox1";
-            this.igesOutputSolidsEnumComboBox1.SelectedEnumValue = Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl.IgesOutputSolids.Surfaces;
+            this.igesOutputSolidsEnumComboBox1.SelectedEnumValue = Valrizo.T4I.PlusPackPublisher.Configuration.IgesOutputSolids.Surfaces;
             this.igesOutputSolidsEnumComboBox1.Size = new System.Drawing.Size(283, 21);
             this.igesOutputSolidsEnumComboBox1.TabIndex = 10;
             // 
@@ -218,7 +218,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
             this.igesSurfaceTypeEnumComboBox1.FormattingEnabled = true;
             this.igesSurfaceTypeEnumComboBox1.Location = new System.Drawing.Point(3, 88);
             this.igesSurfaceTypeEnumComboBox1.Name = "igesSurfaceTypeEnumComboBox1";
-            this.igesSurfaceTypeEnumComboBox1.SelectedEnumValue = Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl.IgesSurfaceType._143_Bounded;
+            this.igesSurfaceTypeEnumComboBox1.SelectedEnumValue = Valrizo.T4I.PlusPackPublisher.Configuration.IgesSurfaceType._143_Bounded;
             this.igesSurfaceTypeEnumComboBox1.Size = new System.Drawing.Size(283, 21);
             this.igesSurfaceTypeEnumComboBox1.TabIndex = 11;
             // 

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Valrizo.EvneRa.MfgCommon.Extensions;
-using Valrizo.T4I.Types.Helpers.Configuration;
 
 namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
 {
