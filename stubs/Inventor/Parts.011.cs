@@ -1,46 +1,21 @@
-// Stand-in for the CAD program's API (namespace Inventor): drawing sheets, part and sheet-metal
-// component definitions with their flat pattern, and the documents an assembly references, as
-// views on the document XML (README, "Documents"). It is not the CAD program; see README,
-// "Stand-ins".
+// Stand-in for the CAD program's API (namespace Inventor): activating a drawing sheet, part and
+// sheet-metal component definitions with their flat pattern, and the documents an assembly
+// references, as views on the document XML (README, "Documents"). It is not the CAD program; see
+// README, "Stand-ins".
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 
 namespace Inventor
 {
-    public partial class DrawingDocument
-    {
-        private Sheet activeSheet;
-
-        /// <summary>The &lt;Sheet name&gt; elements of &lt;Sheets&gt;.</summary>
-        public Sheets Sheets => XmlView.Of(Xml.Child("Sheets"), e => new Sheets(e));
-
-        /// <summary>The sheet last activated, at first the first one.</summary>
-        public Sheet ActiveSheet
-        {
-            get => activeSheet != null && activeSheet.X.Parent != null ? activeSheet : Sheets.FirstOrDefault();
-            internal set => activeSheet = value;
-        }
-    }
-
-    public partial class Sheets : ElementList<Sheet>
-    {
-        internal Sheets(XElement parent) : base(parent, "Sheet", e => new Sheet(e)) { }
-    }
-
     public partial class Sheet
     {
-        internal readonly XElement X;
-
-        internal Sheet(XElement e) { X = e; }
-
-        public string Name => X.Attr("name");
-
-        public DrawingDocument Parent => (DrawingDocument)X.Document.Root.Annotation<Document>();
-
-        public void Activate() => Parent.ActiveSheet = this;
-
-        public override string ToString() => Name;
+        /// <summary>Makes this the drawing's active sheet (active="true").</summary>
+        public void Activate()
+        {
+            foreach (var sheet in Parent.Sheets) sheet.X.SetAttributeValue("active", null);
+            X.SetAttr("active", true);
+        }
     }
 
     public partial class PartDocument
