@@ -62,6 +62,7 @@ namespace Valrizo.T4I
             new iLogicExtension.iLogicExtension(),
             new Valrizo.T4I.QRCodeTools.QRCodeTools(),
             new Helpdesk.Helpdesk(),
+            new PlusPackPublisher.PlusPackPublisher(),
         };
 
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)

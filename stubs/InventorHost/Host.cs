@@ -24,13 +24,14 @@ namespace InventorHost
         public Inventor.Application Application { get; }
 
         /// <summary>
-        /// Registers and activates the add-ins as the CAD program does: its own rule engine first, then
-        /// the main add-in, then the extensions that load into it. A failed activation is reported
-        /// and the add-in stays out.
+        /// Registers and activates the add-ins as the CAD program does: its own rule engine and
+        /// translators first, then the main add-in, then the extensions that load into it. A failed
+        /// activation is reported and the add-in stays out.
         /// </summary>
         public void Start()
         {
             Register(RuleEngine.RuleEngineAddInServer.ClientId, "Rule engine", new RuleEngine.RuleEngineAddInServer());
+            Application.ApplicationAddIns.RegisterTranslators();
             Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
             foreach (var addIn in Application.ApplicationAddIns)
             {
