@@ -78,6 +78,33 @@ namespace Valrizo.T4I.CommandsExtension
         public string DisplayName => "CommandExtensions";
 
         /// <summary>
+        /// Order matters: the configuration exists before the commands that receive it, and the
+        /// commands before CreateRibbonUi reads their button definitions.
+        /// </summary>
+        public void Activate(IModuleServer mServer)
+        {
+            log.Info("Start");
+
+            moduleServer = mServer;
+            Resources.Culture = mServer.Culture;
+
+            c = new CommandExtensionsConfig(mServer.ConfigurationManager, DisplayName);
+            Config = c;
+
+            CreateCommands();
+            CreateModelPlayerDockableWindow(mServer);
+
+            userInputEvents = mServer.ThisApplication.CommandManager.UserInputEvents;
+            userInputEvents.OnContextMenu += UserInputEvents_OnContextMenu;
+
+            // Read once here, so a change of the setting takes effect at the next start.
+            if (c.EnableSaveAndReturnToSketch)
+                afterSaveSketchActivatorWrapper = new AfterSaveSketchActivatorWrapper(mServer.ThisApplication);
+
+            log.Info("Successful");
+        }
+
+        /// <summary>
         /// The window is created hidden and its visibility checkbox is turned off, so it can only
         /// be shown by code, not from the user-interface menu. The internal name mimenoModelplayer
         /// must be unique per client id. Creating it twice in one session would fail.

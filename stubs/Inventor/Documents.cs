@@ -85,6 +85,9 @@ namespace Inventor
         {
             if (application.ActiveDocument == document && document.Visible) return;
             document.Visible = true;
+            var previous = application.ActiveDocument;
+            previous?.DocumentEvents.FireDeactivate(EventTimingEnum.kBefore);
+            previous?.DocumentEvents.FireDeactivate(EventTimingEnum.kAfter);
             application.ApplicationEvents.FireActivate(document, EventTimingEnum.kBefore);
             application.ActiveDocument = document;
             application.ActiveEditObject = null;

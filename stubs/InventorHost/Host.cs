@@ -56,6 +56,27 @@ namespace InventorHost
 
         public void QueuePick(string name) => Application.CommandManager.PendingPicks.Enqueue(name);
 
+        /// <summary>Edits the named object (a sketch) of the active document, as a double-click does.</summary>
+        public void Edit(string name)
+        {
+            var target = Application.ActiveEditDocument.FindObject(name);
+            target.GetType().GetMethod("Edit", Type.EmptyTypes).Invoke(target, null);
+            HostOutput.Write($"[edit] {name}");
+        }
+
+        /// <summary>
+        /// Opens the context menu on the current selection, as a right-click does: the host's own
+        /// entries, then what the add-ins add; returns the entries.
+        /// </summary>
+        public IEnumerable<string> ContextMenu()
+        {
+            var menu = Application.ActiveEditDocument?.SelectSet.Count > 0
+                ? new CommandBar(Application, "PartVisibilityCtxCmd:Visibility", "AppiPropertiesCmd:iProperties")
+                : new CommandBar(Application, "AppZoomallCmd:Zoom All");
+            Application.CommandManager.UserInputEvents.FireContextMenu(SelectionDeviceEnum.kGraphicsWindowSelection, menu);
+            return menu.Controls.Select(c => $"[menu] {c}");
+        }
+
         /// <summary>
         /// The next dialog that opens gets these fills and presses: "name=value;...;button", each
         /// name a control's Name or Text.
@@ -83,9 +104,12 @@ namespace InventorHost
             return true;
         }
 
+        /// <summary>The user's Save command: it starts as AppFileSaveCmd and ends a sketch edit before saving.</summary>
         public void Save()
         {
             StartDialogDriver();
+            Application.CommandManager.UserInputEvents.FireActivateCommand("AppFileSaveCmd");
+            (Application.ActiveEditObject as PlanarSketch)?.ExitEdit();
             Application.ActiveDocument.Save();
         }
 
@@ -113,7 +137,7 @@ namespace InventorHost
         private static string Describe(CommandControl control) =>
             control.IsSeparator ? "---" : $"[{(control.ControlDefinition.Enabled ? "enabled" : "disabled")}] {control.DisplayName} ({control.InternalName})";
 
-        private void StartDialogDriver()
+        public void StartDialogDriver()
         {
             if (dialogTimer != null) return;
             dialogTimer = new Timer { Interval = 200 };
@@ -141,6 +165,7 @@ namespace InventorHost
             {
                 var eq = step.IndexOf('=');
                 var control = Find(form, eq < 0 ? step : step.Substring(0, eq));
+                if (control == null && eq > 0 && FillGridRow(form, step.Substring(0, eq), step.Substring(eq + 1))) continue;
                 if (control == null)
                 {
                     HostOutput.Write($"[dialog] no control '{step}'");
@@ -163,6 +188,21 @@ namespace InventorHost
 
         private static IEnumerable<Control> All(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>A row of a property grid, by its property name, takes the value as the user types it.</summary>
+        private static bool FillGridRow(Control form, string name, string value)
+        {
+            foreach (var grid in All(form).OfType<PropertyGrid>().Where(g => g.SelectedObject != null))
+            {
+                var property = System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)[name];
+                if (property == null) continue;
+                HostOutput.Write($"[dialog] {name} = {value}");
+                property.SetValue(grid.SelectedObject, property.Converter.ConvertFromInvariantString(value));
+                grid.Refresh();
+                return true;
+            }
+            return false;
+        }
 
         private static void Fill(Control control, string value)
         {

@@ -7,7 +7,7 @@ namespace InventorHost
 {
     public static class Program
     {
-        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--list]";
+        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--edit NAME]... [--context-menu]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--list]";
 
         [STAThread]
         public static int Main(string[] args)
@@ -21,6 +21,8 @@ namespace InventorHost
                     switch (args[i])
                     {
                         case "--select": host.Select(Next()); break;
+                        case "--edit": host.Edit(Next()); break;
+                        case "--context-menu": foreach (var line in host.ContextMenu()) HostOutput.Write(line); break;
                         case "--pick": host.QueuePick(Next()); break;
                         case "--dialog": host.QueueDialog(Next()); break;
                         case "--answer": host.Application.PromptAnswers.Enqueue((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), Next())); break;

@@ -250,6 +250,24 @@ namespace Valrizo.T4I.CommandsExtension.ItemNumberSync
             }
         }
 
+        /// <summary>
+        /// Each row of the parts-only view takes the number that its component's first row shows
+        /// in the structured view, walked depth first through all levels.
+        /// </summary>
+        public void CopyStructuredItemNumbersToPartsOnly()
+        {
+            List<BomItem> items = new List<BomItem>();
+            LoadBomItems(mainBomView.BOMRows, ref items);
+
+            BOMView partsOnlyView = GetPartsOnlyBomView(mainAssembly.ComponentDefinition as ComponentDefinition);
+            foreach (BOMRow bomRow in partsOnlyView.BOMRows)
+            {
+                BomItem item = items.FirstOrDefault(i => i.CompDef == bomRow.ComponentDefinitions[1]);
+                if (item != null)
+                    bomRow.ItemNumber = item.ToString();
+            }
+        }
+
         public void UpdateItemNumbersTree()
         {
             foreach (BOMRow structuredBomRow in mainBomView.BOMRows)

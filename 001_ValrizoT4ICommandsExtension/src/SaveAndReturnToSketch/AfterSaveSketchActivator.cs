@@ -1,9 +1,9 @@
 using Inventor;
 using System;
 
-namespace Valrizo.T4I.Labs.EventHandlers
+namespace Valrizo.T4I.CommandsExtension.SaveAndReturnToSketch
 {
-	internal partial class AfterSaveSketchActivator : System.IDisposable
+	public partial class AfterSaveSketchActivator : System.IDisposable
 	{
 		private bool disposed = false;
 		private Camera activeViewCamera;

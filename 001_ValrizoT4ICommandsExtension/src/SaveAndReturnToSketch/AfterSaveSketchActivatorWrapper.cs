@@ -1,9 +1,9 @@
 using Inventor;
 using System;
 
-namespace Valrizo.T4I.Labs.EventHandlers
+namespace Valrizo.T4I.CommandsExtension.SaveAndReturnToSketch
 {
-	internal partial class AfterSaveSketchActivatorWrapper : System.IDisposable
+	public partial class AfterSaveSketchActivatorWrapper : System.IDisposable
 	{
 		private readonly Application inventor;
 		private AfterSaveSketchActivator afterSaveSketchActivator;

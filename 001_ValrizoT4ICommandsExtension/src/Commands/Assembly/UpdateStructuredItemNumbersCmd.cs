@@ -1,0 +1,38 @@
+using Valrizo.T4I.CommandsExtension.ItemNumberSync;
+using Valrizo.T4I.CommandsExtension.Properties;
+using Valrizo.T4I.Types;
+using Valrizo.T4I.Types.Impl;
+using Inventor;
+
+namespace Valrizo.T4I.CommandsExtension.Commands.Assembly
+{
+    internal class UpdateStructuredItemNumbersCmd : T4ICommand
+    {
+        public UpdateStructuredItemNumbersCmd(Types.Interfaces.IModuleServer moduleServer)
+            : base(moduleServer, true)
+        { }
+
+        /// <summary>
+        /// Copies the structured BOM's item numbers to the parts-only BOM items, with the same
+        /// checks as the other item-number commands.
+        /// </summary>
+        protected override void ExecuteCommand(NameValueMap context)
+        {
+            // Get assembly document
+            if (!(ThisApplication.ActiveEditDocument is AssemblyDocument asmDoc))
+                return;
+
+            // Abort if no assembly is available
+            if (!BomChecker.IsBomAvailable(asmDoc))
+            {
+                ThisApplication.PromptBox(Resources.Msg_BOM_is_not_available);
+                return;
+            }
+
+            ItemNumberSynchronizer itemnumberSync = new ItemNumberSynchronizer(asmDoc);
+            itemnumberSync.CopyStructuredItemNumbersToPartsOnly();
+
+            ThisApplication.ShowBubbleTip(Resources.Msg_Done);
+        }
+    }
+}
