@@ -60,6 +60,8 @@ namespace Valrizo.T4I
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
             new Valrizo.T4I.CommandsExtension.CommandsExtension(),
+            new iLogicExtension.iLogicExtension(),
+            new Valrizo.T4I.QRCodeTools.QRCodeTools(),
         };
 
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)

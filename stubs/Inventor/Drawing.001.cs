@@ -19,10 +19,6 @@ namespace Inventor
 
     public partial class DrawingDocument
     {
-        public Sheets Sheets => XmlView.Of(Xml.Child("Sheets"), e => new Sheets(e));
-
-        public Sheet ActiveSheet => Sheets.FirstOrDefault(s => s.X.AttrBool("active")) ?? Sheets.FirstOrDefault();
-
         public HighlightSet CreateHighlightSet() => new HighlightSet();
 
         [System.Runtime.CompilerServices.ModuleInitializer]
@@ -33,20 +29,10 @@ namespace Inventor
                 : null);
     }
 
-    public partial class Sheets : ElementList<Sheet>
-    {
-        internal Sheets(XElement parent) : base(parent, "Sheet", e => new Sheet(e)) { }
-    }
-
     public partial class Sheet
     {
-        internal readonly XElement X;
-        internal Sheet(XElement x) { X = x; }
-        public string Name => X.Attr("name");
-        public DrawingDocument Parent => (DrawingDocument)X.AncestorsAndSelf().Last().Annotation<Document>();
         public DrawingViews DrawingViews => XmlView.Of(X.Child("DrawingViews"), e => new DrawingViews(e));
         public DrawingDimensions DrawingDimensions => XmlView.Of(X.Child("DrawingDimensions"), e => new DrawingDimensions(e));
-        public override string ToString() => Name;
     }
 
     public partial class DrawingViews : ElementList<DrawingView>
@@ -60,7 +46,7 @@ namespace Inventor
         internal readonly XElement X;
         internal DrawingView(XElement x) { X = x; }
         public string Name => X.Attr("name");
-        public Sheet Parent => XmlView.Of(X.Parent.Parent, e => new Sheet(e));
+        public Sheet Parent => XmlView.Of(X.Parent.Parent, e => new Sheet(e, (DrawingDocument)e.Document.Root.Annotation<Document>()));
         public DrawingViewHatchRegions HatchRegions => XmlView.Of(X.Child("HatchRegions"), e => new DrawingViewHatchRegions(e, this));
 
         internal Document ModelDocument => Parent.Parent.OpenReferenced(X.Attr("file"));

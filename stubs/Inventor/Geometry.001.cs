@@ -18,7 +18,6 @@ namespace Inventor
 
     public partial class Application
     {
-        public TransientGeometry TransientGeometry { get; } = new TransientGeometry();
         public MeasureTools MeasureTools { get; } = new MeasureTools();
         public UnitsOfMeasure UnitsOfMeasure { get; } = new UnitsOfMeasure();
     }
@@ -26,7 +25,6 @@ namespace Inventor
     public partial class TransientGeometry
     {
         public Point CreatePoint(double XCoord = 0, double YCoord = 0, double ZCoord = 0) => new Point { X = XCoord, Y = YCoord, Z = ZCoord };
-        public Point2d CreatePoint2d(double XCoord = 0, double YCoord = 0) => new Point2d { X = XCoord, Y = YCoord };
         public Vector2d CreateVector2d(double XCoord = 0, double YCoord = 0) => new Vector2d { X = XCoord, Y = YCoord };
         public UnitVector CreateUnitVector(double XCoord = 0, double YCoord = 0, double ZCoord = 1) => new UnitVector { X = XCoord, Y = YCoord, Z = ZCoord };
 
@@ -58,9 +56,6 @@ namespace Inventor
 
     public partial class Point2d
     {
-        public double X { get; set; }
-        public double Y { get; set; }
-
         public Point2d Copy() => new Point2d { X = X, Y = Y };
 
         public void TranslateBy(Vector2d Vector)

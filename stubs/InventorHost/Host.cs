@@ -24,11 +24,13 @@ namespace InventorHost
         public Inventor.Application Application { get; }
 
         /// <summary>
-        /// Registers and activates the add-ins as the CAD program does: the main add-in first, then
-        /// the extensions that load into it. A failed activation is reported and the add-in stays out.
+        /// Registers and activates the add-ins as the CAD program does: its own rule engine first, then
+        /// the main add-in, then the extensions that load into it. A failed activation is reported
+        /// and the add-in stays out.
         /// </summary>
         public void Start()
         {
+            Register(RuleEngine.RuleEngineAddInServer.ClientId, "Rule engine", new RuleEngine.RuleEngineAddInServer());
             Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
             foreach (var addIn in Application.ApplicationAddIns)
             {
@@ -47,6 +49,11 @@ namespace InventorHost
             Application.ApplicationAddIns.Register(clientId, displayName, server);
 
         public Document Open(string path) => Application.Documents.Open(path);
+
+        /// <summary>A new document of that kind (Part, Assembly, Drawing, Presentation), as File New makes it.</summary>
+        public Document New(string kind) => Application.Documents.Add((DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), $"k{kind}DocumentObject"));
+
+        public void Close() => Application.ActiveDocument.Close();
 
         public void Select(string name)
         {
@@ -81,7 +88,11 @@ namespace InventorHost
         /// The next dialog that opens gets these fills and presses: "name=value;...;button", each
         /// name a control's Name or Text.
         /// </summary>
-        public void QueueDialog(string spec) => dialogSpecs.Enqueue(spec);
+        public void QueueDialog(string spec)
+        {
+            dialogSpecs.Enqueue(spec);
+            StartDialogDriver();
+        }
 
         /// <summary>Clicks the button of that internal or display name when it is enabled.</summary>
         public bool Run(string button)
@@ -100,7 +111,15 @@ namespace InventorHost
             }
             HostOutput.Write($"[run] {definition.DisplayName}");
             StartDialogDriver();
-            definition.Execute();
+            try
+            {
+                definition.Execute();
+            }
+            catch (Exception ex)
+            {
+                // The CAD program survives a command that throws; it reports the error.
+                HostOutput.Write($"[run] '{definition.DisplayName}' failed: {ex.GetBaseException().Message}");
+            }
             return true;
         }
 
@@ -137,7 +156,7 @@ namespace InventorHost
         private static string Describe(CommandControl control) =>
             control.IsSeparator ? "---" : $"[{(control.ControlDefinition.Enabled ? "enabled" : "disabled")}] {control.DisplayName} ({control.InternalName})";
 
-        public void StartDialogDriver()
+        private void StartDialogDriver()
         {
             if (dialogTimer != null) return;
             dialogTimer = new Timer { Interval = 200 };
@@ -165,12 +184,14 @@ namespace InventorHost
             {
                 var eq = step.IndexOf('=');
                 var control = Find(form, eq < 0 ? step : step.Substring(0, eq));
-                if (control == null && eq > 0 && FillGridRow(form, step.Substring(0, eq), step.Substring(eq + 1))) continue;
+                if (control == null && eq > 0 && FillGrid(form, step.Substring(0, eq), step.Substring(eq + 1))) continue;
                 if (control == null)
                 {
                     HostOutput.Write($"[dialog] no control '{step}'");
                     continue;
                 }
+                // As a user's click does, so the control that is left validates its input.
+                control.Focus();
                 if (eq < 0)
                 {
                     HostOutput.Write($"[dialog] press {control.Text}");
@@ -189,16 +210,19 @@ namespace InventorHost
         private static IEnumerable<Control> All(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-        /// <summary>A row of a property grid, by its property name, takes the value as the user types it.</summary>
-        private static bool FillGridRow(Control form, string name, string value)
+        /// <summary>
+        /// A setting of the object that a property grid of the dialog shows, by its property name,
+        /// set as the user sets it in the grid.
+        /// </summary>
+        private static bool FillGrid(Control form, string name, string value)
         {
             foreach (var grid in All(form).OfType<PropertyGrid>().Where(g => g.SelectedObject != null))
             {
                 var property = System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)[name];
-                if (property == null) continue;
-                HostOutput.Write($"[dialog] {name} = {value}");
+                if (property == null || !property.IsBrowsable || property.IsReadOnly) continue;
                 property.SetValue(grid.SelectedObject, property.Converter.ConvertFromInvariantString(value));
                 grid.Refresh();
+                HostOutput.Write($"[dialog] {property.Category}: {name} = {property.GetValue(grid.SelectedObject)}");
                 return true;
             }
             return false;
@@ -216,6 +240,7 @@ namespace InventorHost
                     combo.SelectedIndex = combo.Items.Cast<object>().Select(i => combo.GetItemText(i)).ToList().IndexOf(value);
                     break;
                 case ListBox list: list.SelectedIndex = list.Items.Cast<object>().Select(i => list.GetItemText(i)).ToList().IndexOf(value); break;
+                case UserControl box when box.Controls.OfType<System.Windows.Forms.TextBox>().Count() == 1: box.Controls.OfType<System.Windows.Forms.TextBox>().Single().Text = value; break;
                 default: control.Text = value; break;
             }
         }

@@ -35,7 +35,6 @@ namespace Valrizo.T4I.Tests
         private static void Run(TestHost host, string className)
         {
             var command = Command(host, className);
-            host.Host.StartDialogDriver();
             typeof(Valrizo.EvneRa.InventorCommon.CommandBase.Command).GetMethod("ButtonDefinition_OnExecute", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(command, new object[] { new NameValueMap() });
         }
@@ -248,7 +247,7 @@ namespace Valrizo.T4I.Tests
                 {
                     host.Host.QueueDialog("DefaultHoleTolerance=H8;EnableSaveAndReturnToSketch=true;btnOK");
                     Assert.True(host.Host.Run("Settings"));
-                    Assert.Contains("[dialog] DefaultHoleTolerance = H8", host.Output);
+                    Assert.Contains("[dialog] Tolerances: DefaultHoleTolerance = H8", host.Output);
 
                     var saved = new CommandExtensionsConfig(config.ConfigurationManager, config.Name);
                     Assert.Equal("H8", saved.DefaultHoleTolerance);
