@@ -209,11 +209,18 @@ namespace Inventor
         public Application Application => Owner.Application;
         public SketchEntities SketchEntities => XmlView.Of(X.Child("SketchEntities"), e => new SketchEntities(e));
 
-        public void Edit() => Application.ActiveEditObject = this;
+        /// <summary>The host shows the sketch environment: the stand-in writes it to stdout.</summary>
+        public void Edit()
+        {
+            Application.ActiveEditObject = this;
+            HostOutput.Write($"[sketch] edit {Name}");
+        }
 
         public void ExitEdit()
         {
-            if (Application.ActiveEditObject == this) Application.ActiveEditObject = null;
+            if (Application.ActiveEditObject != this) return;
+            Application.ActiveEditObject = null;
+            HostOutput.Write($"[sketch] exit {Name}");
         }
 
         /// <summary>Projects a model entity: a reference point, line or plane is added to the sketch.</summary>

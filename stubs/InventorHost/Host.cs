@@ -68,7 +68,6 @@ namespace InventorHost
         {
             var target = Application.ActiveEditDocument.FindObject(name);
             target.GetType().GetMethod("Edit", Type.EmptyTypes).Invoke(target, null);
-            HostOutput.Write($"[edit] {name}");
         }
 
         /// <summary>

@@ -1,8 +1,12 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Inventor;
+using Microsoft.Win32;
 using Valrizo.T4I.CommandsExtension.Configuration;
 using Valrizo.T4I.Types.Impl;
 using Xunit;
@@ -259,6 +263,343 @@ namespace Valrizo.T4I.Tests
                     config.EnableSaveAndReturnToSketch = false;
                     config.Save();
                 }
+            }
+        }
+            private static string[] Rows(BOMView view) => view.BOMRows.Cast<BOMRow>().SelectMany(Flatten).ToArray();
+
+        private static System.Collections.Generic.IEnumerable<string> Flatten(BOMRow row) =>
+            new[] { row.ItemNumber }.Concat(row.ChildRows?.Cast<BOMRow>().SelectMany(Flatten) ?? Enumerable.Empty<string>());
+
+        private static BOMView View(TestHost host, string assembly, BOMViewTypeEnum type)
+        {
+            var bom = ((AssemblyDocument)host.App.Documents.Open(host.PathOf(assembly), false)).ComponentDefinition.BOM;
+            bom.StructuredViewEnabled = bom.PartsOnlyViewEnabled = true;
+            bom.StructuredViewFirstLevelOnly = false;
+            return bom.BOMViews.Cast<BOMView>().Single(v => v.ViewType == type);
+        }
+
+        /// <summary>Lets the host's timers run (camera sync, player) until the condition holds.</summary>
+        private static bool PumpUntil(Func<bool> condition)
+        {
+            for (var i = 0; i < 300 && !condition(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        [Fact]
+        public void MoveComponentToOriginResetsTheSelectedOrPickedOccurrence()
+        {
+            using (var host = new TestHost())
+            {
+                var identity = new Matrix().ToString();
+                host.Open("Cmd-Machine.iam");
+                host.Host.Select("Bolt:2");
+                Run(host, "MoveComponentToOriginCmd");
+                Assert.Equal(identity, (string)Saved(host, "Cmd-Machine.iam", "Occurrence", "Bolt:2").Attribute("transformation"));
+
+                host.App.ActiveDocument.SelectSet.Clear();
+                var frame = (ComponentOccurrence)host.App.ActiveDocument.FindObject("Frame:1");
+                var moved = host.App.TransientGeometry.CreateMatrix();
+                moved.set_Cell(1, 4, 7);
+                frame.Transformation = moved;
+                host.Host.QueuePick("Frame:1");
+                Run(host, "MoveComponentToOriginCmd");
+                Assert.Equal(identity, frame.Transformation.ToString());
+                Assert.Contains("[pick] Select occurrence.", host.Output);
+            }
+        }
+
+        [Fact]
+        public void SynchronizeItemNumbersGivesTheMainNumbersToEveryNestedSubassembly()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Machine.iam");
+                var main = View(host, "Cmd-Machine.iam", BOMViewTypeEnum.kStructuredBOMViewType);
+                Assert.Equal(new[] { "1", "2", "3", "3.1", "3.2", "3.2.1", "3.3", "4" }, Rows(main));
+                var gearbox = main.BOMRows[3].ChildRows;
+                gearbox[1].ItemNumber = "3.7";
+                gearbox[2].ChildRows[1].ItemNumber = "9";
+                Run(host, "SyncStructuredItemNumbersCmd");
+
+                Assert.Equal(new[] { "7", "2", "2.9", "3" }, Rows(View(host, "Cmd-Gearbox.iam", BOMViewTypeEnum.kStructuredBOMViewType)));
+                Assert.Equal(new[] { "9" }, Rows(View(host, "Cmd-Cover.iam", BOMViewTypeEnum.kStructuredBOMViewType)));
+                Assert.Contains("[balloon] Be.Smart T4I: Done", host.Output);
+            }
+        }
+
+        [Fact]
+        public void UpdateItemNumbersCopiesTheFirstStructuredNumberOfEachPartToThePartsOnlyBom()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Machine.iam");
+                Run(host, "UpdateStructuredItemNumbersCmd");
+                Assert.Equal(new[] { "1", "2", "3.1", "3.2.1" }, Rows(View(host, "Cmd-Machine.iam", BOMViewTypeEnum.kPartsOnlyBOMViewType)));
+            }
+        }
+
+        [Fact]
+        public void CopyPartsOnlyNumbersToStructuredNumbersAssembliesFromTheHighestPartNumberUp()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Machine.iam");
+                View(host, "Cmd-Machine.iam", BOMViewTypeEnum.kPartsOnlyBOMViewType).BOMRows[4].ItemNumber = "10";
+                Run(host, "CopyItemNumbersFromPartsOnlyToStructuredViewCmd");
+                Assert.Equal(new[] { "1", "2", "11", "11.3", "11.12", "11.12.10", "11.10", "10" }, Rows(View(host, "Cmd-Machine.iam", BOMViewTypeEnum.kStructuredBOMViewType)));
+            }
+        }
+
+        [Fact]
+        public void CopyPartsOnlyNumbersGivesTheTopNumbersToEverySubassemblysPartsOnlyBom()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Machine.iam");
+                var top = View(host, "Cmd-Machine.iam", BOMViewTypeEnum.kPartsOnlyBOMViewType);
+                top.BOMRows[3].ItemNumber = "20";
+                top.BOMRows[4].ItemNumber = "10";
+                Run(host, "CopyPartsOnlyItemNumbersCmd");
+                Assert.Equal(new[] { "20", "10" }, Rows(View(host, "Cmd-Gearbox.iam", BOMViewTypeEnum.kPartsOnlyBOMViewType)));
+                Assert.Equal(new[] { "10" }, Rows(View(host, "Cmd-Cover.iam", BOMViewTypeEnum.kPartsOnlyBOMViewType)));
+                Assert.Equal(new[] { "1" }, Rows(View(host, "Cmd-Frame.iam", BOMViewTypeEnum.kPartsOnlyBOMViewType)));
+            }
+        }
+
+        [Fact]
+        public void ItemNumberCommandsStopWithAMessageWhenTheBomCannotBeBuilt()
+        {
+            using (var host = new TestHost())
+            {
+                System.IO.File.Delete(host.PathOf("Cmd-Bolt.ipt"));
+                host.Open("Cmd-Machine.iam");
+                Run(host, "SyncStructuredItemNumbersCmd");
+                Assert.Contains(host.Output, l => l.StartsWith("[prompt]") && l.Contains("is not available"));
+                Assert.DoesNotContain(host.Output, l => l.Contains("Done"));
+            }
+        }
+
+        [Fact]
+        public void PushParametersGivesTheAssemblysUserParametersToComponentsOfTheSameNameAndUnits()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Machine.iam");
+                Run(host, "PushParametersCmd");
+                var shaft = ((PartDocument)host.App.Documents.Open(host.PathOf("Cmd-Shaft.ipt"), false)).ComponentDefinition.Parameters;
+                var gearbox = ((AssemblyDocument)host.App.Documents.Open(host.PathOf("Cmd-Gearbox.iam"), false)).ComponentDefinition.Parameters;
+                Assert.Equal("250 mm", shaft[1].Expression);
+                Assert.Equal(25, shaft[1].Value);
+                Assert.Equal("20 mm", shaft[2].Expression);
+                Assert.Equal("250 mm", gearbox[1].Expression);
+            }
+        }
+
+        [Fact]
+        public void PublishMatesPublishesTheiMatesOfTheChosenMiddleComponent()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Gearbox.iam");
+                host.Host.QueueDialog("lbComponents=Shaft:1;btnOK");
+                Run(host, "PublishiMatesCmd");
+                var iMates = Saved(host, "Cmd-Gearbox.iam", "iMateDefinition", "iInsert:1");
+                Assert.Equal("Composite", (string)iMates.Attribute("type"));
+                Assert.Equal("Shaft:1 iInsert:1", string.Join(" ", iMates.Element("Member").Attributes().Select(a => a.Value)));
+                Assert.Null(Saved(host, "Cmd-Gearbox.iam", "iMateDefinition", "iMate:1").Element("Member"));
+            }
+        }
+
+        [Fact]
+        public void HideAllWorkFeaturesHidesWhatTheSettingsSayInEveryDocumentAndReportsReadOnlyOnes()
+        {
+            using (var host = new TestHost())
+            {
+                new FileInfo(host.PathOf("Cmd-Cover.iam")).IsReadOnly = true;
+                Config(host).HideAllUSS = false;
+                var machine = (AssemblyDocument)host.Open("Cmd-Machine.iam");
+                Run(host, "HideAllWorkFeturesCmd");
+                var definition = machine.ComponentDefinition;
+                Assert.All(definition.WorkPlanes.Cast<WorkPlane>().Select(f => f.Visible).Concat(definition.WorkAxes.Select(f => f.Visible)).Concat(definition.WorkPoints.Select(f => f.Visible)), Assert.False);
+                Assert.True(definition.UserCoordinateSystems[1].Visible);
+                Assert.False(((AssemblyDocument)host.App.Documents.Open(host.PathOf("Cmd-Gearbox.iam"), false)).ComponentDefinition.WorkPlanes[1].Visible);
+                Assert.Contains(host.Output, l => l.StartsWith("[errors]") && l.Contains("Cmd-Cover.iam - Only Assembly documents"));
+                new FileInfo(host.PathOf("Cmd-Cover.iam")).IsReadOnly = false;
+            }
+        }
+
+        [Fact]
+        public void UssVisibilityTogglesTheSelectedUcsAndShowsItWithTheAxesPlanesAndOriginOfTheSettings()
+        {
+            using (var host = new TestHost())
+            {
+                var part = (PartDocument)host.Open("Cmd-Part.ipt");
+                Config(host).UssVisibilityShowAxes = true;
+                Config(host).UssVisibilityShowPlanes = false;
+                Config(host).UssVisibilityShowOrigin = false;
+                host.Host.Select("UCS1");
+                Run(host, "UssVisibilityCmd");
+                var ucs = part.ComponentDefinition.UserCoordinateSystems[1];
+                Assert.Equal("True True False False", string.Join(" ", ucs.Visible, ucs.ZAxis.Visible, ucs.XYPlane.Visible, ucs.Origin.Visible));
+                Run(host, "UssVisibilityCmd");
+                Assert.False(ucs.Visible);
+                Assert.True(ucs.XAxis.Visible);
+            }
+        }
+
+        [Fact]
+        public void ContextMenuGetsBothEntriesWhenTheSettingsEnableThem()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Machine.iam");
+                host.Host.Select("UCS1");
+                host.Host.Select("Bolt:1");
+                Assert.Equal(new[] { "Visibility", "USS Visibility", "iProperties", "Open Containing Folder" },
+                    host.Host.ContextMenu().Select(l => l.Substring(7, l.IndexOf(" (") - 7)));
+
+                Config(host).EnableOpenLocationCommand = false;
+                Config(host).UssVisibilityEnableContextCommand = false;
+                Assert.Equal(2, host.Host.ContextMenu().Count());
+
+                Config(host).EnableOpenLocationCommand = true;
+                host.App.ActiveDocument.SelectSet.Clear();
+                Assert.Equal(new[] { "[menu] Zoom All (AppZoomallCmd)", "[menu] Open Containing Folder (Valrizo.T4I.CommandsExtension.Commands.OpenContainingFolderCmd)" }, host.Host.ContextMenu());
+            }
+        }
+
+        [Fact]
+        public void OpenContainingFolderShowsTheSelectedComponentsFileElseTheDocumentsInTheShell()
+        {
+            var shell = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(shell, "stubs", "shell"))) shell = Path.GetDirectoryName(shell.TrimEnd('/'));
+            System.Environment.SetEnvironmentVariable("PATH", Path.Combine(shell, "stubs", "shell") + ":" + System.Environment.GetEnvironmentVariable("PATH"));
+            using (var host = new TestHost())
+            {
+                var log = host.PathOf("shell.log");
+                System.Environment.SetEnvironmentVariable("SHELL_STANDIN_LOG", log);
+                host.Open("Cmd-Machine.iam");
+                host.Host.Select("Bolt:1");
+                Run(host, "OpenContainingFolderCmd");
+                Assert.True(PumpUntil(() => System.IO.File.Exists(log)));
+                host.App.ActiveDocument.SelectSet.Clear();
+                Run(host, "OpenContainingFolderCmd");
+                Assert.True(PumpUntil(() => System.IO.File.ReadAllLines(log).Length == 2));
+                Assert.Equal(new[] { $"explorer.exe /select,{host.PathOf("Cmd-Bolt.ipt")}", $"explorer.exe /select,{host.PathOf("Cmd-Machine.iam")}" }, System.IO.File.ReadAllLines(log));
+                System.Environment.SetEnvironmentVariable("SHELL_STANDIN_LOG", null);
+            }
+        }
+
+        [Fact]
+        public void CameraSyncMovesEitherViewWithTheOtherUntilPressedAgain()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Part.ipt");
+                host.Open("Cmd-Shaft.ipt");
+                var views = host.App.Views;
+                host.Host.QueueDialog("cbView1=Cmd-Part.ipt:1;cbView2=Cmd-Part.ipt:1;btnOK;btnCancel");
+                Run(host, "CameraSyncCmd");
+                var button = Command(host, "CameraSyncCmd").ButtonDefinition;
+                Assert.False(button.Pressed);
+
+                host.Host.QueueDialog("cbView1=Cmd-Part.ipt:1;cbView2=Cmd-Shaft.ipt:1;btnOK");
+                Run(host, "CameraSyncCmd");
+                Assert.True(button.Pressed);
+                void Move(Inventor.View view, double x)
+                {
+                    var camera = view.Camera;
+                    camera.Eye = new Inventor.Point { X = x, Z = 50 };
+                    camera.Apply();
+                }
+                Move(views[1], 10);
+                Assert.True(PumpUntil(() => views[2].Camera.Eye.X == 10));
+                Move(views[2], -4);
+                Assert.True(PumpUntil(() => views[1].Camera.Eye.X == -4));
+
+                Run(host, "CameraSyncCmd");
+                Assert.False(button.Pressed);
+                Move(views[1], 33);
+                Assert.False(PumpUntil(() => views[2].Camera.Eye.X == 33));
+            }
+        }
+
+        [Fact]
+        public void PlayModelHistoryStepsAndPlaysTheEndOfPartAndStopsAtBothEnds()
+        {
+            using (var host = new TestHost())
+            {
+                var part = (PartDocument)host.Open("Cmd-Part.ipt");
+                Run(host, "PlayModelHistoryCmd");
+                var window = host.App.UserInterfaceManager.DockableWindows["MimeNo:ModelPlayer"];
+                Assert.True(window.Visible);
+                Assert.Single(window.Children);
+
+                var command = Command(host, "PlayModelHistoryCmd");
+                var control = (UserControl)command.GetType().GetField("playerCtrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(command);
+                int EndOfPart() => int.Parse((string)part.Xml.Element("Features").Attribute("endOfPart") ?? "3");
+                void Click(string name) => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(control.Controls.Find(name, true).Single(), new object[] { EventArgs.Empty });
+
+                Click("btnStepBackward");
+                Assert.Equal(2, EndOfPart());
+                Click("btnBeginning");
+                Click("btnStepBackward");
+                Assert.Equal(0, EndOfPart());
+                Click("btnEnd");
+                Click("btnStepForward");
+                Assert.Equal(3, EndOfPart());
+
+                ((NumericUpDown)control.Controls.Find("nudInterval", true).Single()).Value = 20;
+                Click("btnPlayBackward");
+                Assert.True(PumpUntil(() => EndOfPart() == 0));
+                Click("btnPlayForward");
+                Assert.True(PumpUntil(() => EndOfPart() == 3));
+
+                host.Open("Cmd-Shaft.ipt");
+                Assert.False(window.Visible);
+                Assert.Empty(window.Children);
+            }
+        }
+
+        [Fact]
+        public void SavingWhileASketchIsEditedReturnsToTheSketchWithItsCameraWhenTheSettingIsOn()
+        {
+            const string key = @"SOFTWARE\Valrizo\T4I\CommandExtensions";
+            var before = Registry.CurrentUser.CreateSubKey(key).GetValue("EnableSaveAndReturnToSketch");
+            Registry.CurrentUser.CreateSubKey(key).SetValue("EnableSaveAndReturnToSketch", "True");
+            try
+            {
+                using (var host = new TestHost())
+                {
+                    var part = (PartDocument)host.Open("Cmd-Part.ipt");
+                    var sketch = part.ComponentDefinition.Sketches[1];
+                    sketch.Edit();
+                    var eye = host.App.ActiveView.Camera.Eye.ToString();
+                    part.DocumentEvents.OnSave += (EventTimingEnum timing, NameValueMap context, out HandlingCodeEnum code) =>
+                    {
+                        code = HandlingCodeEnum.kEventNotHandled;
+                        var camera = host.App.ActiveView.Camera;
+                        camera.Eye = new Inventor.Point { X = 99 };
+                        camera.Apply();
+                    };
+                    host.Host.Save();
+                    Assert.Same(sketch, host.App.ActiveEditObject);
+                    Assert.Equal(eye, host.App.ActiveView.Camera.Eye.ToString());
+                    Assert.Equal(new[] { "[sketch] exit Sketch1", "[sketch] edit Sketch1" }, host.Output.Where(l => l.StartsWith("[sketch]")).Skip(1));
+
+                    sketch.ExitEdit();
+                    host.Host.Save();
+                    Assert.Null(host.App.ActiveEditObject);
+                }
+            }
+            finally
+            {
+                Registry.CurrentUser.CreateSubKey(key).SetValue("EnableSaveAndReturnToSketch", before ?? "False");
             }
         }
     }

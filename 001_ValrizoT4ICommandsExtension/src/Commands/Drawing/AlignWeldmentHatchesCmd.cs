@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace Valrizo.T4I.CommandsExtension.Commands.Drawing
 {
-    internal class AlignWeldmentHatchesCmd : T4ICommand
+    public class AlignWeldmentHatchesCmd : T4ICommand
     {
         private readonly CommandExtensionsConfig config;
 
