@@ -165,9 +165,9 @@ namespace Inventor
         {
             var parts = Format.Split(new[] { '?' }, 2);
             if (parts[0] != "FLAT PATTERN DXF" || !(definition is SheetMetalComponentDefinition sheetMetal) || !sheetMetal.HasFlatPattern)
-                throw new ArgumentException($"'{parts[0]}' cannot be written from {definition.Document}.");
+                throw new ArgumentException($"'{parts[0]}' cannot be written from {(Document)definition.Document}.");
             var body = string.Concat((parts.Length > 1 ? parts[1] : "").Split('&').Select(o => $"Option {o}\n"));
-            TranslatorAddIn.WriteStandIn(FileName, definition.Document, parts[0], body);
+            TranslatorAddIn.WriteStandIn(FileName, (Document)definition.Document, parts[0], body);
         }
     }
 }

@@ -64,6 +64,26 @@ namespace InventorHost
 
         public void QueuePick(string name) => Application.CommandManager.PendingPicks.Enqueue(name);
 
+        /// <summary>Edits the named object (a sketch) of the active document, as a double-click does.</summary>
+        public void Edit(string name)
+        {
+            var target = Application.ActiveEditDocument.FindObject(name);
+            target.GetType().GetMethod("Edit", Type.EmptyTypes).Invoke(target, null);
+        }
+
+        /// <summary>
+        /// Opens the context menu on the current selection, as a right-click does: the host's own
+        /// entries, then what the add-ins add; returns the entries.
+        /// </summary>
+        public IEnumerable<string> ContextMenu()
+        {
+            var menu = Application.ActiveEditDocument?.SelectSet.Count > 0
+                ? new CommandBar(Application, "PartVisibilityCtxCmd:Visibility", "AppiPropertiesCmd:iProperties")
+                : new CommandBar(Application, "AppZoomallCmd:Zoom All");
+            Application.CommandManager.UserInputEvents.FireContextMenu(SelectionDeviceEnum.kGraphicsWindowSelection, menu);
+            return menu.Controls.Select(c => $"[menu] {c}");
+        }
+
         /// <summary>
         /// The next dialog that opens gets these fills and presses: "name=value;...;button", each
         /// name a control's Name or Text.
@@ -103,9 +123,12 @@ namespace InventorHost
             return true;
         }
 
+        /// <summary>The user's Save command: it starts as AppFileSaveCmd and ends a sketch edit before saving.</summary>
         public void Save()
         {
             StartDialogDriver();
+            Application.CommandManager.UserInputEvents.FireActivateCommand("AppFileSaveCmd");
+            (Application.ActiveEditObject as PlanarSketch)?.ExitEdit();
             Application.ActiveDocument.Save();
         }
 

@@ -28,9 +28,6 @@ namespace Valrizo.T4I.Tests
 
         static HelpdeskTests()
         {
-            var shell = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/shell"));
-            System.Environment.SetEnvironmentVariable("PATH", shell + Path.PathSeparator + System.Environment.GetEnvironmentVariable("PATH"));
-            System.Environment.SetEnvironmentVariable("WINDIR", shell);
             System.Environment.SetEnvironmentVariable("T4I_SHELL_LOG", ShellLog);
         }
 
