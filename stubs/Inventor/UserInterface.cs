@@ -11,7 +11,7 @@ namespace Inventor
     {
         kShapeEditCmdType = 1, kQueryOnlyCmdType = 2, kFileOperationsCmdType = 4, kFilePropertyEditCmdType = 8,
         kUpdateWithReferencesCmdType = 16, kNonShapeEditCmdType = 32, kEditMaskCmdType = 57, kReferencesChangeCmdType = 64,
-        kSchemaChangeCmdType = 128
+        kSchemaChangeCmdType = 128, kNonShareableCmdType = 256
     }
 
     public enum ButtonDisplayEnum { kDisplayTextInLearningMode = 39169, kAlwaysDisplayText = 39170, kNoTextWithIcon = 39171 }

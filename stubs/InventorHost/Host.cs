@@ -176,9 +176,13 @@ namespace InventorHost
                     combo.SelectedIndex = combo.Items.Cast<object>().Select(i => combo.GetItemText(i)).ToList().IndexOf(value);
                     break;
                 case ListBox list: list.SelectedIndex = list.Items.Cast<object>().Select(i => list.GetItemText(i)).ToList().IndexOf(value); break;
+                case TreeView tree: tree.SelectedNode = Nodes(tree.Nodes).FirstOrDefault(n => n.Text == value); break;
                 default: control.Text = value; break;
             }
         }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
         public void Dispose()
         {

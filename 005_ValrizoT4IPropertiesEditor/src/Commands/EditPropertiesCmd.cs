@@ -47,6 +47,11 @@ namespace Valrizo.T4I.PropertiesEditor.Commands
       this.GetPropertyInfosFromConfig();
 
       var doc = this.ThisApplication.ActiveEditDocument;
+      if (doc == null)
+      {
+        PromptBox.Show(this.ThisApplication, Resources.DocumentMustBeOpen, "", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, default(PromptMessageRestrictionsEnum), null);
+        return;
+      }
       var infos = GetPropertyInfosByDocument(doc);
       // Only a message is shown; execution continues and the dialog opens with no properties.
       if (infos.Length == 0)

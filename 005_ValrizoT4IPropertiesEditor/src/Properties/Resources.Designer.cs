@@ -415,6 +415,15 @@ namespace Valrizo.T4I.PropertiesEditor.Properties {
         }
         
         /// <summary>
+        ///   Hledá lokalizovaný řetězec, který je podobný General.
+        /// </summary>
+        internal static string LocCat_General {
+            get {
+                return ResourceManager.GetString("LocCat_General", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Hledá lokalizovaný řetězec, který je podobný Form border size.
         /// </summary>
         internal static string LocDesc_BorderSize {

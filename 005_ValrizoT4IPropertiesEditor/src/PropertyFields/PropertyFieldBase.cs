@@ -34,6 +34,7 @@ namespace Valrizo.T4I.PropertiesEditor.PropertyFields
             this.lblPropertyName.Text = propDisplayName;
             this.LabelWidth = labelWidth;
             this.PropertyControl.Text = displayValue;
+            this.PropertyControl.Name = propDisplayName;
             this.lblFx.Visible = false;
         }
 
@@ -51,6 +52,7 @@ namespace Valrizo.T4I.PropertiesEditor.PropertyFields
 
             this.tableLayoutPanel1.Controls.Add(PropertyControl, 1, 0);
             this.PropertyControl.Dock = DockStyle.Fill;
+            this.PropertyControl.Name = propInfo.PropertyName;
             this.lblPropertyName.Text = this.oProp != null ? this.oProp.DisplayName : "";
             this.LabelWidth = labelWidth;
 

@@ -1,8 +1,6 @@
 using Inventor;
 using System.Windows.Forms;
-using Valrizo.T4I.Types.Configuration.Properties;
 using System;
-using Valrizo.T4I.PropertiesEditor.Types;
 namespace Valrizo.T4I.PropertiesEditor.PropertyFields
 {
     /// <summary>
@@ -60,7 +58,7 @@ namespace Valrizo.T4I.PropertiesEditor.PropertyFields
                         pf = new PropertyFieldSelect(prop, LabelWidth, p.Values, p, document);
                         break;
                     default:
-                        pf = new PropertyFieldText(document.PropertySets[p.PropertySet][p.PropertyName], LabelWidth, p, document);
+                        pf = new PropertyFieldText(prop, LabelWidth, p, document);
                         break;
                 }
             pf.ControlEnabled = active;

@@ -31,6 +31,8 @@ namespace Valrizo.T4I.Commands
             using (var form = new ConfigForm(pages) { Text = "T4I Settings" })
             {
                 form.ShowDialog(InventorMainWindow);
+                // The modules keep their own pages for the next time: the form must not dispose them.
+                foreach (var page in pages) page.NativeControl.Parent?.Controls.Remove(page.NativeControl);
             }
         }
     }

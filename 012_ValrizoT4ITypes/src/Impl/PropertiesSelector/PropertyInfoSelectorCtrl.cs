@@ -27,7 +27,7 @@ namespace Valrizo.T4I.Types.Impl.PropertiesSelector
         {
             treeView = new TreeView { CheckBoxes = true, Dock = DockStyle.Fill };
             treeView.AfterCheck += TreeView_AfterCheck;
-            newUserPropertyBox = new TextBox { Dock = DockStyle.Fill };
+            newUserPropertyBox = new TextBox { Name = "tbNewUserProperty", Dock = DockStyle.Fill };
             newUserPropertyButton = new Button { Text = "Add user property", Dock = DockStyle.Right, Width = 140 };
             newUserPropertyButton.Click += NewUserPropertyButton_Click;
             filterSwitch = new CheckBox { Text = "Filter", Dock = DockStyle.Right, Width = 80 };

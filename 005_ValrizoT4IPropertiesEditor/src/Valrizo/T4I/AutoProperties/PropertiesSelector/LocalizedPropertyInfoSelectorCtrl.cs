@@ -3,7 +3,7 @@ using Valrizo.T4I.Types.Impl.PropertiesSelector;
 using TypesImpl = Valrizo.T4I.Types.Impl;
 
 
-namespace Valrizo.T4I.AutoProperties.PropertiesSelector
+namespace Valrizo.T4I.PropertiesEditor.PropertiesSelector
 {
     /// <summary>
     /// Replaces the base control's default property provider with one whose collection names come
@@ -16,10 +16,10 @@ namespace Valrizo.T4I.AutoProperties.PropertiesSelector
             // The four collection names are read when the control is constructed, so they follow
             // whatever resource culture is set at that moment.
             defaultPropertyInfoProvider = new DefaultPropertyInfoCollectionsProvider
-            (       PropertiesEditor.Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_Summary,
-                    PropertiesEditor.Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_Project,
-                    PropertiesEditor.Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_Status,
-                    PropertiesEditor.Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_User_defined
+            (       Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_Summary,
+                    Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_Project,
+                    Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_Status,
+                    Properties.Resources.DefaultPropertyProvider_PropertySyncCollections_User_defined
             );
 
         }
