@@ -59,7 +59,10 @@ namespace Valrizo.T4I
         /// </summary>
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
+            new iLogicExtension.iLogicExtension(),
+            new Valrizo.T4I.QRCodeTools.QRCodeTools(),
             new Valrizo.T4I.PropertiesEditor.PropertiesEditor(),
+            new Valrizo.T4I.DisplayNameEditor.DisplayNameEditor(),
         };
 
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)

@@ -36,26 +36,29 @@ namespace Inventor
         }
     }
 
-    public partial class ComponentDefinition
+    /// <summary>What a part, an assembly or a virtual component is made of.</summary>
+    public abstract partial class ComponentDefinition
     {
+        internal readonly Document Owner;
+
+        internal ComponentDefinition(Document owner) { Owner = owner; }
+
+        /// <summary>The document that holds the definition; for a virtual component, the assembly it is in.</summary>
+        public object Document => Owner;
     }
 
     public partial class PartComponentDefinition : ComponentDefinition
     {
-        private readonly PartDocument document;
-
-        internal PartComponentDefinition(PartDocument document) { this.document = document; }
-
-        public object Document => document;
+        internal PartComponentDefinition(PartDocument document) : base(document) { }
 
         /// <summary>The part's active material; setting it also sets the Material property, as the host does.</summary>
         public Material Material
         {
-            get => document.Materials.FirstOrDefault(m => m.Name == document.Xml.Attr("material"));
+            get => ((PartDocument)Owner).Materials.FirstOrDefault(m => m.Name == Owner.Xml.Attr("material"));
             set
             {
-                document.Xml.SetAttr("material", value.Name);
-                document.PropertySets["Design Tracking Properties"]["Material"].Value = value.Name;
+                Owner.Xml.SetAttr("material", value.Name);
+                Owner.PropertySets["Design Tracking Properties"]["Material"].Value = value.Name;
             }
         }
     }

@@ -36,18 +36,21 @@ namespace Valrizo.T4I.Tests
                 .Modules.OfType<PropertiesEditor.PropertiesEditor>().Single().Config;
 
         /// <summary>
-        /// Clicks Edit properties past its disabled button: the dialog driver runs as for a click and
-        /// the command's own execute path is called, as the host's OnExecute would.
+        /// Clicks a licensed command past its disabled button: the dialog driver runs as for a click
+        /// and the command's own execute path is called, as the host's OnExecute would.
         /// </summary>
-        private static void EditProperties(TestHost host, string dialog = null)
+        internal static void RunLicensed(TestHost host, string commandClass, string dialog = null)
         {
-            var button = host.App.CommandManager.ControlDefinitions.OfType<ButtonDefinition>().Single(b => b.InternalName.EndsWith("EditPropertiesCmd"));
+            var button = host.App.CommandManager.ControlDefinitions.OfType<ButtonDefinition>().Single(b => b.InternalName.EndsWith("." + commandClass));
             Assert.False(button.Enabled);
             if (dialog != null) host.Host.QueueDialog(dialog);
             typeof(InventorHost.Host).GetMethod("StartDialogDriver", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Host, null);
             var command = typeof(ButtonDefinitionObject).GetField("OnExecute", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(button) as Delegate;
+            Assert.Equal("ButtonDefinition_OnExecute", command.Method.Name);
             command.Method.Invoke(command.Target, new object[] { new NameValueMap() });
         }
+
+        private static void EditProperties(TestHost host, string dialog = null) => RunLicensed(host, "EditPropertiesCmd", dialog);
 
         private static string Value(Document document, string set, string name) =>
             Convert.ToString(document.PropertySets[set][name].Value, System.Globalization.CultureInfo.InvariantCulture);
@@ -143,7 +146,7 @@ namespace Valrizo.T4I.Tests
             using (var host = new TestHost())
             {
                 var part = host.Open("Props-Part.ipt");
-                host.Host.QueueDialog("tvDocumentTypes=Díl;tbNewUserProperty=Weight;<New user property>;tbNewUserProperty=Finish;<New user property>;btnSelectProperties;"
+                host.Host.QueueDialog("ConfigTabs=InvPropilu custom configuration;tvDocumentTypes=Díl;tbNewUserProperty=Weight;<New user property>;tbNewUserProperty=Finish;<New user property>;btnSelectProperties;"
                     + "lbProperties=Weight;rbNumber=true;btnAddMaterial;btnMoveUp;btnMoveUp;lbProperties=Finish;btnRemoveSelected;tbDialogTitle=Part data;btnOK");
                 Assert.True(host.Host.Run("Settings"));
 
@@ -158,7 +161,7 @@ namespace Valrizo.T4I.Tests
                 Assert.Equal("Aluminum", Value(part, Tracking, "Material"));
 
                 // Cancel puts the page back as it was saved, so a later OK saves it unchanged.
-                host.Host.QueueDialog("tvDocumentTypes=Díl;btnRemoveSelected;btnCopyFromParent;btnCancel");
+                host.Host.QueueDialog("ConfigTabs=InvPropilu custom configuration;tvDocumentTypes=Díl;btnRemoveSelected;btnCopyFromParent;btnCancel");
                 host.Host.Run("Settings");
                 host.Host.QueueDialog("btnOK");
                 host.Host.Run("Settings");

@@ -182,7 +182,7 @@ namespace Valrizo.T4I.DisplayNameEditor.Tools
                     }
 
 
-                    names.Add(name, vdefinition);
+                    names[name] = vdefinition;
                     occurdic.Add(item.Name, name);
 
                 }
