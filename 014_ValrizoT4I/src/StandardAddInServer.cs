@@ -64,6 +64,8 @@ namespace Valrizo.T4I
             new Valrizo.T4I.QRCodeTools.QRCodeTools(),
             new Helpdesk.Helpdesk(),
             new PlusPackPublisher.PlusPackPublisher(),
+            new Valrizo.T4I.PropertiesEditor.PropertiesEditor(),
+            new Valrizo.T4I.DisplayNameEditor.DisplayNameEditor(),
         };
 
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)

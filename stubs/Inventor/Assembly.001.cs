@@ -40,9 +40,12 @@ namespace Inventor
     }
 
     /// <summary>A virtual component's definition: its occurrence element holds its properties.</summary>
+    /// <summary>A virtual component: its &lt;Occurrence&gt; element holds its own property sets.</summary>
     public partial class VirtualComponentDefinition : ComponentDefinition
     {
         internal VirtualComponentDefinition(XElement x) : base(x) { }
+
+        public PropertySets PropertySets => XmlView.Of(X.Child("PropertySets"), e => new PropertySets(e));
     }
 
     public partial class ComponentOccurrences : ElementList<ComponentOccurrence>
@@ -76,13 +79,54 @@ namespace Inventor
 
         internal Document ReferencedDocument => IsVirtual ? null : Owner.OpenReferenced(X.Attr("file"));
 
-        public string Name => X.Attr("name");
+        /// <summary>An empty name gives back the default name: the component's name and its first free number.</summary>
+        public string Name
+        {
+            get => X.Attr("name");
+            set
+            {
+                if (IsVirtual && X.Attribute("component") == null) X.SetAttr("component", ComponentName);
+                if (string.IsNullOrEmpty(value))
+                {
+                    var others = X.Parent.Elements("Occurrence").Where(o => o != X).Select(o => o.Attr("name")).ToList();
+                    var n = 1;
+                    while (others.Contains($"{ComponentName}:{n}")) n++;
+                    value = $"{ComponentName}:{n}";
+                }
+                X.SetAttr("name", value);
+                Owner.MarkDirty();
+            }
+        }
+
+        /// <summary>A virtual component's name, else the file's name without its extension.</summary>
+        internal string ComponentName
+        {
+            get
+            {
+                if (!IsVirtual) return System.IO.Path.GetFileNameWithoutExtension(X.Attr("file", "").Replace('\\', '/'));
+                var name = X.Attr("component") ?? Name;
+                return name.Contains(':') ? name.Substring(0, name.LastIndexOf(':')) : name;
+            }
+        }
+
         public ComponentOccurrence ParentOccurrence { get; }
         public bool Suppressed => X.AttrBool("suppressed");
         public bool Visible { get => X.AttrBool("visible", true); set => X.SetAttr("visible", value); }
 
-        public ComponentDefinition Definition =>
-            IsVirtual ? XmlView.Of<ComponentDefinition>(X, e => new VirtualComponentDefinition(e)) : Inventor.ComponentDefinition.Of(ReferencedDocument);
+        /// <summary>
+        /// The occurrences of one virtual component share its definition; a suppressed
+        /// occurrence's definition cannot be had, as in the host.
+        /// </summary>
+        public ComponentDefinition Definition
+        {
+            get
+            {
+                if (Suppressed) throw new System.Runtime.InteropServices.COMException($"'{Name}' is suppressed.", unchecked((int)0x80004005));
+                if (!IsVirtual) return Inventor.ComponentDefinition.Of(ReferencedDocument);
+                var first = X.Parent.Elements("Occurrence").First(o => o.AttrBool("virtual") && XmlView.Of(o, e => new ComponentOccurrence(e, null)).ComponentName == ComponentName);
+                return XmlView.Of<ComponentDefinition>(first, e => new VirtualComponentDefinition(e));
+            }
+        }
 
         public DocumentTypeEnum DefinitionDocumentType => IsVirtual ? DocumentTypeEnum.kUnknownDocumentObject : ReferencedDocument.DocumentType;
 

@@ -175,7 +175,12 @@ namespace Inventor
             set { Xml.SetAttr("displayName", value); Dirty = true; }
         }
 
-        public bool DisplayNameOverridden => Xml.Attribute("displayName") != null;
+        /// <summary>Setting it off drops the given name, so the host's own name shows again.</summary>
+        public bool DisplayNameOverridden
+        {
+            get => Xml.Attribute("displayName") != null;
+            set { if (!value) { Xml.SetAttributeValue("displayName", null); Dirty = true; } }
+        }
 
         public bool Dirty { get; set; }
         public bool ReadOnly { get; internal set; }
@@ -416,6 +421,7 @@ namespace Inventor
         {
             get
             {
+                if (X.Attribute("expression") != null) return Evaluate(X.Attr("expression"));
                 var text = X.Value;
                 switch (X.Attr("type", "string"))
                 {
@@ -428,6 +434,7 @@ namespace Inventor
             }
             set
             {
+                X.SetAttributeValue("expression", null);
                 switch (value)
                 {
                     case double d: X.SetAttr("type", "double"); X.Value = d.ToString("R", CultureInfo.InvariantCulture); break;
@@ -442,10 +449,16 @@ namespace Inventor
             }
         }
 
+        /// <summary>A text starting with "=" is kept as the expression (README, "Documents"); any other text is the value.</summary>
         public string Expression
         {
-            get => Value?.ToString();
-            set => Value = value;
+            get => X.Attr("expression") ?? Value?.ToString();
+            set
+            {
+                if (value == null || !value.StartsWith("=")) { Value = value; return; }
+                Value = "";
+                X.SetAttr("expression", value);
+            }
         }
 
         public void Delete() => X.Remove();

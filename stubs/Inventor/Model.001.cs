@@ -349,13 +349,16 @@ namespace Inventor
     public partial class Application
     {
         public TransactionManager TransactionManager { get; } = new TransactionManager();
-        public ErrorManager ErrorManager { get; } = new ErrorManager();
     }
 
     public partial class TransactionManager
     {
         /// <summary>Every change to the document's XML until End is one undo step; Abort takes them back.</summary>
-        public Transaction StartTransaction(_Document DocumentObject, string DisplayName) => new Transaction(((Document)DocumentObject).Xml, DisplayName);
+        public Transaction StartTransaction(_Document DocumentObject, string DisplayName)
+        {
+            HostOutput.Write($"[transaction] {DisplayName}: start");
+            return new Transaction(((Document)DocumentObject).Xml, DisplayName);
+        }
     }
 
     public partial class Transaction
@@ -410,49 +413,18 @@ namespace Inventor
             root.Changed -= RecordAdded;
         }
 
-        public void End() => Stop();
+        public void End()
+        {
+            Stop();
+            HostOutput.Write($"[transaction] {DisplayName}: end");
+        }
 
         public void Abort()
         {
             Stop();
             while (undo.Count > 0) undo.Pop()();
+            HostOutput.Write($"[transaction] {DisplayName}: abort");
         }
-    }
-
-    /// <summary>The host's error report: messages are gathered in sections and shown (written to stdout) by Show.</summary>
-    public partial class ErrorManager
-    {
-        private readonly List<string> pending = new List<string>();
-        private readonly List<string> shown = new List<string>();
-
-        public MessageSection StartMessageSection() => new MessageSection(this);
-
-        public void AddMessage(string Message, bool Error, object Context = null) => pending.Add((Error ? "error: " : "warning: ") + Message);
-
-        internal void Adopt(string title)
-        {
-            shown.Add(title);
-            shown.AddRange(pending.Select(m => "  " + m));
-            pending.Clear();
-        }
-
-        public bool Show(string Caption, bool AllowCancel, bool ShowAsWarning)
-        {
-            HostOutput.Write($"[errors] {Caption}");
-            foreach (var line in shown.Concat(pending)) HostOutput.Write($"[errors]   {line}");
-            shown.Clear();
-            pending.Clear();
-            return true;
-        }
-    }
-
-    public partial class MessageSection
-    {
-        private readonly ErrorManager manager;
-
-        internal MessageSection(ErrorManager manager) { this.manager = manager; }
-
-        public void AdoptMessages(string Message, bool Error = false) => manager.Adopt(Message);
     }
 }
 

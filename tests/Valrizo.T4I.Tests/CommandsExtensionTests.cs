@@ -427,7 +427,7 @@ namespace Valrizo.T4I.Tests
                 Assert.All(definition.WorkPlanes.Cast<WorkPlane>().Select(f => f.Visible).Concat(definition.WorkAxes.Select(f => f.Visible)).Concat(definition.WorkPoints.Select(f => f.Visible)), Assert.False);
                 Assert.True(definition.UserCoordinateSystems[1].Visible);
                 Assert.False(((AssemblyDocument)host.App.Documents.Open(host.PathOf("Cmd-Gearbox.iam"), false)).ComponentDefinition.WorkPlanes[1].Visible);
-                Assert.Contains(host.Output, l => l.StartsWith("[errors]") && l.Contains("Cmd-Cover.iam - Only Assembly documents"));
+                Assert.Contains(host.Output, l => l.StartsWith("[error manager]") && l.Contains("Cmd-Cover.iam - Only Assembly documents"));
                 new FileInfo(host.PathOf("Cmd-Cover.iam")).IsReadOnly = false;
             }
         }

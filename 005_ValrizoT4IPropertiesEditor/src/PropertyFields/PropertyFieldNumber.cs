@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using log4net;
 using System.Reflection;
 using Inventor;
+using TextBox = System.Windows.Forms.TextBox;
 using System.Globalization;
 namespace Valrizo.T4I.PropertiesEditor.PropertyFields
 {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using log4net;
 using Inventor;
+using TextBox = System.Windows.Forms.TextBox;
 namespace Valrizo.T4I.PropertiesEditor.PropertyFields
 {
     /// <summary>
