@@ -59,8 +59,13 @@ namespace Valrizo.T4I
         /// </summary>
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
+            new Valrizo.T4I.CommandsExtension.CommandsExtension(),
             new iLogicExtension.iLogicExtension(),
             new Valrizo.T4I.QRCodeTools.QRCodeTools(),
+            new Helpdesk.Helpdesk(),
+            new PlusPackPublisher.PlusPackPublisher(),
+            new Valrizo.T4I.PropertiesEditor.PropertiesEditor(),
+            new Valrizo.T4I.DisplayNameEditor.DisplayNameEditor(),
             new PlusPackQuantities.PlusPackQuantities(),
         };
 

@@ -1,18 +1,11 @@
-// Stand-in for the CAD program's API (namespace Inventor): what a document tells of its file (save
-// count, model state, thumbnail) and the status bar. It is not the CAD program; see README,
-// "Stand-ins".
+// Stand-in for the CAD program's API (namespace Inventor): what a document tells of its file (model
+// state, thumbnail) and the status bar. It is not the CAD program; see README, "Stand-ins".
 using System.Runtime.InteropServices;
 
 namespace Inventor
 {
     public partial class Document
     {
-        /// <summary>
-        /// How often the file was saved, kept in the root's fileSaveCounter attribute; a document
-        /// with a file and no count was saved once, a new one never.
-        /// </summary>
-        public int FileSaveCounter => int.TryParse(Xml.Attr("fileSaveCounter"), out var count) ? count : string.IsNullOrEmpty(FullFileName) ? 0 : 1;
-
         /// <summary>The active model state, the root's modelState attribute; "Master" when none is named.</summary>
         public string ModelStateName => Xml.Attr("modelState", "Master");
 

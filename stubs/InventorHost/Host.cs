@@ -24,13 +24,14 @@ namespace InventorHost
         public Inventor.Application Application { get; }
 
         /// <summary>
-        /// Registers and activates the add-ins as the CAD program does: its own rule engine first, then
-        /// the main add-in, then the extensions that load into it. A failed activation is reported
-        /// and the add-in stays out.
+        /// Registers and activates the add-ins as the CAD program does: its own rule engine and
+        /// translators first, then the main add-in, then the extensions that load into it. A failed
+        /// activation is reported and the add-in stays out.
         /// </summary>
         public void Start()
         {
             Register(RuleEngine.RuleEngineAddInServer.ClientId, "Rule engine", new RuleEngine.RuleEngineAddInServer());
+            Application.ApplicationAddIns.RegisterTranslators();
             Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
             foreach (var addIn in Application.ApplicationAddIns)
             {
@@ -62,6 +63,26 @@ namespace InventorHost
         }
 
         public void QueuePick(string name) => Application.CommandManager.PendingPicks.Enqueue(name);
+
+        /// <summary>Edits the named object (a sketch) of the active document, as a double-click does.</summary>
+        public void Edit(string name)
+        {
+            var target = Application.ActiveEditDocument.FindObject(name);
+            target.GetType().GetMethod("Edit", Type.EmptyTypes).Invoke(target, null);
+        }
+
+        /// <summary>
+        /// Opens the context menu on the current selection, as a right-click does: the host's own
+        /// entries, then what the add-ins add; returns the entries.
+        /// </summary>
+        public IEnumerable<string> ContextMenu()
+        {
+            var menu = Application.ActiveEditDocument?.SelectSet.Count > 0
+                ? new CommandBar(Application, "PartVisibilityCtxCmd:Visibility", "AppiPropertiesCmd:iProperties")
+                : new CommandBar(Application, "AppZoomallCmd:Zoom All");
+            Application.CommandManager.UserInputEvents.FireContextMenu(SelectionDeviceEnum.kGraphicsWindowSelection, menu);
+            return menu.Controls.Select(c => $"[menu] {c}");
+        }
 
         /// <summary>
         /// The next dialog that opens gets these fills and presses: "name=value;...;button", each
@@ -102,9 +123,12 @@ namespace InventorHost
             return true;
         }
 
+        /// <summary>The user's Save command: it starts as AppFileSaveCmd and ends a sketch edit before saving.</summary>
         public void Save()
         {
             StartDialogDriver();
+            Application.CommandManager.UserInputEvents.FireActivateCommand("AppFileSaveCmd");
+            (Application.ActiveEditObject as PlanarSketch)?.ExitEdit();
             Application.ActiveDocument.Save();
         }
 
@@ -216,10 +240,15 @@ namespace InventorHost
                     combo.SelectedIndex = combo.Items.Cast<object>().Select(i => combo.GetItemText(i)).ToList().IndexOf(value);
                     break;
                 case ListBox list: list.SelectedIndex = list.Items.Cast<object>().Select(i => list.GetItemText(i)).ToList().IndexOf(value); break;
+                case TreeView tree: tree.SelectedNode = Nodes(tree.Nodes).FirstOrDefault(n => n.Text == value); break;
+                case TabControl tabs: tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().FirstOrDefault(t => t.Text == value); break;
                 case UserControl box when box.Controls.OfType<System.Windows.Forms.TextBox>().Count() == 1: box.Controls.OfType<System.Windows.Forms.TextBox>().Single().Text = value; break;
                 default: control.Text = value; break;
             }
         }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
         public void Dispose()
         {

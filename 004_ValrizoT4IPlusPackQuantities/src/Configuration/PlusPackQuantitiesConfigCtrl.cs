@@ -31,10 +31,11 @@ namespace Valrizo.T4I.PlusPackQuantities.Configuration
             tabControl1.TabPages.Add(tabExport);
             tabControl1.TabPages.Add(tabPush);
             Controls.Add(tabControl1);
-            Load += (sender, e) =>
+            Load += (sender, e) => LocalizeControl();
+            // Each settings dialog takes the page anew: it shows the settings as they are then.
+            ParentChanged += (sender, e) =>
             {
-                LocalizeControl();
-                SetValuesFromConfigItemsToControls();
+                if (Parent != null) SetValuesFromConfigItemsToControls();
             };
 
             SetValuesFromConfigItemsToControls();
