@@ -55,6 +55,7 @@ namespace Inventor
             application.ApplicationEvents.FireOpen(null, path, EventTimingEnum.kBefore);
             var document = Create(XDocument.Load(path).Root, path);
             document.ReadOnly = new FileInfo(path).IsReadOnly;
+            document.Dirty = false;
             Items.Add(document);
             if (OpenVisible) Show(document);
             application.ApplicationEvents.FireOpen(document, path, EventTimingEnum.kAfter);
@@ -184,11 +185,15 @@ namespace Inventor
 
         public void Activate() => Parent.Documents.Show(this);
 
-        /// <summary>Saves to the file, firing the save events before and after; a canceled before-save writes nothing.</summary>
+        /// <summary>
+        /// Saves to the file, firing the save events before and after; a canceled before-save writes
+        /// nothing. As in the host, the dependents changed meanwhile are saved with it.
+        /// </summary>
         public void Save()
         {
             if (string.IsNullOrEmpty(FullFileName)) throw new InvalidOperationException("The document was never saved: use SaveAs.");
-            SaveTo(FullFileName);
+            if (!SaveTo(FullFileName)) return;
+            foreach (var dependent in AllReferencedDocuments.Where(d => d.Dirty && !d.ReadOnly && !string.IsNullOrEmpty(d.FullFileName))) dependent.SaveTo(dependent.FullFileName);
         }
 
         public void Save2(bool SaveDependents = true, object DocumentsToSave = null) => Save();
@@ -205,14 +210,14 @@ namespace Inventor
             SaveTo(path);
         }
 
-        private void SaveTo(string path)
+        private bool SaveTo(string path)
         {
             var context = new NameValueMap();
             context.Add("SaveCopyAs", false);
             if (!Parent.ApplicationEvents.FireSave(this, EventTimingEnum.kBefore, context) || !DocumentEvents.FireSave(EventTimingEnum.kBefore, context))
             {
                 HostOutput.Write($"[save] canceled: {DisplayName}");
-                return;
+                return false;
             }
             if (ReadOnly) throw new UnauthorizedAccessException($"'{path}' is read-only.");
             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
@@ -222,6 +227,7 @@ namespace Inventor
             HostOutput.Write($"[save] {path}");
             Parent.ApplicationEvents.FireSave(this, EventTimingEnum.kAfter, context);
             DocumentEvents.FireSave(EventTimingEnum.kAfter, context);
+            return true;
         }
 
         public void Close(bool SkipSave = false)
