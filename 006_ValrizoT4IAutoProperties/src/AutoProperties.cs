@@ -9,11 +9,13 @@ using Valrizo.T4I.AutoProperties.Properties;
 using Valrizo.T4I.AutoProperties.Tools;
 using Valrizo.T4I.Types;
 using Valrizo.T4I.Types.Impl;
+using Valrizo.T4I.Types.Impl.PropertiesSelector;
 using Valrizo.T4I.Types.Interfaces;
 using log4net;
 using Inventor;
 using Valrizo.EvneRa.MfgCommon.Configuration;
 using Application = Inventor.Application;
+using Environment = System.Environment;
 using CommandIcon = Valrizo.EvneRa.InventorCommon.CommandBase.CommandIcon;
 using ICommand = Valrizo.EvneRa.InventorCommon.CommandBase.ICommand;
 using ICommandIcon = Valrizo.EvneRa.InventorCommon.CommandBase.ICommandIcon;
@@ -56,6 +58,48 @@ namespace Valrizo.T4I.AutoProperties
 
         public string DisplayName => Resources.iProperties_DisplayName;
         private ApplicationEvents applicationEvents;
+
+        /// <summary>
+        /// Builds the config, its settings page and the services once; the commands share them
+        /// with the save and open handlers.
+        /// </summary>
+        public void Activate(IModuleServer mServer)
+        {
+            log.Info("Start");
+            moduleServer = mServer;
+            inventor = mServer.ThisApplication;
+            Resources.Culture = mServer.Culture;
+
+            autoPropertiesConfig = new AutoPropertiesConfig(mServer.ConfigurationManager);
+            Config = autoPropertiesConfig;
+            var configCtrl = new AutoPropertiesConfigCtrl(autoPropertiesConfig);
+            configCtrl.PropertyInfoSelectorCtrlDrawingToModel.PropertyInfoProvider = new DocumentPropertyInfoCollectionsProvider(inventor);
+            configCtrl.PropertyInfoSelectorCtrlModelToDrawing.PropertyInfoProvider = new DocumentPropertyInfoCollectionsProvider(inventor);
+            ConfigCtrl = configCtrl;
+            log.Debug("Config initialized");
+
+            // Each factory property makes a new instance, so every service is read once here.
+            autoPropertiesObjects = new AutoPropertiesObjects(autoPropertiesConfig);
+            lastSaveProperties = autoPropertiesObjects.LastSaveProperties;
+            physicalProperties = autoPropertiesObjects.PhysicalProperties;
+            drawingProperties = autoPropertiesObjects.DrawingProperties;
+            sheetmetalProperties = autoPropertiesObjects.SheetmetalProperties;
+            syncPropertiesModelDrawing = autoPropertiesObjects.SyncPropertiesModelDrawing;
+            contentCenterProfileEditor = autoPropertiesObjects.ContentCenterProfileEditor(inventor);
+
+            applicationEvents = inventor.ApplicationEvents;
+            applicationEvents.OnOpenDocument += ApplicationEvents_OnOpenDocument;
+            log.Info("Successful");
+        }
+
+        public void Deactivate()
+        {
+            if (applicationEvents != null)
+            {
+                applicationEvents.OnOpenDocument -= ApplicationEvents_OnOpenDocument;
+                applicationEvents = null;
+            }
+        }
 
         /// <summary>
         /// Copies model properties into a drawing once the drawing has opened. Never cancels the
@@ -198,17 +242,14 @@ namespace Valrizo.T4I.AutoProperties
                 return;
             }
 
-            // Only the kBeforeSave timing writes properties; that way the values are stored in the
+            // Only the kBefore timing writes properties; that way the values are stored in the
             // file being saved.
             switch (beforeOrAfter)
             {
-                case EventTimingEnum.kBefore:
-                    log.Debug("Ignored");
-                    break;
                 case EventTimingEnum.kAfter:
                     log.Debug("Ignored");
                     break;
-                case EventTimingEnum.kBeforeSave:
+                case EventTimingEnum.kBefore:
                     // Runs for every document type, including those that match no case below.
                     lastSaveProperties.UpdateLastSavedBy(documentObject);
 
@@ -271,13 +312,13 @@ namespace Valrizo.T4I.AutoProperties
         }
 
         /// <summary>
-        /// Returns false only when a kBeforeSave check fails. Every other timing passes without
+        /// Returns false only when a kBefore check fails. Every other timing passes without
         /// running the checks.
         /// </summary>
         private bool ValidateDocumentBeforeSave(Document documentObject, EventTimingEnum beforeOrAfter)
         {
             log.Info("Start");
-            if (beforeOrAfter != EventTimingEnum.kBeforeSave)
+            if (beforeOrAfter != EventTimingEnum.kBefore)
             {
                 return true;
             }

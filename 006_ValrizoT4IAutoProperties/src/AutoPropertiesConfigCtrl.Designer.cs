@@ -1,5 +1,6 @@
 using System.ComponentModel;
 
+using Valrizo.T4I.AutoProperties.Configuration;
 using Valrizo.T4I.AutoProperties.PropertiesSelector;
 
 namespace Valrizo.T4I.AutoProperties;
@@ -56,13 +57,13 @@ partial class AutoPropertiesConfigCtrl
         this.cbAlwaysCreateProperty = new System.Windows.Forms.CheckBox();
         this.tabControl1 = new System.Windows.Forms.TabControl();
         this.tpLastSave = new System.Windows.Forms.TabPage();
-        this.lastSavePropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.LastSavePropertiesConfigCtrl();
+        this.lastSavePropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.Configuration.LastSavePropertiesConfigCtrl();
         this.tpPhysical = new System.Windows.Forms.TabPage();
-        this.physicalPropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.PhysicalPropertiesConfigCtrl();
+        this.physicalPropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.Configuration.PhysicalPropertiesConfigCtrl();
         this.tpDrawing = new System.Windows.Forms.TabPage();
-        this.drawingPropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.DrawingPropertiesConfigCtrl();
+        this.drawingPropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.Configuration.DrawingPropertiesConfigCtrl();
         this.tpSheetmetal = new System.Windows.Forms.TabPage();
-        this.sheetmetalPropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.SheetmetalPropertiesConfigCtrl();
+        this.sheetmetalPropertiesConfigCtrl1 = new Valrizo.T4I.AutoProperties.Configuration.SheetmetalPropertiesConfigCtrl();
         this.tpPropertiesSync = new System.Windows.Forms.TabPage();
         this.tlpPropertiesSync = new System.Windows.Forms.TableLayoutPanel();
         this.gbSyncProperties = new System.Windows.Forms.GroupBox();

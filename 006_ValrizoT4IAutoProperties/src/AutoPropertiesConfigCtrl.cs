@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Valrizo.EvneRa.MfgCommon.Configuration;
+using Valrizo.T4I.AutoProperties.Configuration;
 
 using log4net;
 using log4net.Config;

@@ -59,6 +59,7 @@ namespace Valrizo.T4I
         /// </summary>
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
+            new Valrizo.T4I.AutoProperties.AutoProperties(),
         };
 
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)

@@ -16,5 +16,5 @@ internal class LocalizedCategoryAttribute : LocalizedCategoryBaseAttribute
 
     protected override System.Globalization.CultureInfo? Culture => Properties.Resources.Culture;
 
-    protected override ResourceManager? ResourceManager => AutoProperties.Properties.Resources.ResourceManager;
+    protected override ResourceManager? ResourceManager => Properties.Resources.ResourceManager;
 }

@@ -15,5 +15,5 @@ internal class LocalizedDescriptionAttribute : LocalizedDescriptionBaseAttribute
 
     protected override System.Globalization.CultureInfo? Culture => Properties.Resources.Culture;
 
-    protected override ResourceManager? ResourceManager => AutoProperties.Properties.Resources.ResourceManager;
+    protected override ResourceManager? ResourceManager => Properties.Resources.ResourceManager;
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Valrizo.T4I.Types;
+using Impl = Valrizo.T4I.Types.Impl;
 using log4net;
 
 namespace Valrizo.T4I.AutoProperties.Tools

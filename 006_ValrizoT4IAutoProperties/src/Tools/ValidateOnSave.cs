@@ -170,16 +170,16 @@ namespace Valrizo.T4I.AutoProperties.Tools
             foreach (Inventor.ComponentOccurrence occurrence in assembly.ComponentDefinition.Occurrences)
             {
                 this.CheckAssemblyOccurrence(occurrence);
+            }
 
-                // Unbounded resources under assembly level and not in BOM.
+            // Unbounded resources under assembly level and not in BOM.
 #if !UnboundResource
 
-                if (this.checkInvalidUnitsOfMeasurement)
-                {
-                    this.CheckValidTotalQuantityInBOM(assembly);
-                }
-#endif
+            if (this.checkInvalidUnitsOfMeasurement)
+            {
+                this.CheckValidTotalQuantityInBOM(assembly);
             }
+#endif
         }
 
         private void CheckAssemblyOccurrence(Inventor.ComponentOccurrence occurrence)
