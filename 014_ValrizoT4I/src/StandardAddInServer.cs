@@ -59,6 +59,8 @@ namespace Valrizo.T4I
         /// </summary>
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
+            new iLogicExtension.iLogicExtension(),
+            new Valrizo.T4I.QRCodeTools.QRCodeTools(),
             new Valrizo.T4I.AutoProperties.AutoProperties(),
         };
 

@@ -1,6 +1,6 @@
-// Stand-in for the CAD program's API (namespace Inventor): a drawing's sheets, their views and title
-// blocks, read from and written to the document's XML. It is not the CAD program; see README,
-// "Stand-ins".
+// Stand-in for the CAD program's API (namespace Inventor): a drawing's sheet sizes, its views and
+// their models, its title blocks and their prompted entries, read from and written to the drawing's
+// XML. It is not the CAD program; see README, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,27 +19,18 @@ namespace Inventor
 
     public partial class DrawingDocument
     {
-        public Sheets Sheets => XmlView.Of(Xml.Child("Sheets"), e => new Sheets(e));
-
         /// <summary>The files shown in the views.</summary>
         public override IEnumerable<Document> ReferencedDocumentList =>
             Sheets.SelectMany(s => s.DrawingViews).Select(v => v.ReferencedDocumentDescriptor?.ReferencedDocument as Document).Where(d => d != null).Distinct().ToList();
+
+        /// <summary>&lt;TitleBlockDefinitions&gt;&lt;TitleBlockDefinition name&gt; of the root.</summary>
+        internal TitleBlockDefinition TitleBlockDefinition(string name) =>
+            Xml.Element("TitleBlockDefinitions")?.Elements("TitleBlockDefinition").Where(d => d.Attr("name") == name).Select(d => XmlView.Of(d, e => new TitleBlockDefinition(e))).FirstOrDefault();
     }
 
-    public partial class Sheets : ElementList<Sheet>
-    {
-        internal Sheets(XElement x) : base(x, "Sheet", e => new Sheet(e)) { }
-    }
-
-    /// <summary>&lt;Sheet name size width height&gt; (size "A3", "Custom"..., width and height in cm).</summary>
+    /// <summary>A sheet's size ("A3", "Custom"...), width and height (cm), views and title block.</summary>
     public partial class Sheet
     {
-        internal readonly XElement X;
-
-        internal Sheet(XElement x) { X = x; }
-
-        public string Name => X.Attr("name");
-        public DrawingDocument Parent => X.AncestorsAndSelf().Last().Annotation<Document>() as DrawingDocument;
         public double Width => X.AttrDouble("width");
         public double Height => X.AttrDouble("height");
 
@@ -52,17 +43,15 @@ namespace Inventor
             }
         }
 
-        public DrawingViews DrawingViews => XmlView.Of(X.Child("DrawingViews"), e => new DrawingViews(e));
+        public DrawingViews DrawingViews => XmlView.Of(X.Child("DrawingViews"), e => new DrawingViews(e, this));
 
-        /// <summary>&lt;TitleBlock name&gt; holding its prompted &lt;TextBox text result/&gt; entries; null when the sheet has none.</summary>
-        public TitleBlock TitleBlock => XmlView.Of(X.Element("TitleBlock"), e => new TitleBlock(e));
-
-        public override string ToString() => Name;
+        /// <summary>&lt;TitleBlock definition&gt;; null when the sheet has none.</summary>
+        public TitleBlock TitleBlock => XmlView.Of(X.Element("TitleBlock"), e => new TitleBlock(e, this));
     }
 
     public partial class DrawingViews : ElementList<DrawingView>
     {
-        internal DrawingViews(XElement x) : base(x, "DrawingView", e => new DrawingView(e)) { }
+        internal DrawingViews(XElement x, Sheet sheet) : base(x, "DrawingView", e => new DrawingView(e, sheet)) { }
     }
 
     /// <summary>&lt;DrawingView name file scale [scaleString]/&gt;: the model file is relative to the drawing's folder.</summary>
@@ -70,10 +59,14 @@ namespace Inventor
     {
         internal readonly XElement X;
 
-        internal DrawingView(XElement x) { X = x; }
+        internal DrawingView(XElement x, Sheet sheet)
+        {
+            X = x;
+            Parent = sheet;
+        }
 
         public string Name => X.Attr("name");
-        public Sheet Parent => XmlView.Of(X.Parent.Parent, e => new Sheet(e));
+        public Sheet Parent { get; }
 
         public double Scale
         {
@@ -103,25 +96,35 @@ namespace Inventor
         public string FullDocumentName => open().FullFileName;
     }
 
+    /// <summary>A sheet's title block: the results of its definition's prompted entries, one &lt;PromptString prompt&gt; each.</summary>
     public partial class TitleBlock
     {
         internal readonly XElement X;
 
-        internal TitleBlock(XElement x) { X = x; }
+        internal TitleBlock(XElement x, Sheet sheet)
+        {
+            X = x;
+            Parent = sheet;
+        }
 
-        public string Name => X.Attr("name");
-        public Sheet Parent => XmlView.Of(X.Parent, e => new Sheet(e));
-        public TitleBlockDefinition Definition => XmlView.Of(X, e => new TitleBlockDefinition(e));
+        public Sheet Parent { get; }
+        public string Name => X.Attr("definition");
+        public TitleBlockDefinition Definition => Parent.Parent.TitleBlockDefinition(Name);
 
-        public string GetResultText(TextBox TextBox) => TextBox.X.Attr("result", "");
+        private XElement Result(TextBox textBox) => X.Elements("PromptString").FirstOrDefault(p => p.Attr("prompt") == textBox.Text);
+
+        public string GetResultText(TextBox TextBox) => Result(TextBox)?.Value ?? "";
 
         public void SetPromptResultText(TextBox TextBox, string Text)
         {
-            TextBox.X.SetAttr("result", Text);
-            (Parent.Parent as Document)?.MarkDirty();
+            var result = Result(TextBox);
+            if (result == null) X.Add(result = new XElement("PromptString", new XAttribute("prompt", TextBox.Text)));
+            result.Value = Text;
+            Parent.Parent.MarkDirty();
         }
     }
 
+    /// <summary>Its sketch holds the text boxes; a prompted entry's text is its prompt.</summary>
     public partial class TitleBlockDefinition
     {
         private readonly XElement x;
@@ -132,27 +135,8 @@ namespace Inventor
         public DrawingSketch Sketch => XmlView.Of(x, e => new DrawingSketch(e));
     }
 
-    public partial class DrawingSketch
-    {
-        private readonly XElement x;
-
-        internal DrawingSketch(XElement x) { this.x = x; }
-
-        public TextBoxes TextBoxes => XmlView.Of(x, e => new TextBoxes(e));
-    }
-
-    public partial class TextBoxes : ElementList<TextBox>
-    {
-        internal TextBoxes(XElement x) : base(x, "TextBox", e => new TextBox(e)) { }
-    }
-
-    /// <summary>A prompted text box: its text is the prompt.</summary>
     public partial class TextBox
     {
-        internal readonly XElement X;
-
-        internal TextBox(XElement x) { X = x; }
-
-        public string Text => X.Attr("text", "");
+        public string Text => X.Value;
     }
 }

@@ -22,11 +22,12 @@ namespace Valrizo.T4I.Tests
     public class AutoPropertiesTests
     {
         private const string UserSet = "{D5CDD505-2E9C-101B-9397-08002B2CF9AE}";
+        private const string ConfigKey = @"SOFTWARE\Valrizo\T4I\iPropertiesConfig";
 
         /// <summary>The host with the module's settings at their defaults (the stored ones are dropped first).</summary>
         private static TestHost Start(out AutoPropertiesModule module, out AutoPropertiesConfig config)
         {
-            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Valrizo\T4I\iPropertiesConfig", false);
+            Registry.CurrentUser.DeleteSubKeyTree(ConfigKey, false);
             var host = new TestHost();
             module = Module(host, out config);
             return host;
@@ -88,8 +89,8 @@ namespace Valrizo.T4I.Tests
                 Assert.Equal("true", (string)frame.Element("BOM").Attribute("structuredViewEnabled"));
                 Assert.Equal("AutoProps-Frame", Prop(Saved(host, "AutoProps-Frame.ipn"), "FileName"));
                 var drawing = Saved(host, "AutoProps-Frame.idw");
-                Assert.Equal(new[] { "14.7 kg", "1:10", "1:10(1:5, 1:2, 2:1)", "A3" }, new[] { "Mass", "FirstViewScale", "OtherViewScales", "PaperSize" }.Select(n => Prop(drawing, n)));
-                Assert.Equal(new[] { "1:10", "1:10(1:5)", "A3", "1:2", "Wide A3", "210-148" }, drawing.Descendants("TextBox").Select(t => (string)t.Attribute("result")));
+                Assert.Equal(new[] { "14.7 kg", "1:10", "1:10(1:5, 1:2, 2:1, 1:1)", "A3" }, new[] { "Mass", "FirstViewScale", "OtherViewScales", "PaperSize" }.Select(n => Prop(drawing, n)));
+                Assert.Equal(new[] { "1:10", "1:10(1:5)", "A3", "1:2", "1:2(2:1)", "Wide A3", "1:1", "1:1()", "210-148" }, drawing.Descendants("PromptString").Select(t => t.Value));
                 // The drawing's user properties went to its model, which was saved with it.
                 Assert.Equal("Unknown", Prop(Saved(host, "AutoProps-Frame.iam"), "Customer"));
             }
@@ -200,6 +201,7 @@ namespace Valrizo.T4I.Tests
                 Assert.True(c.UseMass);
                 Assert.Equal("Weight", new AutoPropertiesConfig(c.ConfigurationManager).MassPropName);
             }
+            Registry.CurrentUser.DeleteSubKeyTree(ConfigKey, false);
         }
 
         private class EditorService : IServiceProvider, IWindowsFormsEditorService
@@ -260,7 +262,7 @@ namespace Valrizo.T4I.Tests
             {
                 var info = new DrawingInfo((DrawingDocument)host.Open("AutoProps-Frame.idw")) { ScaleSeparator = " : " };
                 Assert.Equal(new[] { "1 : 4", "5 : 2", "1 : 10", "3 : 2" }, new[] { info.GetStringScale(0.25), info.GetStringScale(2.5), info.GetStringScale("1:10"), info.GetStringScale("1.5") });
-                Assert.Equal(new[] { "1 : 10", "1 : 5", "1 : 2", "2 : 1", null }, info.AllViewScales(true));
+                Assert.Equal(new[] { "1 : 10", "1 : 5", "1 : 2", "2 : 1", "1 : 1", null }, info.AllViewScales(true));
                 Assert.Null(info.AllViewScales(false)[0]);
             }
         }
