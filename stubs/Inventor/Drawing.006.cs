@@ -28,7 +28,7 @@ namespace Inventor
             Xml.Element("TitleBlockDefinitions")?.Elements("TitleBlockDefinition").Where(d => d.Attr("name") == name).Select(d => XmlView.Of(d, e => new TitleBlockDefinition(e))).FirstOrDefault();
     }
 
-    /// <summary>A sheet's size ("A3", "Custom"...), width and height (cm), views and title block.</summary>
+    /// <summary>A sheet's size ("A3", "Custom"...), width and height (cm) and title block.</summary>
     public partial class Sheet
     {
         public double Width => X.AttrDouble("width");
@@ -43,31 +43,13 @@ namespace Inventor
             }
         }
 
-        public DrawingViews DrawingViews => XmlView.Of(X.Child("DrawingViews"), e => new DrawingViews(e, this));
-
         /// <summary>&lt;TitleBlock definition&gt;; null when the sheet has none.</summary>
         public TitleBlock TitleBlock => XmlView.Of(X.Element("TitleBlock"), e => new TitleBlock(e, this));
     }
 
-    public partial class DrawingViews : ElementList<DrawingView>
-    {
-        internal DrawingViews(XElement x, Sheet sheet) : base(x, "DrawingView", e => new DrawingView(e, sheet)) { }
-    }
-
-    /// <summary>&lt;DrawingView name file scale [scaleString]/&gt;: the model file is relative to the drawing's folder.</summary>
+    /// <summary>A view's scale: scale [scaleString] attributes.</summary>
     public partial class DrawingView
     {
-        internal readonly XElement X;
-
-        internal DrawingView(XElement x, Sheet sheet)
-        {
-            X = x;
-            Parent = sheet;
-        }
-
-        public string Name => X.Attr("name");
-        public Sheet Parent { get; }
-
         public double Scale
         {
             get => X.AttrDouble("scale", 1);
@@ -79,9 +61,7 @@ namespace Inventor
             X.Attr("scaleString") ?? (Scale < 1 ? "1:" + (1 / Scale).ToString("0.####", CultureInfo.InvariantCulture) : Scale.ToString("0.####", CultureInfo.InvariantCulture) + ":1");
 
         public DocumentDescriptor ReferencedDocumentDescriptor =>
-            X.Attr("file") is string file ? new DocumentDescriptor(() => Parent.Parent.OpenReferenced(file)) : null;
-
-        public override string ToString() => Name;
+            X.Attr("file") != null ? new DocumentDescriptor(() => ModelDocument) : null;
     }
 
     public partial class DocumentDescriptor

@@ -1,9 +1,9 @@
-// Stand-in for the CAD program's API (namespace Inventor): part and assembly definitions, mass
-// properties, range box, units, parameters and sheet metal, read from the document's XML. It is
-// not the CAD program; see README, "Stand-ins".
+// Stand-in for the CAD program's API (namespace Inventor): what the auto properties (006) read of
+// part and assembly definitions: object types, mass properties, range box, the document's units,
+// sheet metal (style, flat pattern extents, bends), read from the document's XML. It is not the CAD
+// program; see README, "Stand-ins".
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -15,51 +15,37 @@ namespace Inventor
         kSheetMetalComponentDefinitionObject = 150995200, kVirtualComponentDefinitionObject = 100675072
     }
 
-    public enum UnitsTypeEnum
-    {
-        kDatabaseLengthUnits = 11266, kCentimeterLengthUnits = 11268, kMillimeterLengthUnits = 11269, kMeterLengthUnits = 11270,
-        kInchLengthUnits = 11272, kFootLengthUnits = 11273, kDatabaseMassUnits = 11282, kKilogramMassUnits = 11283,
-        kGramMassUnits = 11284, kLbMassMassUnits = 11286
-    }
-
     public partial class Document
     {
-        /// <summary>0 until the document was first saved to a file; the XML may give the count.</summary>
-        public int FileSaveCounter => string.IsNullOrEmpty(FullFileName) ? 0 : (int)Xml.AttrDouble("fileSaveCounter", 1);
-
-        public DocumentSubType DocumentSubType => new DocumentSubType { DocumentSubTypeID = SubType };
-
         /// <summary>The document's units: the root's lengthUnits attribute (default mm), masses in kg.</summary>
-        public UnitsOfMeasure UnitsOfMeasure => new UnitsOfMeasure(Xml.Attr("lengthUnits", "mm"));
+        public UnitsOfMeasure UnitsOfMeasure => new UnitsOfMeasure { LengthUnits = UnitsOfMeasure.ToUnits(Xml.Attr("lengthUnits", "mm")) };
 
-        public BrowserPanes BrowserPanes => new BrowserPanes { Application = Parent };
-    }
-
-    public partial class DocumentSubType
-    {
-        public string DocumentSubTypeID { get; internal set; }
+        /// <summary>The browser panes; a part's are its model browser, the other documents' are empty.</summary>
+        public BrowserPanes BrowserPanes => this is PartDocument part ? part.BrowserPanes : XmlView.Of(Xml, e => new BrowserPanes(this));
     }
 
     public partial class BrowserPanes
     {
-        public object Application { get; internal set; }
+        private readonly Document document;
+
+        internal BrowserPanes(Document document) { this.document = document; }
+
+        public object Application => (document ?? this.FirstOrDefault()?.Part)?.Parent;
     }
 
-    public partial class Application
+    public partial class BrowserPane
     {
-        public UnitsOfMeasure UnitsOfMeasure { get; } = new UnitsOfMeasure("mm");
+        internal PartDocument Part => part;
     }
 
-    /// <summary>Converts between the host's units: lengths through cm (database units), masses through kg.</summary>
+    /// <summary>Lengths through cm (database units), masses through kg; units by enum or by name ("mm", "kg"...).</summary>
     public partial class UnitsOfMeasure
     {
-        private static readonly Dictionary<UnitsTypeEnum, (string Kind, double Factor)> Units = new Dictionary<UnitsTypeEnum, (string, double)>
+        /// <summary>Kilograms in one unit of each mass unit.</summary>
+        private static readonly Dictionary<UnitsTypeEnum, double> Mass = new Dictionary<UnitsTypeEnum, double>
         {
-            [UnitsTypeEnum.kDatabaseLengthUnits] = ("length", 1), [UnitsTypeEnum.kMillimeterLengthUnits] = ("length", 0.1),
-            [UnitsTypeEnum.kCentimeterLengthUnits] = ("length", 1), [UnitsTypeEnum.kMeterLengthUnits] = ("length", 100),
-            [UnitsTypeEnum.kInchLengthUnits] = ("length", 2.54), [UnitsTypeEnum.kFootLengthUnits] = ("length", 30.48),
-            [UnitsTypeEnum.kDatabaseMassUnits] = ("mass", 1), [UnitsTypeEnum.kKilogramMassUnits] = ("mass", 1),
-            [UnitsTypeEnum.kGramMassUnits] = ("mass", 0.001), [UnitsTypeEnum.kLbMassMassUnits] = ("mass", 0.45359237),
+            [UnitsTypeEnum.kDatabaseMassUnits] = 1, [UnitsTypeEnum.kKilogramMassUnits] = 1, [UnitsTypeEnum.kGramMassUnits] = 0.001,
+            [UnitsTypeEnum.kLbMassMassUnits] = 0.45359237,
         };
 
         private static readonly Dictionary<string, UnitsTypeEnum> Names = new Dictionary<string, UnitsTypeEnum>(StringComparer.OrdinalIgnoreCase)
@@ -69,73 +55,35 @@ namespace Inventor
             ["g"] = UnitsTypeEnum.kGramMassUnits, ["lbmass"] = UnitsTypeEnum.kLbMassMassUnits,
         };
 
-        internal UnitsOfMeasure(string lengthUnits) { LengthUnits = ToUnits(lengthUnits); }
-
-        public UnitsTypeEnum LengthUnits { get; set; }
+        public UnitsTypeEnum LengthUnits { get; set; } = UnitsTypeEnum.kMillimeterLengthUnits;
         public UnitsTypeEnum MassUnits { get; set; } = UnitsTypeEnum.kKilogramMassUnits;
 
-        /// <summary>Units by enum or by name ("mm", "kg"...); an unknown name or a length-to-mass conversion throws.</summary>
-        public double ConvertUnits(double Value, object InputUnits, object OutputUnits)
-        {
-            var from = Units[ToUnits(InputUnits)];
-            var to = Units[ToUnits(OutputUnits)];
-            if (from.Kind != to.Kind) throw new ArgumentException($"Cannot convert {InputUnits} to {OutputUnits}.");
-            return Value * from.Factor / to.Factor;
-        }
-
         public string GetStringFromType(UnitsTypeEnum UnitsType) => Names.First(n => n.Value == UnitsType).Key;
+
+        /// <summary>The factor from one unit to another of the same kind; an unknown name or a length-to-mass conversion throws.</summary>
+        private static double Factor(object input, object output)
+        {
+            var from = ToUnits(input);
+            var to = ToUnits(output);
+            if (Length.ContainsKey(from) && Length.ContainsKey(to)) return Length[from] / Length[to];
+            if (Mass.ContainsKey(from) && Mass.ContainsKey(to)) return Mass[from] / Mass[to];
+            throw new ArgumentException($"Cannot convert {input} to {output}.");
+        }
 
         internal static UnitsTypeEnum ToUnits(object units) =>
             units is UnitsTypeEnum u ? u : Names.TryGetValue(units?.ToString().Trim() ?? "", out var n) ? n : throw new ArgumentException($"Unknown units '{units}'.");
 
         internal static bool SameKind(string a, string b) =>
-            a != null && b != null && Names.TryGetValue(a, out var x) && Names.TryGetValue(b, out var y) && Units[x].Kind == Units[y].Kind;
+            a != null && b != null && Names.TryGetValue(a, out var x) && Names.TryGetValue(b, out var y) && Length.ContainsKey(x) == Length.ContainsKey(y);
     }
 
-    public partial class PartDocument
-    {
-        /// <summary>A sheet-metal part's definition is a SheetMetalComponentDefinition.</summary>
-        public PartComponentDefinition ComponentDefinition =>
-            XmlView.Of<PartComponentDefinition>(Xml, e => SubType == SheetMetalSubType ? new SheetMetalComponentDefinition(this, e) : new PartComponentDefinition(this, e));
-    }
-
-    public partial class AssemblyDocument
-    {
-        public AssemblyComponentDefinition ComponentDefinition => XmlView.Of(Xml, e => new AssemblyComponentDefinition(this, e));
-
-        /// <summary>The files of the occurrences, at every level.</summary>
-        public override IEnumerable<Document> ReferencedDocumentList =>
-            ComponentDefinition.Occurrences.Where(o => !o.IsVirtual).Select(o => o.ReferencedDocument).Distinct().ToList();
-    }
-
-    public partial class ComponentDefinitions : ObjectList<ComponentDefinition>
-    {
-        public ComponentDefinitions(IEnumerable<ComponentDefinition> definitions) { Items.AddRange(definitions); }
-    }
-
-    /// <summary>A definition reads its document's root element (a virtual component: its occurrence element).</summary>
+    /// <summary>What a definition is, mass, size, BOM quantity and parameters by name.</summary>
     public partial class ComponentDefinition
     {
-        internal readonly XElement X;
-
-        internal ComponentDefinition(Document document, XElement x)
-        {
-            Document = document;
-            X = x;
-        }
-
-        public Document Document { get; }
         public object Application => Document.Parent;
         public virtual ObjectTypeEnum Type => ObjectTypeEnum.kPartComponentDefinitionObject;
         public MassProperties MassProperties => new MassProperties(this);
         public BOMQuantity BOMQuantity => new BOMQuantity(this);
-
-        /// <summary>The bomStructure attribute (Normal, Phantom, Reference, Purchased, Inseparable).</summary>
-        public BOMStructureEnum BOMStructure
-        {
-            get => (BOMStructureEnum)Enum.Parse(typeof(BOMStructureEnum), $"k{X.Attr("bomStructure", "Normal")}BOMStructure");
-            set { X.SetAttr("bomStructure", value.ToString().Substring(1).Replace("BOMStructure", "")); Document.MarkDirty(); }
-        }
 
         /// <summary>&lt;RangeBox minX minY minZ maxX maxY maxZ/&gt; in cm; none gives an empty box.</summary>
         public Box RangeBox
@@ -143,24 +91,17 @@ namespace Inventor
             get
             {
                 var e = X.Element("RangeBox") ?? new XElement("RangeBox");
-                return new Box(new Point(e.AttrDouble("minX"), e.AttrDouble("minY"), e.AttrDouble("minZ")), new Point(e.AttrDouble("maxX"), e.AttrDouble("maxY"), e.AttrDouble("maxZ")));
+                return new Box(new Point { X = e.AttrDouble("minX"), Y = e.AttrDouble("minY"), Z = e.AttrDouble("minZ") },
+                    new Point { X = e.AttrDouble("maxX"), Y = e.AttrDouble("maxY"), Z = e.AttrDouble("maxZ") });
             }
         }
 
         /// <summary>A parameter of &lt;Parameters&gt; by name, or null.</summary>
-        internal Parameter FindParameter(string name) =>
-            X.Element("Parameters")?.Elements("Parameter").Where(p => p.Attr("name") == name).Select(p => XmlView.Of(p, e => new Parameter(e))).FirstOrDefault();
+        internal Parameter FindParameter(string name) => X.Element("Parameters") == null ? null : Parameters.FirstOrDefault(p => p.Name == name);
     }
 
-    public partial class PartComponentDefinition : ComponentDefinition
+    public partial class VirtualComponentDefinition
     {
-        internal PartComponentDefinition(Document document, XElement x) : base(document, x) { }
-    }
-
-    public partial class VirtualComponentDefinition : ComponentDefinition
-    {
-        internal VirtualComponentDefinition(Document assembly, XElement occurrence) : base(assembly, occurrence) { }
-
         public override ObjectTypeEnum Type => ObjectTypeEnum.kVirtualComponentDefinitionObject;
     }
 
@@ -195,55 +136,18 @@ namespace Inventor
         public Point MaxPoint { get; }
     }
 
-    public partial class Point
+    /// <summary>
+    /// A sheet-metal part: its unfolded &lt;FlatPattern length width/&gt; (cm), &lt;SheetMetal style&gt;
+    /// with &lt;Bends&gt;&lt;Bend name/&gt;...; the thickness is the Thickness parameter.
+    /// </summary>
+    public partial class SheetMetalComponentDefinition
     {
-        public Point(double x, double y, double z)
-        {
-            X = x;
-            Y = y;
-            Z = z;
-        }
-
-        public double X { get; set; }
-        public double Y { get; set; }
-        public double Z { get; set; }
-    }
-
-    /// <summary>&lt;Parameter name expression value units/&gt;: the value in database units (cm).</summary>
-    public partial class Parameter
-    {
-        internal readonly XElement X;
-
-        internal Parameter(XElement x) { X = x; }
-
-        public string Name => X.Attr("name");
-        public string Units => X.Attr("units", "cm");
-
-        public string Expression
-        {
-            get => X.Attr("expression", Value.ToString());
-            set => X.SetAttr("expression", value);
-        }
-
-        public object Value
-        {
-            get => X.AttrDouble("value");
-            set => X.SetAttr("value", Convert.ToDouble(value, CultureInfo.InvariantCulture));
-        }
-    }
-
-    /// <summary>A sheet-metal part: &lt;SheetMetal style&gt; with &lt;FlatPattern length width/&gt; (cm) and &lt;Bends&gt;&lt;Bend name/&gt;...; the thickness is the Thickness parameter.</summary>
-    public partial class SheetMetalComponentDefinition : PartComponentDefinition
-    {
-        internal SheetMetalComponentDefinition(Document document, XElement x) : base(document, x) { }
-
         private XElement SheetMetal => X.Element("SheetMetal") ?? new XElement("SheetMetal");
 
         public override ObjectTypeEnum Type => ObjectTypeEnum.kSheetMetalComponentDefinitionObject;
         public Parameter Thickness => FindParameter("Thickness");
         public SheetMetalStyle ActiveSheetMetalStyle => new SheetMetalStyle { Name = SheetMetal.Attr("style", "Default"), Thickness = Thickness?.Expression };
-        public bool HasFlatPattern => SheetMetal.Element("FlatPattern") != null;
-        public FlatPattern FlatPattern => HasFlatPattern ? new FlatPattern(SheetMetal.Element("FlatPattern")) : null;
+        public FlatPattern FlatPattern => HasFlatPattern ? new FlatPattern { X = X.Element("FlatPattern") } : null;
         public Bends Bends => new Bends(SheetMetal.Element("Bends") ?? new XElement("Bends"));
     }
 
@@ -255,12 +159,10 @@ namespace Inventor
 
     public partial class FlatPattern
     {
-        private readonly XElement x;
+        internal XElement X;
 
-        internal FlatPattern(XElement x) { this.x = x; }
-
-        public double Length => x.AttrDouble("length");
-        public double Width => x.AttrDouble("width");
+        public double Length => X.AttrDouble("length");
+        public double Width => X.AttrDouble("width");
     }
 
     public partial class Bends : ElementList<Bend>

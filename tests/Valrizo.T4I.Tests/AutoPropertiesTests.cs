@@ -305,7 +305,7 @@ namespace Valrizo.T4I.Tests
                 Assert.Equal(0.2, plate.PropertySets[UserSet]["SM_Thickness"].Value);
                 Assert.Equal("25.05", Prop(plate, "SM_Length"));
 
-                plate.Xml.Element("SheetMetal").Element("FlatPattern").Remove();
+                plate.Xml.Element("FlatPattern").Remove();
                 Assert.Equal(0, new SheetmetalPartInfo(plate).FlatPatternLength(2));
                 var block = (PartDocument)host.Open("AutoProps-Block.ipt");
                 c.UseSmThickness = c.UseSmLength = false;
@@ -325,7 +325,7 @@ namespace Valrizo.T4I.Tests
                 new SheetmetalProperties(c).UpdateSheetMetalBendsInAssembly(frame);
                 Assert.Equal("12", Prop(frame, "SM_Bends"));
 
-                frame.ComponentDefinition.Occurrences.Single(o => o.Name == "AutoProps-Sub:1").Definition.BOMStructure = BOMStructureEnum.kReferenceBOMStructure;
+                host.App.Documents.ItemByName(host.PathOf("AutoProps-Sub.iam")).Xml.SetAttributeValue("bomStructure", "Reference");
                 new SheetmetalProperties(c).UpdateSheetMetalBendsInAssembly(frame);
                 Assert.Equal("8", Prop(frame, "SM_Bends"));
 

@@ -14,6 +14,16 @@ namespace Valrizo.T4I.Tests
     {
         public static readonly string Samples = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "samples");
 
+        /// <summary>
+        /// The desktop shell's stand-in answers the program's shell calls, as README says.
+        /// </summary>
+        static TestHost()
+        {
+            var shell = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/shell"));
+            System.Environment.SetEnvironmentVariable("PATH", shell + Path.PathSeparator + System.Environment.GetEnvironmentVariable("PATH"));
+            System.Environment.SetEnvironmentVariable("WINDIR", shell);
+        }
+
         public TestHost(Action<InventorHost.Host> beforeStart = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "t4i-tests", Guid.NewGuid().ToString("N"));

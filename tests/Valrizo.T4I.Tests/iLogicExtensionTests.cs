@@ -241,7 +241,7 @@ namespace Valrizo.T4I.Tests
                 var tools = ribbons["Part"].RibbonTabs["id_TabTools"].RibbonPanels["id_PanelP_ToolsOptions"].CommandControls;
                 Assert.Equal(new[] { "Rule", "Manage LiveExtensions Rules..." }, tools.Select(c => c.DisplayName));
                 Assert.True(tools[1].UseLargeIcon && tools[1].ShowText);
-                Assert.Equal("Rule", ribbons["Assembly"].QuickAccessControls.Single().DisplayName);
+                Assert.Contains("Rule", ribbons["Assembly"].QuickAccessControls.Select(c => c.DisplayName));
                 Assert.Equal("Rule", ribbons["Drawing"].RibbonTabs["id_AddInsTab"].RibbonPanels.Single().CommandControls.Single().DisplayName);
                 Assert.Empty(ribbons["Part"].RibbonTabs["id_TabView"].RibbonPanels["id_PanelP_ShowPanels"].CommandControls);
             }

@@ -184,6 +184,12 @@ namespace Valrizo.T4I.AutoProperties.Tools
 
         private void CheckAssemblyOccurrence(Inventor.ComponentOccurrence occurrence)
         {
+            // A suppressed occurrence has no definition to check (the host refuses it).
+            if (occurrence.Suppressed)
+            {
+                return;
+            }
+
             //// Check if asembly contains virtual component
             this.CheckVirtualComponents(occurrence);
 
