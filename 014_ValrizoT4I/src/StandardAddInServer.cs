@@ -66,6 +66,7 @@ namespace Valrizo.T4I
             new PlusPackPublisher.PlusPackPublisher(),
             new Valrizo.T4I.PropertiesEditor.PropertiesEditor(),
             new Valrizo.T4I.DisplayNameEditor.DisplayNameEditor(),
+            new Valrizo.T4I.AutoProperties.AutoProperties(),
             new PlusPackQuantities.PlusPackQuantities(),
         };
 

@@ -26,7 +26,11 @@ namespace Inventor
 
         internal ErrorManager(Application application) { this.application = application; }
 
-        public MessageSection StartMessageSection() => new MessageSection(messages);
+        public MessageSection StartMessageSection()
+        {
+            OpenSections++;
+            return new MessageSection(messages) { Manager = this };
+        }
 
         public void AddMessage(string Message, bool Severe = false, object Context = null) => messages.Add(Message);
 

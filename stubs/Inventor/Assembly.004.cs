@@ -10,7 +10,7 @@ namespace Inventor
 {
     public partial class ComponentOccurrence
     {
-        public DocumentDescriptor ReferencedDocumentDescriptor => IsVirtual ? null : new DocumentDescriptor(this);
+        public DocumentDescriptor ReferencedDocumentDescriptor => IsVirtual ? null : new DocumentDescriptor(() => ReferencedDocument);
 
         /// <summary>The full path of the occurrence's file.</summary>
         internal string FilePath
@@ -37,20 +37,6 @@ namespace Inventor
         /// <summary>The component's BOM structure, its root's bomStructure attribute (Normal when missing).</summary>
         internal BOMStructureEnum Structure =>
             Enum.TryParse<BOMStructureEnum>("k" + DefinitionRoot.Attr("bomStructure", "Normal") + "BOMStructure", out var s) ? s : BOMStructureEnum.kNormalBOMStructure;
-    }
-
-    /// <summary>Names the document an occurrence refers to.</summary>
-    public partial class DocumentDescriptor
-    {
-        private readonly ComponentOccurrence occurrence;
-
-        internal DocumentDescriptor(ComponentOccurrence occurrence) { this.occurrence = occurrence; }
-
-        public string FullDocumentName => occurrence.FilePath;
-
-        public Document ReferencedDocument => occurrence.ReferencedDocument;
-
-        public FileDescriptor ReferencedFileDescriptor => new FileDescriptor(occurrence.FilePath);
     }
 
     public partial class FileDescriptor

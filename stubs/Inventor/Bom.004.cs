@@ -80,8 +80,8 @@ namespace Inventor
 
     public partial class BOMRow
     {
-        /// <summary>For a child row, per one of its parent.</summary>
-        public int ItemQuantity => row.Quantity;
+        /// <summary>The document of the row's first loaded occurrence; none when all are suppressed.</summary>
+        private Document document => row.Definitions.FirstOrDefault()?.Document;
 
         /// <summary>The row's file; a virtual component has none and gives an empty name.</summary>
         public FileDescriptor ReferencedFileDescriptor => row.File;

@@ -55,6 +55,7 @@ namespace Inventor
             application.ApplicationEvents.FireOpen(null, path, EventTimingEnum.kBefore);
             var document = Create(XDocument.Load(path).Root, path);
             document.ReadOnly = new FileInfo(path).IsReadOnly;
+            document.Dirty = false;
             Items.Add(document);
             if (OpenVisible) Show(document);
             application.ApplicationEvents.FireOpen(document, path, EventTimingEnum.kAfter);
@@ -154,8 +155,7 @@ namespace Inventor
             Xml = root;
             FullFileName = path;
             root.AddAnnotation(this);
-            PropertySets.EnsureStandard(PropertySets);
-            Dirty = false;
+            PropertySets.EnsureStandard(this);
         }
 
         public string FullFileName { get; private set; }
@@ -195,18 +195,16 @@ namespace Inventor
 
         /// <summary>
         /// Saves to the file, firing the save events before and after; a canceled before-save writes
-        /// nothing. The changed documents it refers to are saved first, read-only ones left as they are.
+        /// nothing. As in the host, the dependents changed meanwhile are saved with it.
         /// </summary>
-        public void Save() => Save2();
-
-        public void Save2(bool SaveDependents = true, object DocumentsToSave = null)
+        public void Save()
         {
             if (string.IsNullOrEmpty(FullFileName)) throw new InvalidOperationException("The document was never saved: use SaveAs.");
-            if (SaveDependents)
-                foreach (var dependent in AllReferencedDocuments.Concat(OpenFileReferences()).Distinct().ToList())
-                    if (dependent.Dirty && !dependent.ReadOnly && !string.IsNullOrEmpty(dependent.FullFileName)) dependent.SaveTo(dependent.FullFileName);
-            SaveTo(FullFileName);
+            if (!SaveTo(FullFileName)) return;
+            foreach (var dependent in AllReferencedDocuments.Concat(OpenFileReferences()).Distinct().Where(d => d.Dirty && !d.ReadOnly && !string.IsNullOrEmpty(d.FullFileName)).ToList()) dependent.SaveTo(dependent.FullFileName);
         }
+
+        public void Save2(bool SaveDependents = true, object DocumentsToSave = null) => Save();
 
         public void SaveAs(string FileName, bool SaveCopyAs)
         {
@@ -220,14 +218,14 @@ namespace Inventor
             SaveTo(path);
         }
 
-        private void SaveTo(string path)
+        private bool SaveTo(string path)
         {
             var context = new NameValueMap();
             context.Add("SaveCopyAs", false);
             if (!Parent.ApplicationEvents.FireSave(this, EventTimingEnum.kBefore, context) || !DocumentEvents.FireSave(EventTimingEnum.kBefore, context))
             {
                 HostOutput.Write($"[save] canceled: {DisplayName}");
-                return;
+                return false;
             }
             if (ReadOnly) throw new UnauthorizedAccessException($"'{path}' is read-only.");
             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
@@ -237,6 +235,7 @@ namespace Inventor
             HostOutput.Write($"[save] {path}");
             Parent.ApplicationEvents.FireSave(this, EventTimingEnum.kAfter, context);
             DocumentEvents.FireSave(EventTimingEnum.kAfter, context);
+            return true;
         }
 
         public void Close(bool SkipSave = false)
@@ -349,8 +348,9 @@ namespace Inventor
 
         internal PropertySets(XElement parent) : base(parent, "PropertySet", e => new PropertySet(e)) { }
 
-        internal static void EnsureStandard(PropertySets sets)
+        internal static void EnsureStandard(Document document)
         {
+            var sets = document.PropertySets;
             foreach (var s in Standard)
             {
                 var set = sets.FirstOrDefault(p => p.InternalName == s[1] || p.Name == s[0]) ?? sets.Add(s[0], s[1]);

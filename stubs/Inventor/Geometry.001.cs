@@ -11,7 +11,7 @@ namespace Inventor
     public enum UnitsTypeEnum
     {
         kDefaultDisplayLengthUnits = 11265, kDatabaseLengthUnits = 11266, kCentimeterLengthUnits = 11268,
-        kMillimeterLengthUnits = 11269, kMeterLengthUnits = 11270, kInchLengthUnits = 11272, kFootLengthUnits = 11273
+        kMillimeterLengthUnits = 11269, kMeterLengthUnits = 11270, kInchLengthUnits = 11272, kFootLengthUnits = 11273, kDatabaseMassUnits = 11282, kKilogramMassUnits = 11283, kGramMassUnits = 11284, kLbMassMassUnits = 11286
     }
 
     public enum InferredTypeEnum { kNoInference = 8961, kInferredPoint = 8962, kInferredLine = 8963, kInferredPlane = 8964 }
@@ -158,7 +158,7 @@ namespace Inventor
             [UnitsTypeEnum.kDefaultDisplayLengthUnits] = 0.1,
         };
 
-        public double ConvertUnits(double Value, object InputUnits, object OutputUnits) =>
-            Value * Length[(UnitsTypeEnum)InputUnits] / Length[(UnitsTypeEnum)OutputUnits];
+        /// <summary>Lengths by these factors; masses and units given by name as in UnitsOfMeasure (Model.006.cs).</summary>
+        public double ConvertUnits(double Value, object InputUnits, object OutputUnits) => Value * Factor(InputUnits, OutputUnits);
     }
 }

@@ -47,7 +47,7 @@ namespace Inventor
         /// <summary>The definition being worked on; the stand-in has no flat pattern mode.</summary>
         public object ActivatedObject => ComponentDefinition;
 
-        public BrowserPanes BrowserPanes => XmlView.Of(Xml, e => new BrowserPanes(this));
+        public new BrowserPanes BrowserPanes => XmlView.Of(Xml, e => new BrowserPanes(this));
     }
 
     /// <summary>
@@ -73,7 +73,8 @@ namespace Inventor
             }
         });
 
-        public object Document => X.Annotation<Document>();
+        /// <summary>The document the definition is in (a virtual component's: its assembly).</summary>
+        public Document Document => X.AncestorsAndSelf().Last().Annotation<Document>();
         public WorkPlanes WorkPlanes => XmlView.Of(X.Child("WorkPlanes"), e => new WorkPlanes(e));
         public WorkAxes WorkAxes => XmlView.Of(X.Child("WorkAxes"), e => new WorkAxes(e));
         public WorkPoints WorkPoints => XmlView.Of(X.Child("WorkPoints"), e => new WorkPoints(e));
