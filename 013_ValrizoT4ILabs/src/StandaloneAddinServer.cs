@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Valrizo.EvneRa.InventorCommon.InventorUI;
 using Valrizo.T4I.Labs.Configuration;
-using Valrizo.T4I.Labs.EventHandlers;
+using Valrizo.T4I.CommandsExtension.SaveAndReturnToSketch;
 using Valrizo.T4I.Types.Impl;
 using Inventor;
 using log4net;
@@ -191,7 +191,7 @@ namespace Valrizo.T4I.Labs
             {
                 // Usage settings live in a per-user XML file under the roaming application data
                 // folder.
-                var appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                var appDataPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                 var logFilePath = System.IO.Path.Combine(appDataPath, @"Valrizo\Usage\T4ILabs", "GA4.xml");
                 var ga4ConfigMan = Configuration.ConfigurationHelper.InitializeXmlConfiguration(logFilePath);
                 ga4Config = new Ga4Config(ga4ConfigMan);
@@ -275,7 +275,7 @@ namespace Valrizo.T4I.Labs
             }
 
             // This cleans up the event activation within its wrapper class.
-            afterSaveSketchActivatorWrapper.Dispose();
+            afterSaveSketchActivatorWrapper?.Dispose();
             appEventsWatcher?.Stop();
 
             // Release objects.
@@ -448,6 +448,7 @@ namespace Valrizo.T4I.Labs
             t4iExtensionsPanelOnAssemblyTab.CommandControls.AddSeparator();
             t4iExtensionsPanelOnAssemblyTab.CommandControls.AddButton(componentsRandomColorCmd.ButtonDefinition, false);
             t4iExtensionsPanelOnAssemblyTab.CommandControls.AddButton(componentsRandomColorByMaterialCmd.ButtonDefinition, false);
+            t4iExtensionsPanelOnAssemblyTab.CommandControls.AddButton(componentsHeatmapColorByVolumeCmd.ButtonDefinition, false);
             t4iExtensionsPanelOnAssemblyTab.CommandControls.AddButton(componentsHeatmapColorByMassCmd.ButtonDefinition, false);
             t4iExtensionsPanelOnAssemblyTab.CommandControls.AddButton(colorizerTestCmd.ButtonDefinition, true);
             t4iExtensionsPanelOnAssemblyTab.CommandControls.AddButton(cleanupAppearancesCmd.ButtonDefinition, true);

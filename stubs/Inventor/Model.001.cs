@@ -213,6 +213,7 @@ namespace Inventor
         /// <summary>The host shows the sketch environment: the stand-in writes it to stdout.</summary>
         public void Edit()
         {
+            if (Application.ActiveEditObject == this) return;
             Application.ActiveEditObject = this;
             HostOutput.Write($"[sketch] edit {Name}");
         }

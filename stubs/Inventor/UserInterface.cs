@@ -195,14 +195,14 @@ namespace Inventor
         public CommandControl AddButton(ButtonDefinition ButtonDefinition, bool UseLargeIcon = false, bool ShowText = true, string TargetControlInternalName = "", bool InsertBeforeTargetControl = false)
         {
             var control = new CommandControl(this) { ControlDefinition = ButtonDefinition, UseLargeIcon = UseLargeIcon, ShowText = ShowText };
-            RibbonTabs.Insert(Items, control, Items.FindIndex(c => c.InternalName == TargetControlInternalName), InsertBeforeTargetControl);
+            RibbonTabs.Insert(Items, control, Items.FindIndex(c => TargetControlInternalName != "" && c.InternalName == TargetControlInternalName), InsertBeforeTargetControl);
             return control;
         }
 
         public CommandControl AddSeparator(string TargetControlInternalName = "", bool InsertBeforeTargetControl = false)
         {
             var control = new CommandControl(this) { IsSeparator = true };
-            RibbonTabs.Insert(Items, control, Items.FindIndex(c => c.InternalName == TargetControlInternalName), InsertBeforeTargetControl);
+            RibbonTabs.Insert(Items, control, Items.FindIndex(c => TargetControlInternalName != "" && c.InternalName == TargetControlInternalName), InsertBeforeTargetControl);
             return control;
         }
     }
@@ -371,7 +371,8 @@ namespace Inventor
         public string ClientId { get; internal set; }
         public string InternalName { get; internal set; }
         public string Title { get; set; }
-        public bool Visible { get; set; }
+        public bool Visible { get => visible; set { visible = value; if (value) Shown(); } }
+        private bool visible;
         public bool IsCustomized { get; set; }
         public DockingStateEnum DockingState { get; set; } = DockingStateEnum.kFloat;
         public List<long> Children { get; } = new List<long>();

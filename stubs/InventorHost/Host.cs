@@ -12,6 +12,8 @@ namespace InventorHost
     public class Host : IDisposable
     {
         public const string MainAddInId = "{0e77709f-2dfa-4e12-960d-836f654a3f78}";
+        public const string LabsAddInId = "{93d490e0-9729-40e3-a6a2-7198055f7154}";
+        public const string LabsStandaloneAddInId = "{93d490e0-9729-40e3-a6a2-7198055f7155}";
 
         private readonly Queue<string> dialogSpecs = new Queue<string>();
         private Timer dialogTimer;
@@ -23,6 +25,12 @@ namespace InventorHost
 
         public Inventor.Application Application { get; }
 
+        /// <summary>Labs alone, through its standalone server, instead of the main add-in with Labs in it.</summary>
+        public bool LabsStandalone { get; set; }
+
+        /// <summary>Labs' standard server without the main add-in it loads into (it refuses to load).</summary>
+        public bool WithoutMainAddIn { get; set; }
+
         /// <summary>
         /// Registers and activates the add-ins as the CAD program does: its own rule engine and
         /// translators first, then the main add-in, then the extensions that load into it. A failed
@@ -32,7 +40,15 @@ namespace InventorHost
         {
             Register(RuleEngine.RuleEngineAddInServer.ClientId, "Rule engine", new RuleEngine.RuleEngineAddInServer());
             Application.ApplicationAddIns.RegisterTranslators();
-            Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
+            if (LabsStandalone)
+            {
+                Register(LabsStandaloneAddInId, "T4I Labs", new Valrizo.T4I.Labs.StandaloneAddInServer());
+            }
+            else
+            {
+                if (!WithoutMainAddIn) Register(MainAddInId, "T4I", new Valrizo.T4I.StandardAddInServer());
+                Register(LabsAddInId, "T4I Labs", new Valrizo.T4I.Labs.StandardAddInServer());
+            }
             foreach (var addIn in Application.ApplicationAddIns)
             {
                 try
@@ -52,7 +68,14 @@ namespace InventorHost
         public Document Open(string path) => Application.Documents.Open(path);
 
         /// <summary>A new document of that kind (Part, Assembly, Drawing, Presentation), as File New makes it.</summary>
-        public Document New(string kind) => Application.Documents.Add((DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), $"k{kind}DocumentObject"));
+        /// <summary>A new document of that kind (Part, Assembly, Drawing...), or made from that template file.</summary>
+        public Document New(string kind)
+        {
+            if (!System.IO.File.Exists(kind)) return Application.Documents.Add((DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), $"k{kind}DocumentObject"));
+            var template = System.IO.Path.GetFullPath(kind);
+            var type = System.Xml.Linq.XDocument.Load(template).Root.Attribute("type")?.Value;
+            return Application.Documents.Add((DocumentTypeEnum)Enum.Parse(typeof(DocumentTypeEnum), $"k{type}DocumentObject"), template);
+        }
 
         public void Close() => Application.ActiveDocument.Close();
 
@@ -120,8 +143,52 @@ namespace InventorHost
                 // The CAD program survives a command that throws; it reports the error.
                 HostOutput.Write($"[run] '{definition.DisplayName}' failed: {ex.GetBaseException().Message}");
             }
+            DriveMiniToolbar();
             return true;
         }
+
+        /// <summary>
+        /// A mini toolbar that the click left open takes the next queued spec, as a dialog does:
+        /// "name=value;...;OK|Apply|Cancel", each name a control's internal name, the last part of
+        /// it or its label. With none queued it is described and canceled.
+        /// </summary>
+        private void DriveMiniToolbar()
+        {
+            var toolbar = Application.CommandManager.MiniToolbars.LastOrDefault(t => t.Visible);
+            if (toolbar == null) return;
+            HostOutput.Write($"[toolbar] {toolbar}");
+            if (dialogSpecs.Count == 0)
+            {
+                HostOutput.Write("[toolbar] no input given: canceled");
+                toolbar.PressCancel();
+                return;
+            }
+            foreach (var step in dialogSpecs.Dequeue().Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
+            {
+                var eq = step.IndexOf('=');
+                if (eq < 0)
+                {
+                    HostOutput.Write($"[toolbar] press {step}");
+                    if (step == "OK") toolbar.PressOK();
+                    else if (step == "Apply") toolbar.PressApply();
+                    else if (step == "Cancel") toolbar.PressCancel();
+                    else HostOutput.Write($"[toolbar] no button '{step}'");
+                    continue;
+                }
+                var name = step.Substring(0, eq);
+                var value = step.Substring(eq + 1);
+                var control = toolbar.Controls.FirstOrDefault(c => c.InternalName == name || c.InternalName.EndsWith("." + name) || c.DisplayName == name);
+                if (control is MiniToolbarCheckBox checkBox) checkBox.Checked = bool.Parse(value);
+                else if (control is MiniToolbarValueEditor editor) editor.Expression = value;
+                else
+                {
+                    HostOutput.Write($"[toolbar] no control '{name}'");
+                    continue;
+                }
+                HostOutput.Write($"[toolbar] {control}");
+            }
+        }
+
 
         /// <summary>The user's Save command: it starts as AppFileSaveCmd and ends a sketch edit before saving.</summary>
         public void Save()
@@ -129,8 +196,17 @@ namespace InventorHost
             StartDialogDriver();
             Application.CommandManager.UserInputEvents.FireActivateCommand("AppFileSaveCmd");
             (Application.ActiveEditObject as PlanarSketch)?.ExitEdit();
-            Application.ActiveDocument.Save();
+            var document = Application.ActiveDocument;
+            // A new document goes where the Save As dialog proposes: its display name, in the current folder.
+            if (string.IsNullOrEmpty(document.FullFileName)) document.SaveAs(System.IO.Path.GetFullPath(document.DisplayName + Extensions[document.DocumentType]), false);
+            else document.Save();
         }
+
+        private static readonly Dictionary<DocumentTypeEnum, string> Extensions = new Dictionary<DocumentTypeEnum, string>
+        {
+            [DocumentTypeEnum.kPartDocumentObject] = ".ipt", [DocumentTypeEnum.kAssemblyDocumentObject] = ".iam",
+            [DocumentTypeEnum.kDrawingDocumentObject] = ".idw", [DocumentTypeEnum.kPresentationDocumentObject] = ".ipn",
+        };
 
         /// <summary>Every ribbon, tab, panel and control, with the state of each button.</summary>
         public IEnumerable<string> ListRibbon()

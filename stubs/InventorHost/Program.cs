@@ -7,13 +7,15 @@ namespace InventorHost
 {
     public static class Program
     {
-        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--edit NAME]... [--context-menu]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--new KIND]... [--close]... [--list]";
+        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--edit NAME]... [--context-menu]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--new KIND|TEMPLATE]... [--close]... [--list] [--standalone | --without-t4i]";
 
         [STAThread]
         public static int Main(string[] args)
         {
             using (var host = new Host())
             {
+                host.LabsStandalone = args.Contains("--standalone");
+                host.WithoutMainAddIn = args.Contains("--without-t4i");
                 host.Start();
                 for (var i = 0; i < args.Length; i++)
                 {
@@ -30,6 +32,7 @@ namespace InventorHost
                         case "--save": host.Save(); break;
                         case "--new": HostOutput.Write($"[new] {host.New(Next()).DisplayName}"); break;
                         case "--close": host.Close(); break;
+                        case "--standalone": case "--without-t4i": break;
                         case "--list": foreach (var line in host.ListRibbon()) Console.WriteLine(line); break;
                         default:
                             if (args[i].StartsWith("--")) { Console.Error.WriteLine(Usage); return 2; }

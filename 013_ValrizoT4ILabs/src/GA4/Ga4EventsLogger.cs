@@ -178,6 +178,8 @@ namespace Valrizo.T4I.Labs.GA4
             // response is not checked.
             responseTask.Wait();
             var response = responseTask.Result;
+            // Sent events are dropped, so that a later Send does not post them again.
+            ga4Events.Clear();
         }
     }
 }
