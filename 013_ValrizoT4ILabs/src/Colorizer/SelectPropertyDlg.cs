@@ -4,12 +4,11 @@ using System.Windows.Forms;
 namespace Valrizo.T4I.Labs.Colorizer
 {
     /// <summary>
-    /// Asks which property the components are coloured by; OK is enabled once one is chosen.
+    /// Asks which property the components are coloured by.
     /// </summary>
     public class SelectPropertyDlg : Form
     {
         private readonly ComboBox cmbProperty;
-        private readonly Button btnOK;
 
         public SelectPropertyDlg(IEnumerable<string> propertyNames)
         {
@@ -21,15 +20,15 @@ namespace Valrizo.T4I.Labs.Colorizer
 
             cmbProperty = new ComboBox { Name = "cmbProperty", DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(12, 12), Width = 276 };
             foreach (var name in propertyNames) cmbProperty.Items.Add(name);
-            btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Enabled = false, Location = new System.Drawing.Point(132, 45) };
+            var btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Location = new System.Drawing.Point(132, 45) };
             var btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(213, 45) };
-            cmbProperty.SelectedIndexChanged += (s, e) => btnOK.Enabled = cmbProperty.SelectedIndex >= 0;
 
             Controls.AddRange(new Control[] { cmbProperty, btnOK, btnCancel });
             AcceptButton = btnOK;
             CancelButton = btnCancel;
         }
 
+        /// <summary>Null when none was chosen.</summary>
         public string PropertyName => cmbProperty.SelectedItem as string;
     }
 }

@@ -24,7 +24,7 @@ namespace Valrizo.T4I.Labs.Commands
             string propertyName;
             using (var dialog = new SelectPropertyDlg(ComponentColorizer.PropertyNames(components)))
             {
-                if (dialog.ShowDialog(InventorMainWindow) != DialogResult.OK) return;
+                if (dialog.ShowDialog(InventorMainWindow) != DialogResult.OK || dialog.PropertyName == null) return;
                 propertyName = dialog.PropertyName;
             }
 
