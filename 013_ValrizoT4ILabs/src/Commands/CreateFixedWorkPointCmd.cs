@@ -11,11 +11,11 @@ namespace Valrizo.T4I.Labs.Commands
     /// </summary>
     public class CreateFixedWorkPointCmd : LabsCommand
     {
-        private readonly PrileLinConfig config;
-
+        /// <summary>
+        /// The extension hands the Labs settings to the command; it reads none of them.
+        /// </summary>
         public CreateFixedWorkPointCmd(Inventor.Application inventor, PrileLinConfig config) : base(inventor)
         {
-            this.config = config;
         }
 
         protected override void ExecuteCommand(NameValueMap context)
