@@ -128,7 +128,13 @@ namespace Valrizo.T4I.Tests
                 host.Open("Labs-Hatches.idw");
                 host.Host.QueuePick("SECTION A");
                 host.Host.QueueDialog("cbComponent=Frame:1;nudAngle=30;nudScale=3;btnOK");
-                Assert.True(host.Host.Run("Align hatches"));
+                // 001's command requires a licence: the Labs button is gated too, so the command
+                // runs behind the gate, through its execute path.
+                Assert.False(host.Host.Run("Align hatches"));
+                var labs = ((Valrizo.T4I.StandardAddInServer)host.App.ApplicationAddIns.get_ItemById(InventorHost.Host.MainAddInId).Automation).Modules.OfType<T4ILabsExtension>().Single();
+                var command = typeof(T4ILabsExtension).GetField("alignWeldmentHatchesCmd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(labs);
+                typeof(Valrizo.EvneRa.InventorCommon.CommandBase.Command).GetMethod("ButtonDefinition_OnExecute", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(command, new object[] { new NameValueMap() });
                 host.Host.Save();
                 var regions = Saved(host, "Labs-Hatches.idw").Descendants("HatchRegion").Select(r => $"{r.Attr("body")} {Math.Round(r.AttrDouble("angle"), 4)} {r.Attr("scale")}");
                 Assert.Equal(new[] { "Frame:1/Tube:1 0.5236 3", "Frame:1/Tube:2 0.5236 3", "Stand:1/Tube:1 0.7854 1", "Bolt:1 0 1" }, regions);

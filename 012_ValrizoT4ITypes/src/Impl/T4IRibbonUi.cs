@@ -120,6 +120,23 @@ namespace Valrizo.T4I.Types.Impl
         }
 
         /// <summary>
+        /// Creates the command's button with one icon. A T4I command that requires a licence is
+        /// gated like the others: its button stays disabled until SetLicensedCommandsEnabled
+        /// enables it.
+        /// </summary>
+        public new void CreateCommandButton(ICommand command, string displayName, ICommandIcon icon = null, string description = "", string toolTip = "", CommandTypesEnum commandType = CommandTypesEnum.kEditMaskCmdType)
+        {
+            base.CreateCommandButton(command, displayName, icon, description, toolTip, commandType);
+
+            if (command is T4ICommand t4iCommand && t4iCommand.RequireLicense)
+            {
+                t4iCommand.LightIcon = t4iCommand.DarkIcon = icon ?? new CommandIcon(null);
+                t4iCommand.ButtonDefinition.Enabled = false;
+                t4iCommands.Add(t4iCommand);
+            }
+        }
+
+        /// <summary>
         /// Commands that need no license always stay enabled; the others follow the flag.
         /// </summary>
         public void SetLicensedCommandsEnabled(bool enabled)
