@@ -223,7 +223,7 @@ namespace Inventor
         {
             var e = X.Elements("ItemNumber").FirstOrDefault(i => i.Attr("view") == view && i.Attr("path") == path);
             if (e == null) X.Add(e = new XElement("ItemNumber", new XAttribute("view", view), new XAttribute("path", path)));
-            e.SetAttr("value", value);
+            e.Change("value", value);
         }
 
         /// <summary>

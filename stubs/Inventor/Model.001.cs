@@ -137,13 +137,13 @@ namespace Inventor
         internal UserCoordinateSystems(XElement parent) : base(parent, "UserCoordinateSystem", e => new UserCoordinateSystem(e)) { }
     }
 
-    /// <summary>Work features are visible unless their element says visible="false".</summary>
+    /// <summary>Work features are visible unless their element says visible="false"; showing or hiding one changes its document.</summary>
     public partial class WorkPlane
     {
         internal readonly XElement X;
         internal WorkPlane(XElement x) { X = x; }
         public string Name => X.Attr("name");
-        public bool Visible { get => X.AttrBool("visible", true); set => X.SetAttr("visible", value); }
+        public bool Visible { get => X.AttrBool("visible", true); set => X.Change("visible", value); }
         public override string ToString() => Name;
     }
 
@@ -152,7 +152,7 @@ namespace Inventor
         internal readonly XElement X;
         internal WorkAxis(XElement x) { X = x; }
         public string Name => X.Attr("name");
-        public bool Visible { get => X.AttrBool("visible", true); set => X.SetAttr("visible", value); }
+        public bool Visible { get => X.AttrBool("visible", true); set => X.Change("visible", value); }
         public override string ToString() => Name;
     }
 
@@ -161,7 +161,7 @@ namespace Inventor
         internal readonly XElement X;
         internal WorkPoint(XElement x) { X = x; }
         public string Name => X.Attr("name");
-        public bool Visible { get => X.AttrBool("visible", true); set => X.SetAttr("visible", value); }
+        public bool Visible { get => X.AttrBool("visible", true); set => X.Change("visible", value); }
         public override string ToString() => Name;
     }
 
@@ -174,7 +174,7 @@ namespace Inventor
         internal readonly XElement X;
         internal UserCoordinateSystem(XElement x) { X = x; }
         public string Name => X.Attr("name");
-        public bool Visible { get => X.AttrBool("visible", true); set => X.SetAttr("visible", value); }
+        public bool Visible { get => X.AttrBool("visible", true); set => X.Change("visible", value); }
         public WorkAxis XAxis => Feature("WorkAxis", "X Axis", e => new WorkAxis(e));
         public WorkAxis YAxis => Feature("WorkAxis", "Y Axis", e => new WorkAxis(e));
         public WorkAxis ZAxis => Feature("WorkAxis", "Z Axis", e => new WorkAxis(e));

@@ -16,6 +16,7 @@ namespace InventorHost
         public const string LabsStandaloneAddInId = "{93d490e0-9729-40e3-a6a2-7198055f7155}";
 
         private readonly Queue<string> dialogSpecs = new Queue<string>();
+        private readonly HashSet<Form> driven = new HashSet<Form>();
         private Timer dialogTimer;
 
         public Host()
@@ -117,16 +118,29 @@ namespace InventorHost
             StartDialogDriver();
         }
 
-        /// <summary>Clicks the button of that internal or display name when it is enabled.</summary>
-        public bool Run(string button)
+        private ButtonDefinition Button(string button)
         {
             var definition = Application.CommandManager.ControlDefinitions
                 .FirstOrDefault(c => c.InternalName == button || c.DisplayName == button) as ButtonDefinition;
-            if (definition == null)
-            {
-                HostOutput.Write($"[run] no button '{button}'");
-                return false;
-            }
+            if (definition == null) HostOutput.Write($"[run] no button '{button}'");
+            return definition;
+        }
+
+        /// <summary>F1 on the button of that internal or display name: the program asks the button for its help.</summary>
+        public void Help(string button)
+        {
+            var definition = Button(button);
+            if (definition == null) return;
+            HostOutput.Write($"[help] {definition.DisplayName}");
+            StartDialogDriver();
+            definition.Help();
+        }
+
+        /// <summary>Clicks the button of that internal or display name when it is enabled.</summary>
+        public bool Run(string button)
+        {
+            var definition = Button(button);
+            if (definition == null) return false;
             if (!definition.Enabled)
             {
                 HostOutput.Write($"[run] '{definition.DisplayName}' is disabled");
@@ -137,13 +151,13 @@ namespace InventorHost
             try
             {
                 definition.Execute();
+                DriveMiniToolbar();
             }
             catch (Exception ex)
             {
-                // The CAD program survives a command that throws; it reports the error.
+                // The CAD program survives a command that throws, or a press of its mini toolbar; it reports the error.
                 HostOutput.Write($"[run] '{definition.DisplayName}' failed: {ex.GetBaseException().Message}");
             }
-            DriveMiniToolbar();
             return true;
         }
 
@@ -242,13 +256,13 @@ namespace InventorHost
 
         /// <summary>
         /// A modal dialog gets the next queued spec; with none queued it is described and canceled,
-        /// so that a run never waits on it.
+        /// so that a run never waits on it. A dialog is driven each time it is shown.
         /// </summary>
         private void DriveDialogs()
         {
             var form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (form == null || form.Tag as string == "driven") return;
-            form.Tag = "driven";
+            if (form == null || !driven.Add(form)) return;
+            form.VisibleChanged += Hidden;
             HostOutput.Write($"[dialog] {form.Text}");
             if (dialogSpecs.Count == 0)
             {
@@ -271,6 +285,10 @@ namespace InventorHost
                 if (eq < 0)
                 {
                     HostOutput.Write($"[dialog] press {control.Text}");
+                    // A busy timer does not tick: a new one drives the dialog that the press may open.
+                    dialogTimer.Dispose();
+                    dialogTimer = null;
+                    StartDialogDriver();
                     if (control is Button button) button.PerformClick();
                     else if (control is IButtonControl b) b.PerformClick();
                     continue;
@@ -279,9 +297,27 @@ namespace InventorHost
             }
         }
 
-        private static Control Find(Control parent, string name) =>
-            parent.Controls.Find(name, true).FirstOrDefault()
-            ?? All(parent).FirstOrDefault(c => c.Text == name && (c is ButtonBase));
+        private void Hidden(object sender, EventArgs e)
+        {
+            var form = (Form)sender;
+            if (form.Visible) return;
+            form.VisibleChanged -= Hidden;
+            driven.Remove(form);
+        }
+
+        /// <summary>
+        /// A control by its Name, the one shown first; by "parent.child" names; a button by its text;
+        /// else the control right of the label of that text, as a file dialog's "File name:".
+        /// </summary>
+        private static Control Find(Control parent, string name)
+        {
+            var dot = name.IndexOf('.');
+            return parent.Controls.Find(name, true).OrderBy(c => !c.Visible).FirstOrDefault()
+                ?? All(parent).FirstOrDefault(c => c.Text == name && (c is ButtonBase))
+                ?? All(parent).OfType<Label>().Where(l => l.Text == name).Select(l => l.Parent.Controls.Cast<Control>()
+                    .Where(c => c.Left >= l.Right && c.Top < l.Bottom && c.Bottom > l.Top).OrderBy(c => c.Left).FirstOrDefault()).FirstOrDefault(c => c != null)
+                ?? (dot > 0 && Find(parent, name.Substring(0, dot)) is Control outer ? Find(outer, name.Substring(dot + 1)) : null);
+        }
 
         private static IEnumerable<Control> All(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));

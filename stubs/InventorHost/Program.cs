@@ -7,7 +7,7 @@ namespace InventorHost
 {
     public static class Program
     {
-        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--edit NAME]... [--context-menu]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--save] [--new KIND|TEMPLATE]... [--close]... [--list] [--standalone | --without-t4i]";
+        private const string Usage = "InventorHost [DOCUMENT] [--select NAME]... [--edit NAME]... [--context-menu]... [--pick NAME]... [--dialog SPEC]... [--answer Yes|No|OK|Cancel]... [--run BUTTON]... [--help BUTTON]... [--save] [--new KIND|TEMPLATE]... [--close]... [--list] [--standalone | --without-t4i]";
 
         [STAThread]
         public static int Main(string[] args)
@@ -29,6 +29,7 @@ namespace InventorHost
                         case "--dialog": host.QueueDialog(Next()); break;
                         case "--answer": host.Application.PromptAnswers.Enqueue((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), Next())); break;
                         case "--run": host.Run(Next()); break;
+                        case "--help": host.Help(Next()); break;
                         case "--save": host.Save(); break;
                         case "--new": HostOutput.Write($"[new] {host.New(Next()).DisplayName}"); break;
                         case "--close": host.Close(); break;

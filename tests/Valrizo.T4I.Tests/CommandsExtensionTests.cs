@@ -332,6 +332,23 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void SavingTheTopAssemblyWritesTheChangedItemNumbersAndHiddenWorkFeaturesOfItsSubassemblies()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Cmd-Machine.iam");
+                Run(host, "HideAllWorkFeturesCmd");
+                host.Host.Save();
+                Assert.Equal("false", (string)XDocument.Load(host.PathOf("Cmd-Gearbox.iam")).Descendants("WorkPlane").First().Attribute("visible"));
+
+                View(host, "Cmd-Machine.iam", BOMViewTypeEnum.kStructuredBOMViewType).BOMRows[3].ChildRows[1].ItemNumber = "3.7";
+                Run(host, "SyncStructuredItemNumbersCmd");
+                host.Host.Save();
+                Assert.Contains(XDocument.Load(host.PathOf("Cmd-Gearbox.iam")).Descendants("ItemNumber"), e => (string)e.Attribute("value") == "7");
+            }
+        }
+
+        [Fact]
         public void UpdateItemNumbersCopiesTheFirstStructuredNumberOfEachPartToThePartsOnlyBom()
         {
             using (var host = new TestHost())

@@ -83,6 +83,40 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void DialogDriverTakesTheShownOneOfRepeatedNamesAndParentChildNames()
+        {
+            using (var host = new TestHost())
+            {
+                try
+                {
+                    // cbAutoDxf is on the DWG, DXF 2D and DXF 3D pages, tbValue in each of the four STL sliders.
+                    host.Host.QueueDialog("ConfigTabs=Plus Pack Publisher;tabControl1=DXF 2D;cbAutoDxf=true;tabControl1=STL;nsbStlAspectRatio.tbValue=12;btnOK");
+                    host.Host.Run("Settings");
+                    var saved = new Valrizo.T4I.PlusPackPublisher.Configuration.PlusPackPublisherConfig(new RegistryConfigurationManager(RegistryConfigurationManager.RegHive.CurrentUser, @"Valrizo\T4I"));
+                    Assert.Equal((false, true, false, 0d, 12d), (saved.AutoDWG, saved.AutoDXF2D, saved.AutoDXF3D, saved.StlSurfaceDeviation, saved.StlAspectRatio));
+                }
+                finally
+                {
+                    Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Valrizo\T4I\PlusPackPublisherConfig", false);
+                }
+            }
+        }
+
+        [Fact]
+        public void AMiniToolbarPressThatThrowsIsReportedAndTheHostGoesOn()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open("Labs-Block.ipt");
+                host.Host.QueueDialog("X=5;Apply;X=abc;OK");
+                Assert.True(host.Host.Run("Fixed Workpoint"));
+                Assert.Contains("[run] 'Fixed Workpoint' failed: 'abc' is not a length.", host.Output);
+                host.Host.Save();
+                Assert.Contains("x=\"0.5\"", System.IO.File.ReadAllText(host.PathOf("Labs-Block.ipt")));
+            }
+        }
+
+        [Fact]
         public void ExitDeactivatesModulesAndRemovesTheRibbon()
         {
             var host = new TestHost();

@@ -80,6 +80,21 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void YesAfterAFailedEncodingShowsTheDialogAgainForTheNextEntries()
+        {
+            using (var host = new TestHost())
+            {
+                var drawing = (DrawingDocument)host.Open("Qr-Sheet.idw");
+                host.App.PromptAnswers.Enqueue(DialogResult.Yes);
+                host.Host.QueueDialog("tbContent=Bracket BR-100 with a text too long for the smallest size;cmbSize=1;cmbEncoding=BYTE;cmbErrorCorrection=H;btnOK");
+                Execute(host, QrCmd, "cmbSize=10;btnOK");
+
+                Assert.Equal(2, host.Output.Count(l => l == "[dialog] press OK"));
+                Assert.Equal("Bracket BR-100 with a text too long for the smallest size", Decode(drawing.ActiveSheet.SketchedSymbols.Single().PromptStrings[0], BarcodeFormat.QR_CODE));
+            }
+        }
+
+        [Fact]
         public void DmCommandPlacesASymbolWithItsSchemeThatDecodesBack()
         {
             using (var host = new TestHost())

@@ -80,25 +80,6 @@ namespace Valrizo.T4I.Tests
             command.GetType().GetMethod("ExecuteCommand", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(command, new object[] { new NameValueMap() });
         }
 
-        /// <summary>Answers the next file dialog with these files, as a user types them into its name box.</summary>
-        private static void AnswerFileDialog(params string[] files)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.GetType().Name == "DialogForm");
-                if (dialog == null) return;
-                timer.Dispose();
-                var controls = All(dialog).ToList();
-                controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = string.Join(" ", files.Select(f => $"\"{f}\""));
-                controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-            };
-            timer.Start();
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         [Fact]
         public void ManageRulesWritesTheCommandsFileAndPutsTheRuleButtonsOnTheRibbon()
         {
@@ -113,9 +94,9 @@ namespace Valrizo.T4I.Tests
                 Execute(host, "Manage LiveExtensions Rules...");
                 Assert.Empty(XDocument.Load(CommandsFile).Root.Elements());
 
-                AnswerFileDialog(mass, renumber);
                 host.Host.QueueDialog($"btnAddRule;tbRuleDisplayName=Renumber;lbRules={mass};tbRuleDisplayName=Check mass;btnAddNewGui;" +
                     "cbAutoGui=false;cmbRibbon=Part;cmbTab=Be.Smart T4I;cmbPanel=iLogic commands;btnSave");
+                host.Host.QueueDialog($"File name:=\"{mass}\" \"{renumber}\";Open");
                 Execute(host, "Manage LiveExtensions Rules...");
 
                 var commands = XDocument.Load(CommandsFile).Root.Elements("Command").ToList();
