@@ -56,11 +56,11 @@ namespace Valrizo.T4I
 
         /// <summary>
         /// The modules this add-in hosts; each module folder joins here when it comes into the build.
+        /// 002 comes last: it places its rule buttons on panels the other modules build.
         /// </summary>
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
             new Valrizo.T4I.CommandsExtension.CommandsExtension(),
-            new iLogicExtension.iLogicExtension(),
             new Valrizo.T4I.QRCodeTools.QRCodeTools(),
             new Helpdesk.Helpdesk(),
             new PlusPackPublisher.PlusPackPublisher(),
@@ -68,6 +68,7 @@ namespace Valrizo.T4I
             new Valrizo.T4I.DisplayNameEditor.DisplayNameEditor(),
             new Valrizo.T4I.AutoProperties.AutoProperties(),
             new PlusPackQuantities.PlusPackQuantities(),
+            new iLogicExtension.iLogicExtension(),
         };
 
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)

@@ -246,5 +246,13 @@ namespace Valrizo.T4I.Tests
                 Assert.Empty(ribbons["Part"].RibbonTabs["id_TabView"].RibbonPanels["id_PanelP_ShowPanels"].CommandControls);
             }
         }
+
+        [Fact]
+        public void ARuleOnALaterModulesPanelIsOnThatPanelAfterAStart()
+        {
+            WriteCommands("<Command RuleName=\"Rule\"><GUI Ribbon=\"Part\" Tab=\"MimeNo_PrtTab\" Panel=\"MimeNo_PrtPanel_Helpdesk_v2\"/></Command>");
+            using (var host = new TestHost())
+                Assert.Contains("Rule", host.App.UserInterfaceManager.Ribbons["Part"].RibbonTabs["MimeNo_PrtTab"].RibbonPanels["MimeNo_PrtPanel_Helpdesk_v2"].CommandControls.Select(c => c.DisplayName));
+        }
     }
 }
