@@ -66,6 +66,24 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void ExportPdfWithOpenAfterExportOpensTheFileInTheShell()
+        {
+            var shellLog = System.Environment.GetEnvironmentVariable("T4I_SHELL_LOG");
+            using (var host = new TestHost())
+            {
+                var log = host.PathOf("shell.log");
+                System.Environment.SetEnvironmentVariable("T4I_SHELL_LOG", log);
+                ConfigOf(host).OpenPdfAfterExport = true;
+                host.Open("Publisher-Drawing.idw");
+                Run(host, "Export PDF File");
+                System.Environment.SetEnvironmentVariable("T4I_SHELL_LOG", shellLog);
+                for (var i = 0; i < 100 && !System.IO.File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal($"[shell] open {host.PathOf("PDF/Publisher-Drawing.pdf")}", System.IO.File.ReadAllText(log).Trim());
+                Assert.Equal("[balloon] Be.Smart T4I: Done", host.Output.Last());
+            }
+        }
+
+        [Fact]
         public void ExportDwgUsesTheDefaultIniBesideTheAssembly()
         {
             using (var host = new TestHost())

@@ -93,7 +93,7 @@ namespace Valrizo.T4I.QRCodeTools.UI
         private void lnkQRCodeCom_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             lnkQRCodeCom.LinkVisited = true;
-            System.Diagnostics.Process.Start("http://www.qrcode.com/en/about/version.html");
+            Valrizo.T4I.Types.Impl.ShellTools.ShellStart(new System.Diagnostics.ProcessStartInfo("http://www.qrcode.com/en/about/version.html"));
         }
 
         /// <summary>

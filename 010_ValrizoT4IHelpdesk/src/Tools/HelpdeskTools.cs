@@ -7,6 +7,7 @@ using System.IO.Compression;
 using System.Threading;
 using System.Windows.Forms;
 using Valrizo.T4I.Helpdesk.Configuration;
+using Valrizo.T4I.Types.Impl;
 
 namespace Valrizo.T4I.Helpdesk.Tools
 {
@@ -68,7 +69,7 @@ namespace Valrizo.T4I.Helpdesk.Tools
         {
             try
             {
-                ShellStart(new ProcessStartInfo {FileName = "https://vendor.wetransfer.example", UseShellExecute = true});
+                ShellTools.ShellStart(new ProcessStartInfo {FileName = "https://vendor.wetransfer.example", UseShellExecute = true});
             }
             catch (Exception ex)
             {
@@ -110,13 +111,13 @@ namespace Valrizo.T4I.Helpdesk.Tools
         /// <summary>
         ///     Open Helpdesk url from config
         /// </summary>
-        public void OpenHelpdeskWeb() => ShellStart(new ProcessStartInfo
+        public void OpenHelpdeskWeb() => ShellTools.ShellStart(new ProcessStartInfo
             {
                 FileName = c.HelpdeskUrl,
                 UseShellExecute = true
             });
 
-        public void OpenHelpWebpage() => ShellStart(new ProcessStartInfo
+        public void OpenHelpWebpage() => ShellTools.ShellStart(new ProcessStartInfo
             {
                 FileName = "https://help.vendor.example/t4i",
                 UseShellExecute = true
@@ -162,22 +163,6 @@ namespace Valrizo.T4I.Helpdesk.Tools
         public void CheckAndUpdateSupportCountry()
         {
             CheckAndUpdateSupportCountry(c);
-        }
-
-        /// <summary>
-        ///     Start a file or URL through the shell. Off Windows, Mono's shell execute hands it to no
-        ///     program, so there the desktop's opener xdg-open gets it.
-        /// </summary>
-        internal static Process ShellStart(ProcessStartInfo startInfo)
-        {
-            try
-            {
-                return Process.Start(startInfo);
-            }
-            catch (System.ComponentModel.Win32Exception) when (Environment.OSVersion.Platform == PlatformID.Unix)
-            {
-                return Process.Start(new ProcessStartInfo("xdg-open", "\"" + startInfo.FileName + "\"") {UseShellExecute = false});
-            }
         }
 
         #endregion

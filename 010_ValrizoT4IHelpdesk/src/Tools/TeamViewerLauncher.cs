@@ -5,6 +5,7 @@ using System.IO.Compression;
 using System.Net;
 using System.Reflection;
 using Valrizo.T4I.Helpdesk.Configuration;
+using Valrizo.T4I.Types.Impl;
 using log4net;
 using static Valrizo.T4I.Helpdesk.Properties.Resources;
 
@@ -36,7 +37,7 @@ namespace Valrizo.T4I.Helpdesk.Tools
         {
             try
             {
-                HelpdeskTools.ShellStart(new ProcessStartInfo(TeamViewerDownloadUrl) {UseShellExecute = true});
+                ShellTools.ShellStart(new ProcessStartInfo(TeamViewerDownloadUrl) {UseShellExecute = true});
             }
             catch (Exception e)
             {

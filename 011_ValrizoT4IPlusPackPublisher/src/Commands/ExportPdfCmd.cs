@@ -52,8 +52,8 @@ namespace Valrizo.T4I.PlusPackPublisher.Commands
                 // nothing.
                 if (exportedPdfs.Length == 1)
                 {
-                    // Process.Start on a path opens it in the program registered for PDF files.
-                    Process.Start(exportedPdfs[0]);
+                    // The shell opens a path in the program registered for PDF files.
+                    ShellTools.ShellStart(new ProcessStartInfo(exportedPdfs[0]));
                 }
                 else if (exportedPdfs.Length > 1)
                 {
@@ -65,7 +65,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Commands
                     {
                         foreach (var item in exportedPdfs)
                         {
-                            Process.Start(item);
+                            ShellTools.ShellStart(new ProcessStartInfo(item));
                         }
                     }
                 }

@@ -62,7 +62,7 @@ namespace Valrizo.T4I.Types.Impl
                 // For example, an internal name "A.B.Export" gives the topic "Export".
                 var lastDotPartOfInternalName = ((ButtonDefinitionObject)ButtonDefinition).InternalName.Split('.').LastOrDefault();
 
-                Process.Start(new ProcessStartInfo(HelpNavigator.HelpUrl(lastDotPartOfInternalName, culture)) { UseShellExecute = true });
+                ShellTools.ShellStart(new ProcessStartInfo(HelpNavigator.HelpUrl(lastDotPartOfInternalName, culture)) { UseShellExecute = true });
 
                 handlingCode = HandlingCodeEnum.kEventHandled;
             }
