@@ -247,6 +247,32 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void AStoredCustomStlResolutionSurvivesAStartAndAnOkInTheSettings()
+        {
+            PlusPackPublisherConfig Stored() => new PlusPackPublisherConfig(new RegistryConfigurationManager(RegistryConfigurationManager.RegHive.CurrentUser, @"Valrizo\T4I"));
+            var stored = Stored();
+            (stored.StlResolution, stored.StlSurfaceDeviation, stored.StlNormalDeviation, stored.StlMaxEdgeLength, stored.StlAspectRatio) = (StlResolution.CUSTOM, 0.03, 12, 50, 10);
+            stored.Save();
+            try
+            {
+                using (var host = new TestHost())
+                {
+                    host.Open("Publisher-Cover.ipt");
+                    Run(host, "Export STL File");
+                    Assert.Contains("Option SurfaceDeviation = 0.03", Written(host, "STL/Publisher-Cover.stl"));
+                    host.Host.QueueDialog("btnOK");
+                    host.Host.Run("Settings");
+                }
+                var saved = Stored();
+                Assert.Equal(new[] { 0.03, 12, 50, 10 }, new[] { saved.StlSurfaceDeviation, saved.StlNormalDeviation, saved.StlMaxEdgeLength, saved.StlAspectRatio });
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Valrizo\T4I\PlusPackPublisherConfig", false);
+            }
+        }
+
+        [Fact]
         public void OutputFoldersAreBesideTheDocumentRelativeOrExistingAbsolute()
         {
             using (var host = new TestHost())

@@ -68,12 +68,14 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
                 rbResolutionMedium.Checked = true;
             }
 
-            // Each assignment can raise ValueChanged. Since internalChange is false here, that
-            // handler can mark c as CUSTOM and check the Custom button.
+            // Loaded as a preset loads them, so SetValueChangedOnCustom does not copy the sliders
+            // not yet loaded into c.
+            internalChange = true;
             nsbStlMaxEdgeLength.Value = c.StlMaxEdgeLength;
             nsbStlAspectRatio.Value = c.StlAspectRatio;
             nsbStlSurfaceDeviation.Value = c.StlSurfaceDeviation;
             nsbStlNormalDeviation.Value = c.StlNormalDeviation;
+            internalChange = false;
 
             //Export
             if (cbStlExportFileStructure.Items.Count > 0)
