@@ -51,6 +51,10 @@ namespace Valrizo.T4I.PlusPackQuantities
             ConfigCtrl = configCtrl;
             log.Debug("Config initialized");
 
+            // Registers the code-page encodings, which .NET Core and later do not load by default;
+            // without this, Encoding.GetEncoding for a legacy code page throws there.
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+
             // Commands must exist before CreateRibbonUi runs, because the buttons are built from
             // their ButtonDefinition.
             CreateCommands();
