@@ -10,7 +10,8 @@ namespace Valrizo.EvneRa.InventorCommon.InventorUI
     public static class PromptBox
     {
         /// <summary>
-        /// Each "%s" in the text takes the next of the prompt strings, in order.
+        /// Each "%s" in the text takes the next of the prompt strings, in order; each "{0}", "{1}"...
+        /// takes the prompt string of that index.
         /// </summary>
         public static DialogResult Show(
             Inventor.Application app,
@@ -29,6 +30,8 @@ namespace Valrizo.EvneRa.InventorCommon.InventorUI
                 if (at < 0) break;
                 message = message.Substring(0, at) + promptString + message.Substring(at + 2);
             }
+            for (var i = 0; i < (promptStrings?.Length ?? 0); i++)
+                message = message.Replace("{" + i + "}", promptStrings[i]);
 
             return app.CommandManager.PromptMessage(message, caption, buttons, icon, defaultButton, restrictions);
         }

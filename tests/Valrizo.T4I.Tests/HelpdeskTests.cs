@@ -143,6 +143,18 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void SystemInfoThatFailsToWriteShowsTheError()
+        {
+            using (var host = new TestHost())
+            {
+                host.Open(Sample);
+                Directory.CreateDirectory(HelpdeskFile("SystemInfo.txt"));
+                Execute(host, "System Info");
+                Assert.Contains(host.Output, l => l.Contains("Write Diagnostic Info  Failed System."));
+            }
+        }
+
+        [Fact]
         public void ShowHelpdeskFilesOpensTheFolderInTheShell()
         {
             using (var host = new TestHost())
