@@ -66,6 +66,24 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void ExportPdfWithOpenAfterExportOpensTheFileInTheShell()
+        {
+            var shellLog = System.Environment.GetEnvironmentVariable("T4I_SHELL_LOG");
+            using (var host = new TestHost())
+            {
+                var log = host.PathOf("shell.log");
+                System.Environment.SetEnvironmentVariable("T4I_SHELL_LOG", log);
+                ConfigOf(host).OpenPdfAfterExport = true;
+                host.Open("Publisher-Drawing.idw");
+                Run(host, "Export PDF File");
+                System.Environment.SetEnvironmentVariable("T4I_SHELL_LOG", shellLog);
+                for (var i = 0; i < 100 && !System.IO.File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal($"[shell] open {host.PathOf("PDF/Publisher-Drawing.pdf")}", System.IO.File.ReadAllText(log).Trim());
+                Assert.Equal("[balloon] Be.Smart T4I: Done", host.Output.Last());
+            }
+        }
+
+        [Fact]
         public void ExportDwgUsesTheDefaultIniBesideTheAssembly()
         {
             using (var host = new TestHost())
@@ -225,6 +243,32 @@ namespace Valrizo.T4I.Tests
                 {
                     Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Valrizo\T4I\PlusPackPublisherConfig", false);
                 }
+            }
+        }
+
+        [Fact]
+        public void AStoredCustomStlResolutionSurvivesAStartAndAnOkInTheSettings()
+        {
+            PlusPackPublisherConfig Stored() => new PlusPackPublisherConfig(new RegistryConfigurationManager(RegistryConfigurationManager.RegHive.CurrentUser, @"Valrizo\T4I"));
+            var stored = Stored();
+            (stored.StlResolution, stored.StlSurfaceDeviation, stored.StlNormalDeviation, stored.StlMaxEdgeLength, stored.StlAspectRatio) = (StlResolution.CUSTOM, 0.03, 12, 50, 10);
+            stored.Save();
+            try
+            {
+                using (var host = new TestHost())
+                {
+                    host.Open("Publisher-Cover.ipt");
+                    Run(host, "Export STL File");
+                    Assert.Contains("Option SurfaceDeviation = 0.03", Written(host, "STL/Publisher-Cover.stl"));
+                    host.Host.QueueDialog("btnOK");
+                    host.Host.Run("Settings");
+                }
+                var saved = Stored();
+                Assert.Equal(new[] { 0.03, 12, 50, 10 }, new[] { saved.StlSurfaceDeviation, saved.StlNormalDeviation, saved.StlMaxEdgeLength, saved.StlAspectRatio });
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Valrizo\T4I\PlusPackPublisherConfig", false);
             }
         }
 
