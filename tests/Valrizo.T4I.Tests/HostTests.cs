@@ -117,6 +117,21 @@ namespace Valrizo.T4I.Tests
         }
 
         [Fact]
+        public void HelpOnAT4ICommandOpensItsHelpPageInTheShell()
+        {
+            var shellLog = System.Environment.GetEnvironmentVariable("T4I_SHELL_LOG");
+            using (var host = new TestHost())
+            {
+                var log = host.PathOf("shell.log");
+                System.Environment.SetEnvironmentVariable("T4I_SHELL_LOG", log);
+                host.Host.Help("Export PDF File");
+                System.Environment.SetEnvironmentVariable("T4I_SHELL_LOG", shellLog);
+                for (var i = 0; i < 100 && !System.IO.File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                Assert.EndsWith("cmdid=ExportPdfCmd", System.IO.File.ReadAllText(log).Trim());
+            }
+        }
+
+        [Fact]
         public void ExitDeactivatesModulesAndRemovesTheRibbon()
         {
             var host = new TestHost();
