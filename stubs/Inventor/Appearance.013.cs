@@ -75,7 +75,7 @@ namespace Inventor
             X.Remove();
         }
 
-        internal void MarkDirty() => X.AncestorsAndSelf().Last().Annotation<Document>()?.MarkDirty();
+        internal void MarkDirty() => X.MarkDirty();
 
         public override string ToString() => Name;
     }

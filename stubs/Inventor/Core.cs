@@ -97,11 +97,14 @@ namespace Inventor
         public static void SetAttr(this XElement element, string name, object value) =>
             element.SetAttributeValue(name, value is double d ? d.ToString("R", CultureInfo.InvariantCulture) : value is bool b ? (b ? "true" : "false") : value);
 
-        /// <summary>Sets the attribute and marks the document that holds the element as changed, so that it is saved.</summary>
+        /// <summary>Marks the document that holds the element as changed, so that it is saved.</summary>
+        public static void MarkDirty(this XElement element) => element.AncestorsAndSelf().Last().Annotation<Document>()?.MarkDirty();
+
+        /// <summary>Sets the attribute and marks the document that holds the element as changed.</summary>
         public static void Change(this XElement element, string name, object value)
         {
             element.SetAttr(name, value);
-            element.AncestorsAndSelf().Last().Annotation<Document>()?.MarkDirty();
+            element.MarkDirty();
         }
 
         /// <summary>The child element of that name, created when missing.</summary>

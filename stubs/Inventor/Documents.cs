@@ -451,7 +451,7 @@ namespace Inventor
                     case DateTime t: X.SetAttr("type", "date"); X.Value = t.ToString("s", CultureInfo.InvariantCulture); break;
                     default: X.SetAttributeValue("type", null); X.Value = value?.ToString() ?? ""; break;
                 }
-                (X.Document?.Root ?? X.AncestorsAndSelf().Last()).Annotation<Document>()?.MarkDirty();
+                X.MarkDirty();
             }
         }
 

@@ -247,7 +247,7 @@ namespace Inventor
         public AttributeSet Add(string AttributeSetName, bool CopyWithOwner = false)
         {
             if (get_NameIsUsed(AttributeSetName)) throw new ArgumentException($"Attribute set '{AttributeSetName}' exists.");
-            (Parent.Document?.Root ?? Parent.AncestorsAndSelf().Last()).Annotation<Document>()?.MarkDirty();
+            Parent.MarkDirty();
             return AddElement(new XElement("AttributeSet", new XAttribute("name", AttributeSetName)));
         }
     }

@@ -479,7 +479,7 @@ namespace Inventor
                 X.SetAttr("value", value);
                 var shown = value / (Factors.TryGetValue(Units, out var f) ? f : 1);
                 X.SetAttr("expression", shown.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture) + " " + Units);
-                X.AncestorsAndSelf().Last().Annotation<Document>()?.MarkDirty();
+                X.MarkDirty();
             }
         }
 

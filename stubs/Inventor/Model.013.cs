@@ -53,6 +53,6 @@ namespace Inventor
             MarkDirty();
         }
 
-        private void MarkDirty() => X.AncestorsAndSelf().Last().Annotation<Document>()?.MarkDirty();
+        private void MarkDirty() => X.MarkDirty();
     }
 }

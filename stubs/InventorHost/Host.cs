@@ -306,8 +306,8 @@ namespace InventorHost
         }
 
         /// <summary>
-        /// A control by its Name, the one shown first; by "parent.child" names; a button by its text;
-        /// else the control right of the label of that text, as a file dialog's "File name:".
+        /// A control by its Name, the one shown first; a button by its text; the control right of the
+        /// label of that text, as a file dialog's "File name:"; else by "parent.child" names.
         /// </summary>
         private static Control Find(Control parent, string name)
         {
