@@ -304,7 +304,7 @@ namespace Inventor
 
         /// <summary>
         /// The part's node: Origin, the features above the marker, End of Part, the features
-        /// below it; a sheet metal part keeps them under its Folded Model node.
+        /// below it; a sheet metal part with a flat pattern keeps them under its Folded Model node.
         /// </summary>
         public BrowserNode TopNode
         {
@@ -316,7 +316,7 @@ namespace Inventor
                 nodes.AddRange(features.Take(features.EndOfPart).Select(f => new BrowserNode(f.Name, f)));
                 nodes.Add(new BrowserNode("End of Part", new EndOfFeatures()));
                 nodes.AddRange(features.Skip(features.EndOfPart).Select(f => new BrowserNode(f.Name, f)));
-                if (definition is SheetMetalComponentDefinition)
+                if (definition is SheetMetalComponentDefinition sheetMetal && sheetMetal.HasFlatPattern)
                     nodes = new List<BrowserNode> { new BrowserNode("Folded Model", definition, nodes), new BrowserNode("Flat Pattern", new FlatPattern()) };
                 return new BrowserNode(part.DisplayName, definition, nodes);
             }

@@ -578,6 +578,14 @@ namespace Valrizo.T4I.Tests
                 host.Open("Cmd-Shaft.ipt");
                 Assert.False(window.Visible);
                 Assert.Empty(window.Children);
+
+                // A sheet metal part without a flat pattern has its features under the top node.
+                var cover = (PartDocument)host.Open("Publisher-Cover.ipt");
+                cover.Xml.Element("FlatPattern").Remove();
+                Run(host, "PlayModelHistoryCmd");
+                control = (UserControl)command.GetType().GetField("playerCtrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(command);
+                Click("btnStepBackward");
+                Assert.Equal("1", (string)cover.Xml.Element("Features").Attribute("endOfPart"));
             }
         }
 

@@ -57,7 +57,8 @@ namespace Valrizo.T4I.CommandsExtension.ModelPlayer
 
         /// <summary>
         /// Returns the node whose children are the feature list. For sheet metal, this is the flat
-        /// pattern or folded model child, depending on which one is active. Returns null for other
+        /// pattern or folded model child, depending on which one is active, or the top node while
+        /// the part has no flat pattern. Returns null for other
         /// definitions, which Init does not guard against.
         /// </summary>
         private BrowserNode ModelTopNode(BrowserPane browserPane)
@@ -83,7 +84,10 @@ namespace Valrizo.T4I.CommandsExtension.ModelPlayer
                     }
                 }
             }
-            else if (topNode.NativeObject is PartComponentDefinition)
+
+            // A sheet metal part without a flat pattern has no Folded Model node: its features
+            // lie under the top node.
+            if (topNode.NativeObject is PartComponentDefinition)
             {
                 return topNode;
             }
