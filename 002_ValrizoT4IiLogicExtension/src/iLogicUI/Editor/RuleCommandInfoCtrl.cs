@@ -162,14 +162,16 @@ namespace Valrizo.T4I.iLogicExtension.iLogicUI.Editor
                 return;
             // A blank CommandGUI has an empty path, so the proxy forces AutoGUI and the list shows
             // it as "Auto".
-            CommandGuiProxy cmdGuiProxy = new CommandGuiProxy(new CommandGUI());
-            this.RuleCommandInfo.CommandGUIs.Add(cmdGuiProxy);
+            CommandGUI cmdGui = new CommandGUI();
+            this.RuleCommandInfo.CommandGUIs.Add(cmdGui);
             FillGuisList();
-            lbGuis.SelectedItem = cmdGuiProxy;
+            lbGuis.SelectedIndex = lbGuis.Items.Count - 1;
         }
 
         private void btnRemoveSelectedGui_Click(object sender, EventArgs e)
         {
+            if (this.RuleCommandInfo == null)
+                return;
             if (!(lbGuis.SelectedItem is CommandGuiProxy commandGuiProxy))
                 return;
             // The list holds proxies, so removal goes through the CommandGUI each one wraps.
