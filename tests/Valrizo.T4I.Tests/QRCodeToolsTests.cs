@@ -194,6 +194,9 @@ namespace Valrizo.T4I.Tests
                 Assert.Equal(25, Lines());
                 Update(new string('A', 175), 1);    // 175 > 174 at 10-H: nothing fits, the target stays
                 Assert.Equal(25, Lines());
+                config.QREncodeMode = QRCodeEncoder.ENCODE_MODE.BYTE;
+                Update("éééééé", 1);               // 6 chars fit 7 at 1-H, their 12 bytes do not: version 2
+                Assert.Equal(25, Lines());
                 config.QREncodeMode = QRCodeEncoder.ENCODE_MODE.NUMERIC;
                 Assert.Throws<ArgumentException>(() => Update("12A", 1));
             }

@@ -51,8 +51,8 @@ namespace Valrizo.T4I.QRCodeTools.Tools
                     throw new ArgumentException("Text is not numeric string", "sourceText");
             }
 
-            // The limit is compared with the char count of the text.
-            if (!CheckConfiguration(sourceText, qrCodeEncoder.QRCodeVersion, qrCodeEncoder.QRCodeEncodeMode, qrCodeEncoder.QRCodeErrorCorrect))
+            // The limit is compared with the char count of the text, in byte mode with its byte count.
+            if (!CheckConfiguration(sourceText, qrCodeEncoder.QRCodeVersion, qrCodeEncoder.QRCodeEncodeMode, qrCodeEncoder.QRCodeErrorCorrect, encoding))
                 throw new ArgumentException("Text is too long for current configuration", "sourceText");
 
             return ConvertBoolMtxToString(qrCodeEncoder.calQrcode(encoding.GetBytes(sourceText)));
@@ -85,14 +85,14 @@ namespace Valrizo.T4I.QRCodeTools.Tools
             return sb.ToString();
         }
 
-        public static bool CheckConfiguration(string text, int version, QRCodeEncoder.ENCODE_MODE encodeMode, QRCodeEncoder.ERROR_CORRECTION errCorrection)
+        public static bool CheckConfiguration(string text, int version, QRCodeEncoder.ENCODE_MODE encodeMode, QRCodeEncoder.ERROR_CORRECTION errCorrection, Encoding encoding = null)
         {
             try
             {
                 // A version outside 1 to 10 indexes past the table. The exception is caught and
-                // reported as not fitting.
+                // reported as not fitting. With an encoding, byte mode counts the encoded bytes.
                 var maxLen = GetMaxTextLength(version, encodeMode, errCorrection);
-                return text.Length <= maxLen;
+                return (encoding != null && encodeMode == QRCodeEncoder.ENCODE_MODE.BYTE ? encoding.GetByteCount(text) : text.Length) <= maxLen;
             }
             catch
             {

@@ -56,6 +56,9 @@ namespace Valrizo.T4I.QRCodeTools.Tools
                     {
                         throw new ArgumentException("Invalid codepage configuration QRTextCodePage", "QRTextCodePage", ex);
                     }
+                    // In byte mode the encoded text may need more room than its chars.
+                    if (!QRCodeCalculator.CheckConfiguration(sourceText, i, qrEncodeMode, errorCorrection, encoding))
+                        continue;
                     // Throws for text outside the numeric or alphanumeric character set, and this
                     // is not caught here.
                     qrCodeStr = QRCodeCalculator.CalculateQrCodeAsString(sourceText, qrEncodeMode, errorCorrection, i, encoding);
