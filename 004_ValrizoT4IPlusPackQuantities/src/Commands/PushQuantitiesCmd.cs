@@ -209,6 +209,13 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                     //Set all suppressed components' property to 0
                     foreach (var suppressedComponent in suppressedComponents)
                     {
+                        // These are saved below, so the files skipped above are skipped here too.
+                        if (IsCcPath(suppressedComponent) || IsLibraryPath(suppressedComponent) ||
+                            settings.PushQuantitySkipReadOnly && IsReadOnly(suppressedComponent))
+                        {
+                            continue;
+                        }
+
                         var inventorApp = (Inventor.Application)ThisApplication;
                         // Opened invisibly; the reference is released in finally so the document
                         // is not left held open after an error.
@@ -228,6 +235,8 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                                 //if custom prop depending on the settings does not exists - add custom prop
                                 properties.Add(0, _pushQuantityProperty);
                             }
+
+                            opendoc.Save();
                         }
                         finally
                         {
