@@ -58,6 +58,7 @@ namespace Valrizo.T4I.PropertiesEditor.PropertyFields
         private  void CreateCmbBool()
         {
             cmbBool = new ComboBox();
+            cmbBool.DropDownStyle = ComboBoxStyle.DropDownList;
             cmbBool.Items.Add(true);
             cmbBool.Items.Add(false);
             // Shows yes until a property value is loaded.
