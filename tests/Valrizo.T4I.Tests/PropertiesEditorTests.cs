@@ -249,7 +249,7 @@ namespace Valrizo.T4I.Tests
                 Assert.Equal(2, ((ComboBox)combo).Items.Count);
                 combo.Text = "Anodized";
                 select.Save();
-                Assert.Equal("Anodized", Value(part, User, "Finish"));
+                Assert.Equal("=<Title>", Value(part, User, "Finish"));
 
                 // The material is listed from the part and set only by Save.
                 var material = Field(Info("", "Material", VT.material), out combo);

@@ -61,7 +61,7 @@ namespace Valrizo.T4I.PropertiesEditor.PropertyFields
                         pf = new PropertyFieldText(prop, LabelWidth, p, document);
                         break;
                 }
-            pf.ControlEnabled = active;
+            if (!active) pf.ControlEnabled = false;
             // Fields that set no label of their own fall back to the configured display name.
             if (pf.Label == "") pf.Label = p.DisplayName;
             return pf;
