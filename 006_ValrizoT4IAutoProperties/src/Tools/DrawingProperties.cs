@@ -143,6 +143,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
         private void SetScaleAndFormatProperties(DrwDoc drwDoc)
         {
             var drwDocInfo = new DrawingInfo(drwDoc);
+            drwDocInfo.ScaleSeparator = drawingPropertiesConfig.ScaleSepparator;
 
             // FirstViewScaleInProp
             if (drawingPropertiesConfig.UseFirstViewScaleInProp)
