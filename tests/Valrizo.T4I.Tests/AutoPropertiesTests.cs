@@ -281,7 +281,7 @@ namespace Valrizo.T4I.Tests
 
                 c.MaxDimensionUnits = "furlong";
                 new PhysicalProperties(c).SetMaxDimensions(part);
-                Assert.Equal("12", Prop(part, "MaxDimensionX"));
+                Assert.Equal(new[] { "4.72", "in" }, new[] { "X", "Units" }.Select(a => Prop(part, "MaxDimension" + a)));
 
                 c.UseMass = c.MassAsDouble = true;
                 c.MassUnits = "g";

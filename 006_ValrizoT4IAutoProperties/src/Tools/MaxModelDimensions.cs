@@ -45,19 +45,12 @@ namespace Valrizo.T4I.AutoProperties.Tools
 
         private double Dimension(double min, double max)
         {
-            try
-            {
-                // Range box values are in database length units. If the conversion fails, the
-                // unconverted, unrounded difference is returned.
-                var convert = inventor.UnitsOfMeasure.ConvertUnits((max - min), UnitsTypeEnum.kDatabaseLengthUnits, units);
-                var form = Math.Pow(10, precision);
-                // Example: 12.3456 with precision 2 gives 1234.56, rounded to 1235, then 12.35.
-                return Math.Round(convert * form, 0) / form;
-            }
-            catch (Exception)
-            {
-                return max-min;
-            }
+            // Range box values are in database length units. If the conversion fails, the error is
+            // passed on to the caller.
+            var convert = inventor.UnitsOfMeasure.ConvertUnits((max - min), UnitsTypeEnum.kDatabaseLengthUnits, units);
+            var form = Math.Pow(10, precision);
+            // Example: 12.3456 with precision 2 gives 1234.56, rounded to 1235, then 12.35.
+            return Math.Round(convert * form, 0) / form;
         }
     }
 }

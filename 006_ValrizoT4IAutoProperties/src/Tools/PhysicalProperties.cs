@@ -201,9 +201,18 @@ namespace Valrizo.T4I.AutoProperties.Tools
 
         private void SetMaxDimensions(MaxModelDimensions maxModelDimensions, Document document)
         {
-            SetUserPropertyValue(document, physicalPropertiesConfig.MaxDimensionXPropertyName, maxModelDimensions.MaxDimensionX, physicalPropertiesConfig.AlwaysCreateProperty);
-            SetUserPropertyValue(document, physicalPropertiesConfig.MaxDimensionYPropertyName, maxModelDimensions.MaxDimensionY, physicalPropertiesConfig.AlwaysCreateProperty);
-            SetUserPropertyValue(document, physicalPropertiesConfig.MaxDimensionZPropertyName, maxModelDimensions.MaxDimensionZ, physicalPropertiesConfig.AlwaysCreateProperty);
+            try
+            {
+                SetUserPropertyValue(document, physicalPropertiesConfig.MaxDimensionXPropertyName, maxModelDimensions.MaxDimensionX, physicalPropertiesConfig.AlwaysCreateProperty);
+                SetUserPropertyValue(document, physicalPropertiesConfig.MaxDimensionYPropertyName, maxModelDimensions.MaxDimensionY, physicalPropertiesConfig.AlwaysCreateProperty);
+                SetUserPropertyValue(document, physicalPropertiesConfig.MaxDimensionZPropertyName, maxModelDimensions.MaxDimensionZ, physicalPropertiesConfig.AlwaysCreateProperty);
+            }
+            catch (Exception e)
+            {
+                // Units that cannot be converted to write no value and no unit name; the save goes on.
+                log.Error("Set max dimensions failed. Check units identifier: " + physicalPropertiesConfig.MaxDimensionUnits, e);
+                return;
+            }
             // The unit name is stored alongside the values so the numbers can be read correctly.
             SetUserPropertyValue(document, physicalPropertiesConfig.MaxDimensionUnitsPropertyName, physicalPropertiesConfig.MaxDimensionUnits, physicalPropertiesConfig.AlwaysCreateProperty);        
         }
