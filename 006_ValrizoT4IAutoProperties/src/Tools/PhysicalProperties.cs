@@ -8,6 +8,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
     public class PhysicalProperties : ToolBase, IPhysicalProperties
     {
         private readonly IPhysicalPropertiesConfig physicalPropertiesConfig;
+        private string massUnitsUsed;
         /// <summary>
         /// "?." keeps logger creation from throwing if no method is available.
         /// </summary>
@@ -103,7 +104,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
             double mass = GetMassValue(massDocument, requiredUnits);
             if (displayUnits)
             {
-                return string.Format("{0} {1}", mass, requiredUnits);
+                return string.Format("{0} {1}", mass, massUnitsUsed);
             }
             return mass.ToString();
         }
@@ -137,6 +138,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
             double mass = GetMassValue(massDocument);
 
             double convMass;
+            massUnitsUsed = requiredUnits;
             try
             {
                 convMass = massDocument.UnitsOfMeasure.ConvertUnits(mass, UnitsTypeEnum.kKilogramMassUnits,
@@ -148,6 +150,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
                 // Falls back to kg when the configured unit identifier is rejected. The fallback
                 // itself may still throw.
                 convMass = massDocument.UnitsOfMeasure.ConvertUnits(mass, UnitsTypeEnum.kKilogramMassUnits, "kg");
+                massUnitsUsed = "kg";
             }
 
             // Rounding uses MassPrcision, so the precision argument of GetMassString has no
