@@ -47,9 +47,9 @@ namespace Valrizo.T4I.AutoProperties.Tools
         { 
             if (realOrBlank)
             {
-                // Real area is volume divided by thickness. Thickness is a text value parsed in
-                // the current culture, and the result is in database units.
-                return (sheetmetalPart.ComponentDefinition.MassProperties.Volume / double.Parse(smCompDef.ActiveSheetMetalStyle.Thickness)).ToString();
+                // Real area is volume divided by thickness. Thickness is the parameter value in
+                // database units, and the result is in database units.
+                return (sheetmetalPart.ComponentDefinition.MassProperties.Volume / (double)smCompDef.Thickness.Value).ToString();
             }
             else
             {
