@@ -363,6 +363,11 @@ namespace Valrizo.T4I.Tests
                 Assert.True(new ValidateOnSave().CheckDokument(frame, true, true, true));
                 host.App.Documents.ItemByName(host.PathOf("AutoProps-Profile.ipt")).Xml.Element("Parameters").Element("Parameter").SetAttributeValue("value", "33.3333");
                 Assert.False(new ValidateOnSave().CheckDokument(frame, false, true, false));
+
+                // Three profiles of 0.1 m make 0.3 m, which binary floating point misses.
+                host.App.Documents.ItemByName(host.PathOf("AutoProps-Profile.ipt")).Xml.Element("Parameters").Element("Parameter").SetAttributeValue("value", "10");
+                frame.Xml.Element("Occurrences").Add(new XElement("Occurrence", new XAttribute("name", "AutoProps-Profile:3"), new XAttribute("file", "AutoProps-Profile.ipt")));
+                Assert.True(new ValidateOnSave().CheckDokument(frame, false, true, false));
             }
         }
 

@@ -318,10 +318,10 @@ namespace Valrizo.T4I.AutoProperties.Tools
             }
 
             string stringUnitValue = bomRow.ComponentDefinitions[1].BOMQuantity.UnitQuantity;
-            double unitValue = double.Parse(stringUnitValue.Substring(0, stringUnitValue.IndexOf(" ")));
-            double totalValue = double.Parse(bomRow.TotalQuantity.Substring(0, bomRow.TotalQuantity.IndexOf(" ")));
+            double unitValue = double.Parse(stringUnitValue.Split(' ')[0]);
+            double totalValue = double.Parse(bomRow.TotalQuantity.Split(' ')[0]);
 
-            if (bomRow.ItemQuantity * unitValue != totalValue)
+            if (bomRow.ItemQuantity * (decimal)unitValue != (decimal)totalValue)
             {
                 return false;
             }
