@@ -85,9 +85,8 @@ public class ConfigForm : Form
 
     private void btnClose_Click(object sender, EventArgs e)
     {
-        // The Escape key also lands here through CancelButton. Closing with the window's close box
-        // does not click this button, so no restore runs then.
-        RestoreAll();
+        // The Escape key also lands here through CancelButton. The restore runs in FormClosing, so
+        // closing with the window's close box restores as well.
         DialogResult = DialogResult.Cancel;
         Close();
     }
@@ -103,6 +102,11 @@ public class ConfigForm : Form
 
     private void ConfigForm_Load(object sender, EventArgs e)
     {
+    }
+
+    private void ConfigForm_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        if (DialogResult != DialogResult.OK) RestoreAll();
     }
 
     private void FillTabCtrl(IConfigControl[] configCtrls)
@@ -196,6 +200,7 @@ public class ConfigForm : Form
         Name = "ConfigForm";
         Text = "ConfigForm";
         Load += ConfigForm_Load;
+        FormClosing += ConfigForm_FormClosing;
         ResumeLayout(false);
     }
 
