@@ -76,9 +76,10 @@ namespace Valrizo.EvneRa.MfgCommon.Configuration
             RegistryKey configKey = RootKey.CreateSubKey(configuration.Name);
             foreach (System.Collections.Generic.KeyValuePair<string, object> kvp in configuration.ConfigItems)
             {
-                // Writes every item, including ones read from the registry; a null value makes
-                // SetValue throw.
-                configKey.SetValue(kvp.Key, kvp.Value);
+                // Writes every non-null item, including ones read from the registry; null values
+                // are skipped.
+                if (kvp.Value != null)
+                    configKey.SetValue(kvp.Key, kvp.Value);
             }
             configKey.Close();
         }
