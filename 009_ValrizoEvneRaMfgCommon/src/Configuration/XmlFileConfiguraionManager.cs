@@ -43,9 +43,9 @@ public class XmlFileConfiguraionManager : IConfigManager
 
         foreach (XmlNode node in cfgNode.ChildNodes)
         {
-            // InnerXml is used only when the node has no text at all. An empty element therefore
+            // InnerXml is used only when the node has child elements. An empty element therefore
             // yields the empty string.
-            var value = RetypeValue(string.IsNullOrEmpty(node.InnerText) ? FormatXmlString(node.InnerXml) : node.InnerText);
+            var value = RetypeValue(node.SelectSingleNode("*") == null ? node.InnerText : FormatXmlString(node.InnerXml));
 
             if (configuration.ConfigItems.ContainsKey(node.Name))
                 configuration.ConfigItems[node.Name] = value;
@@ -107,9 +107,9 @@ public class XmlFileConfiguraionManager : IConfigManager
 
         if (int.TryParse(value, out var i)) return i;
 
-        if (int.TryParse(value, NumberStyles.Any, culture, out i)) return i;
-
         if (double.TryParse(value, out var d)) return d;
+
+        if (int.TryParse(value, NumberStyles.Any, culture, out i)) return i;
 
         if (double.TryParse(value, NumberStyles.Any, culture, out d)) return d;
 
