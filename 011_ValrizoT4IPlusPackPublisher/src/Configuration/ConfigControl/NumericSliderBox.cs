@@ -113,7 +113,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
         {
             // The current culture is tried first. The invariant retry accepts "0.005" where comma
             // is the decimal separator. Unparseable text reverts to the last Value.
-            if (!double.TryParse(tbValue.Text, out var newValue))
+            if (!double.TryParse(tbValue.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out var newValue))
             {
                 // try parse on dot
                 if (!double.TryParse(tbValue.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out newValue))
@@ -134,6 +134,11 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
             if (newValue < Minimum)
             {
                 newValue = Minimum;
+                if (tbValue.Focused)
+                {
+                    doubleTrackBar1.ValueDouble = newValue;
+                    return;
+                }
                 tbValue.Text = newValue.ToString();
             }
 
