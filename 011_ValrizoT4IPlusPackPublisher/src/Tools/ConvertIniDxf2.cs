@@ -294,7 +294,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         }
 
         /// <summary>
-        /// The current culture is tried first and the invariant culture second. With the default
+        /// The invariant culture is tried first and the current culture second. With the default
         /// number styles, group separators are accepted. So under an English culture "0,25" parses
         /// as 25, while under a German culture it parses as 0.25. Unparsable input gives
         /// defaultValue and a warning that mentions lineWeight even when the value is a chord
@@ -302,8 +302,8 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         /// </summary>
         private static double ParseDouble(string propertyValue, double defaultValue = 0.05)
         {
-            if (!double.TryParse(propertyValue, out var lineWeight) && 
-                !double.TryParse(propertyValue, NumberStyles.Float, CultureInfo.InvariantCulture, out lineWeight))
+            if (!double.TryParse(propertyValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var lineWeight) && 
+                !double.TryParse(propertyValue, out lineWeight))
             {
                 Logger.Warn("Invalid lineWeight value '" + propertyValue + "'");
                 lineWeight = defaultValue;
@@ -637,7 +637,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
             // Booleans are written lowercase, as "true" or "false".
             sb.Append("&RebaseGeometry=" + Convert.ToString(this.rebaseGeometry).ToLower());
             sb.Append("&MergeProfilesIntoPolyline=" + Convert.ToString(this.groupGeometry).ToLower());
-            sb.Append("&SimplifySplines=" + Convert.ToString(this.splineSimplMethod).ToLower());
+            sb.Append("&SimplifySplines=" + Convert.ToString(this.replaceSpline && this.splineSimplMethod).ToLower());
             // The tolerance is written with its unit, for example "0.0200 mm".
             sb.Append("&SplineTolerance=" + chordTolerance);
             return sb.ToString();
