@@ -50,7 +50,7 @@ namespace Valrizo.T4I.Types.Impl
         {
             get { return this.value; }
             // Sets only Text; the backing field is updated by the TextChanged handler.
-            set { this.Text = value.ToString(); }
+            set { this.Text = value.ToString(CultureInfo.CurrentUICulture); }
         }
 
         public decimal Minimum { get; set; }
