@@ -23,8 +23,9 @@ namespace Valrizo.T4I.Types.Impl
 
         private void NumericBox_TextChanged(object sender, System.EventArgs e)
         {
-            // NumberStyles.Any also accepts currency symbols and thousands separators.
-            if (double.TryParse(this.Text, NumberStyles.Any, CultureInfo.CurrentUICulture, out double result))
+            // NumberStyles.Any also accepts currency symbols; thousands separators are accepted only
+            // by the invariant fallback.
+            if (double.TryParse(this.Text, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.CurrentUICulture, out double result))
             {
                 value = result; 
             }
