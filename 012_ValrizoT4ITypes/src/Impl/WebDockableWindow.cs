@@ -26,7 +26,8 @@ namespace Valrizo.T4I.Types.Impl
         public void Create(bool visible = true)
         {
             // Reuses an existing dialog with the same internal name when the indexer returns one.
-            webBrowserDialog = ThisApplication.WebBrowserDialogs[WebBrowserDialogInternalName] ?? ThisApplication.WebBrowserDialogs.Add(WebBrowserDialogInternalName, false);
+            try { webBrowserDialog = ThisApplication.WebBrowserDialogs[WebBrowserDialogInternalName]; } catch { webBrowserDialog = null; }
+            webBrowserDialog = webBrowserDialog ?? ThisApplication.WebBrowserDialogs.Add(WebBrowserDialogInternalName, false);
             
             // ApplyWindowStyle clears these style bits, removing the overlapped-window frame
             // before the dialog is embedded.
