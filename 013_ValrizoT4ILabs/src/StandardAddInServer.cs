@@ -51,7 +51,7 @@ namespace Valrizo.T4I.Labs
             }  
                     
 
-            if (t4iAddin == null)
+            if (t4iAddin == null || !(t4iAddin.Automation is Types.Interfaces.IExtensionLoader))
             {
                 var msg = "T4I Labs is an extension for T4I. This addin can't be loaded independently.";
                 // We have to show this because the regular Windows handler function is called after the Inventor has booted
