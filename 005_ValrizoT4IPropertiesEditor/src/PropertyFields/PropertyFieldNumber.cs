@@ -36,7 +36,7 @@ namespace Valrizo.T4I.PropertiesEditor.PropertyFields
             string orgText = numBox.Text;
             double value;
             // if number is valid
-            if (Double.TryParse(orgText, out value))
+            if (Double.TryParse(orgText, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
             {
                 lastValidValue = value;
                 numBox.Text = value.ToString();
