@@ -84,7 +84,7 @@ public abstract class ConfigurationBase : IConfiguration
 
         // Tried in this order: current culture, then invariant culture with any number style, then
         // Convert for boxed numeric types such as int.
-        if (double.TryParse(val.ToString(), out result)) return result;
+        if (double.TryParse(val.ToString(), NumberStyles.Float, CultureInfo.CurrentCulture, out result)) return result;
 
         if (double.TryParse(val.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out result)) return result;
         try
