@@ -1,6 +1,6 @@
 // Stand-in for the CAD program's API (namespace Inventor): a design project read from its file, which
 // says where the Content Center and library files are; without one the active project is the
-// host's default of Application.007.cs. It is not the CAD program; see README, "Stand-ins".
+// host's default of ErrorManagerAndDesignProject.cs. It is not the CAD program; see README, "Stand-ins".
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;

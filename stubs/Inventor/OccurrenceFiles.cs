@@ -1,6 +1,6 @@
 // Stand-in for the CAD program's API (namespace Inventor): what an occurrence tells of its
 // component without loading it (file, BOM structure) and the documents an assembly's file refers
-// to, on the occurrences of Assembly.001.cs. It is not the CAD program; see README, "Stand-ins".
+// to, on the occurrences of Assemblies.cs. It is not the CAD program; see README, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.Linq;

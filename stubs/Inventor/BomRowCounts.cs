@@ -1,6 +1,6 @@
 // Stand-in for the CAD program's API (namespace Inventor): what a bill of materials' rows count
 // (quantities, suppressed and virtual components, rows merged by part number) and its merge
-// settings, on the BOM of Assembly.001.cs. It is not the CAD program; see README, "Stand-ins".
+// settings, on the BOM of Assemblies.cs. It is not the CAD program; see README, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -158,7 +158,7 @@ namespace Inventor
             [UnitsTypeEnum.kDefaultDisplayLengthUnits] = 0.1,
         };
 
-        /// <summary>Lengths by these factors; masses and units given by name as in UnitsOfMeasure (Model.006.cs).</summary>
+        /// <summary>Lengths by these factors; masses and units given by name as in UnitsOfMeasure (MassAndSheetMetal.cs).</summary>
         public double ConvertUnits(double Value, object InputUnits, object OutputUnits) => Value * Factor(InputUnits, OutputUnits);
     }
 }
