@@ -83,7 +83,7 @@ namespace Valrizo.T4I.QRCodeTools.Commands
           doRetry = (PromptBox.Show(ThisApplication,
             ex.Message + "\r\n" + Resources.Msg_ChangeEntries, "", MessageBoxButtons.YesNo,
             MessageBoxIcon.None, MessageBoxDefaultButton.Button1,
-            (PromptMessageRestrictionsEnum)1) == DialogResult.Yes);
+            PromptMessageRestrictionsEnum.kNonSpecific) == DialogResult.Yes);
         }
       }
       // Empty after a declined retry or an empty encoding result; no symbol is placed then.

@@ -13,18 +13,17 @@ namespace Valrizo.T4I.QRCodeTools.Tools
 
         public static string CalcuateDataMatrix(string text, DmtxScheme dmtxScheme)
         {
-            var _drawingObject = new DmtxImageEncoder();
-            string EANString = text;
+            var encoder = new DmtxImageEncoder();
             string blackChar = new string('█', 1);
             string whiteChar = new string(' ', 1);
             DmtxImageEncoderOptions encoderOptions = new DmtxImageEncoderOptions();
             encoderOptions.Scheme = dmtxScheme;
 
-            bool[,] cells = _drawingObject.EncodeRawData((string)EANString, encoderOptions);
+            bool[,] cells = encoder.EncodeRawData(text, encoderOptions);
             // The first index is the column. Rows are written top to bottom, each ending in CRLF,
             // so a 10×10 matrix yields 120 characters.
-            int Width = (int)cells.GetLength(0);
-            int Height = (int)cells.GetLength(1);
+            int Width = cells.GetLength(0);
+            int Height = cells.GetLength(1);
             string s = "";
             for (int j = 0; j < Height; j++)
             {

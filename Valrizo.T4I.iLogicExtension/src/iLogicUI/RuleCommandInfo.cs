@@ -66,7 +66,7 @@ namespace Valrizo.T4I.iLogicExtension.iLogicUI
         /// </summary>
         public void SetCommandType(int CommandType)
         {
-            this.CommandType = (CommandTypesEnum)(0 < CommandType && CommandType < 256 ? CommandType : 2);
+            this.CommandType = (CommandTypesEnum)(0 < CommandType && CommandType < 256 ? CommandType : (int)CommandTypesEnum.kQueryOnlyCmdType);
         }
     }
 }
