@@ -37,9 +37,7 @@ namespace Valrizo.T4I.PlusPackQuantities
             log.Info("Start");
 
             moduleServer = mServer;
-            // The cast gives null if the host is not an Inventor application, and the property
-            // provider below then gets null.
-            inventor = mServer.ThisApplication as Inventor.Application;
+            inventor = mServer.ThisApplication;
 
             Resources.Culture = mServer.Culture;
 

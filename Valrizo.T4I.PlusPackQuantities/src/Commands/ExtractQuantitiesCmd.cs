@@ -58,7 +58,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                     return;
                 }
 
-                var bom = assyDoc.ComponentDefinition;
+                var componentDefinition = assyDoc.ComponentDefinition;
 
                 // A never-saved document has no file folder or file name yet, and the thumbnail
                 // folder below is derived from that file name.
@@ -76,31 +76,31 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
 
                 // The current merge settings are captured before they are overwritten so the
                 // finally block can put them back.
-                bom.BOM.GetPartNumberMergeSettings2(out currentShowConsumedSetting, out currentOverriddenSetting, out currentOverrideSetting);
+                componentDefinition.BOM.GetPartNumberMergeSettings2(out currentShowConsumedSetting, out currentOverriddenSetting, out currentOverrideSetting);
 
                 // Part-number merging is switched off so rows sharing a part number stay separate
                 // and each file keeps its own quantity.
-                bom.BOM.SetPartNumberMergeSettings2(false, null, null);
+                componentDefinition.BOM.SetPartNumberMergeSettings2(false, null, null);
 
                 // Everything that changes the BOM sits inside this try so the merge settings are
                 // always restored.
                 try
                 {
                     //BOM structured view is required
-                    if (!bom.BOM.StructuredViewEnabled)
+                    if (!componentDefinition.BOM.StructuredViewEnabled)
                     {
                         // Enabling a view changes the document's BOM settings and is not undone
                         // afterwards, unlike the merge settings.
-                        bom.BOM.StructuredViewEnabled = true;
+                        componentDefinition.BOM.StructuredViewEnabled = true;
                     }
 
                     //Set to correct BOMview type including root assembly                
-                    if (bom.BOM.StructuredViewFirstLevelOnly)
+                    if (componentDefinition.BOM.StructuredViewFirstLevelOnly)
                     {
-                        bom.BOM.StructuredViewFirstLevelOnly = false;
+                        componentDefinition.BOM.StructuredViewFirstLevelOnly = false;
                     }
 
-                    BOMView bomViewStructured = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewStructured(bom);
+                    BOMView bomViewStructured = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewStructured(componentDefinition);
 
                     // A null result from the settings is treated as no extra properties to export.
                     var _propertiesToExport = settings.GetPropertiesToExport() ?? new List<Types.Impl.PropertiesSelector.PropertyInfo>();
@@ -110,14 +110,14 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                     Logger.Debug("Get unique PartNameList with Properties");
 
                     //BOM part only is required:
-                    if (!bom.BOM.PartsOnlyViewEnabled)
+                    if (!componentDefinition.BOM.PartsOnlyViewEnabled)
                     {
-                        bom.BOM.PartsOnlyViewEnabled = true;
+                        componentDefinition.BOM.PartsOnlyViewEnabled = true;
                     }
 
                     // The parts-only view gives total part counts across all nesting levels, which
                     // the structured view alone does not.
-                    BOMView bomViewParts = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewPartsOnly(bom);
+                    BOMView bomViewParts = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewPartsOnly(componentDefinition);
 
                     //Get a unique list of parts with quantity for the top assembly file 
                     var topAssyPartList = ExtractQuantitiesTopAssemblyCalculations.GetUniquePartListFromBomView(topAssyPartNameList, bomViewParts);
@@ -225,7 +225,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                 finally
                 {
                     // Restore Original settings
-                    bom.BOM.SetPartNumberMergeSettings2(currentShowConsumedSetting, currentOverriddenSetting, currentOverrideSetting);
+                    componentDefinition.BOM.SetPartNumberMergeSettings2(currentShowConsumedSetting, currentOverriddenSetting, currentOverrideSetting);
                 }            
             }
             catch

@@ -51,7 +51,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
 
                     return;
                 }
-                var bom = assyDoc.ComponentDefinition;
+                var componentDefinition = assyDoc.ComponentDefinition;
 
                 if (assyDoc.FileSaveCounter == 0)
                 {
@@ -72,7 +72,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                 if (settings.PushQuantityPrefix)
                 {
                     // The design tracking property set, which holds the "Project" property.
-                    var designTrackingPropSet = assyDoc.PropertySets["{32853F0F-3444-11D1-9E93-0060B03C1CA6}"];
+                    var designTrackingPropSet = assyDoc.PropertySets[PropertySetGuids.DesignTracking];
                     if (designTrackingPropSet["Project"] != null && designTrackingPropSet["Project"].Value != null && designTrackingPropSet["Project"].Value.ToString() != string.Empty)
                     {
                         _pushQuantityProperty = designTrackingPropSet["Project"].Value?.ToString() + "-" + settings.PushQuantityProperty;
@@ -95,27 +95,27 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                 string[] currentOverriddenSetting;
                 bool currentOverrideSetting;
 
-                bom.BOM.GetPartNumberMergeSettings2(out currentShowConsumedSetting, out currentOverriddenSetting, out currentOverrideSetting);
+                componentDefinition.BOM.GetPartNumberMergeSettings2(out currentShowConsumedSetting, out currentOverriddenSetting, out currentOverrideSetting);
 
                 // Merging is switched off so every file's row keeps its own quantity; the finally
                 // block restores the user's settings.
-                bom.BOM.SetPartNumberMergeSettings2(false, null, null);
+                componentDefinition.BOM.SetPartNumberMergeSettings2(false, null, null);
 
                 try
                 {
                     //BOM structured view is required
-                    if (!bom.BOM.StructuredViewEnabled)
+                    if (!componentDefinition.BOM.StructuredViewEnabled)
                     {
-                        bom.BOM.StructuredViewEnabled = true;
+                        componentDefinition.BOM.StructuredViewEnabled = true;
                     }
 
                     //Set to correct BOMview type including root assembly                
-                    if (bom.BOM.StructuredViewFirstLevelOnly)
+                    if (componentDefinition.BOM.StructuredViewFirstLevelOnly)
                     {
-                        bom.BOM.StructuredViewFirstLevelOnly = false;
+                        componentDefinition.BOM.StructuredViewFirstLevelOnly = false;
                     }
 
-                    BOMView bomViewStructured = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewStructured(bom);
+                    BOMView bomViewStructured = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewStructured(componentDefinition);
                     // SuppressedComponents is static and shared, so it is emptied first to avoid
                     // carrying entries over from an earlier run.
                     PushQuantitiesTopAssemblyCalculations.SuppressedComponents.Clear();
@@ -126,12 +126,12 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                     Logger.Debug("Get unique PartNameList with Properties");
 
                     //BOM part only is required:
-                    if (!bom.BOM.PartsOnlyViewEnabled)
+                    if (!componentDefinition.BOM.PartsOnlyViewEnabled)
                     {
-                        bom.BOM.PartsOnlyViewEnabled = true;
+                        componentDefinition.BOM.PartsOnlyViewEnabled = true;
                     }
 
-                    BOMView bomViewParts = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewPartsOnly(bom);
+                    BOMView bomViewParts = Valrizo.T4I.PlusPackQuantities.Tools.BomViews.BomViewPartsOnly(componentDefinition);
 
                     //Get a unique list of parts with quantity for the top assembly file
                     var topAssyPartList = PushQuantitiesTopAssemblyCalculations.GetQuantityFromPartsOnlyBom(topAssyPartNameList, bomViewParts);
@@ -144,7 +144,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                     //Set quantities for parts
                     foreach (PushPart part in topAssyPartNameList)
                     {
-                        if (Path.GetExtension(part.FilePath) == ".ipt")
+                        if (Path.GetExtension(part.FilePath) == FileExtensions.Part)
                         {
                             // SingleOrDefault throws if more than one row has the same document
                             // path; no match keeps the starting quantity.
@@ -193,7 +193,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                         }
 
                         // The user-defined (custom) property set.
-                        var customProps = part.Document.PropertySets["{D5CDD505-2E9C-101B-9397-08002B2CF9AE}"];
+                        var customProps = part.Document.PropertySets[PropertySetGuids.UserDefined];
                         try
                         {
                             //add quantity
@@ -216,12 +216,11 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                             continue;
                         }
 
-                        var inventorApp = (Inventor.Application)ThisApplication;
                         // Opened invisibly; the reference is released in finally so the document
                         // is not left held open after an error.
-                        var opendoc = inventorApp.Documents.Open(suppressedComponent, false);
+                        var opendoc = ThisApplication.Documents.Open(suppressedComponent, false);
 
-                        var properties = opendoc.PropertySets["{D5CDD505-2E9C-101B-9397-08002B2CF9AE}"];
+                        var properties = opendoc.PropertySets[PropertySetGuids.UserDefined];
 
                         try
                         {
@@ -251,7 +250,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                 finally
                 {
                     // Restore Original settings
-                    bom.BOM.SetPartNumberMergeSettings2(currentShowConsumedSetting, currentOverriddenSetting, currentOverrideSetting);
+                    componentDefinition.BOM.SetPartNumberMergeSettings2(currentShowConsumedSetting, currentOverriddenSetting, currentOverrideSetting);
                 }
 
                 // Shown only after the BOM settings have been restored and no step threw.

@@ -238,7 +238,7 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
             // every entry's PartList. The roll-ups below depend on this.
             foreach (Part part in PartList)
             {
-                topSubPartList.PartList.Add((Part) part.Clone());
+                topSubPartList.PartList.Add(part.Clone());
             }
 
             // Second pass. It needs the first pass done, because a subassembly's totals are read
@@ -351,7 +351,7 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
                         assemblySubPartList.AssemblyPath = bomRowChildDocument.FullDocumentName;
                         foreach (Part part in PartList)
                         {
-                            assemblySubPartList.PartList.Add((Part) part.Clone());
+                            assemblySubPartList.PartList.Add(part.Clone());
                         }
                         if (bomRowChild.ChildRows != null)
                         {
@@ -399,7 +399,7 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
             subPartList2.AssemblyPath = document.FullDocumentName;
             foreach (Part part in PartList)
             {
-                subPartList2.PartList.Add((Part) part.Clone());
+                subPartList2.PartList.Add(part.Clone());
             }
             if (bomRow.ChildRows != null)
             {

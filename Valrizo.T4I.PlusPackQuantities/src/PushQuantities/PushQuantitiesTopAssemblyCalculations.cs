@@ -186,8 +186,8 @@ namespace Valrizo.T4I.PlusPackQuantities.PushQuantities
 
             // The top level is taken from the application's active document, so it must still be
             // the assembly whose BOM this is.
-            var topLevelBom = bomViewStructured.Application as Inventor.Application;
-            if (topLevelBom == null)
+            var application = bomViewStructured.Application as Inventor.Application;
+            if (application == null)
             {
                 throw new ArgumentException("Invalid BOMView", nameof(bomViewStructured));
             }
@@ -195,7 +195,7 @@ namespace Valrizo.T4I.PlusPackQuantities.PushQuantities
             // new Part List with all parts of Top Level component
             // is last Items added to List
             var topLevelAssy = new PushAssemblySubPartList();
-            topLevelAssy.AssemblyPath = topLevelBom.ActiveDocument.FullDocumentName;
+            topLevelAssy.AssemblyPath = application.ActiveDocument.FullDocumentName;
 
             foreach (var part in PartsAndAssembliesList)
             {
