@@ -270,10 +270,10 @@ namespace Valrizo.T4I.AutoProperties.Tools
                 return "A6";
             var fprefix = "A";
             var formatSeparator = ".";
-            var arg1 = this.GetFormatByShortSideLenght(Math.Min(oSheet.Height, oSheet.Width) * 10.0, ref fprefix);
-            var arg2 = this.GetFormatByLongSideLenght(Math.Max(oSheet.Height, oSheet.Width) * 10.0, ref formatSeparator);
+            var shortSideFormat = this.GetFormatByShortSideLenght(Math.Min(oSheet.Height, oSheet.Width) * 10.0, ref fprefix);
+            var longSideFormat = this.GetFormatByLongSideLenght(Math.Max(oSheet.Height, oSheet.Width) * 10.0, ref formatSeparator);
             // Example: 29.7 x 84.1 cm yields "A3.1". 29.7 x 63 cm yields "A3x3A4".
-            return fprefix + arg1 + formatSeparator + arg2;
+            return fprefix + shortSideFormat + formatSeparator + longSideFormat;
         }
     }
 }

@@ -93,11 +93,11 @@ namespace Valrizo.T4I.AutoProperties.Tools
 
             UnitsOfMeasure units = sheetmetalPart.UnitsOfMeasure;
 
-            double length =
+            double width =
                 units.ConvertUnits(smCompDef.FlatPattern.Width, UnitsTypeEnum.kDatabaseLengthUnits,
                     units.LengthUnits);
 
-            return Math.Round(length, numberOfDecimalDigits);
+            return Math.Round(width, numberOfDecimalDigits);
         }
 
         /// <summary>

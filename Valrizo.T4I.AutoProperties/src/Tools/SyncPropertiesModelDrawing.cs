@@ -60,13 +60,12 @@ namespace Valrizo.T4I.AutoProperties.Tools
                 {
                     foreach (var propertyToSync in propertiesToSync)
                     {
-                        // Here the model is passed as source but is the update target below, so
-                        // model values flow from the drawing.
-                        if (!PropertyExists(modelDoc, propertyToSync, out Inventor.Property sourceProperty)) continue;
-                        if (!PropertyExists(drawingDoc, propertyToSync, out Inventor.Property targetProperty)) continue;
+                        // The drawing's value is the source and the model's the target.
+                        if (!PropertyExists(modelDoc, propertyToSync, out Inventor.Property modelProperty)) continue;
+                        if (!PropertyExists(drawingDoc, propertyToSync, out Inventor.Property drawingProperty)) continue;
 
 
-                        UpdatePropertyValue(targetProperty, sourceProperty);
+                        UpdatePropertyValue(drawingProperty, modelProperty);
                     }
                 }
                 

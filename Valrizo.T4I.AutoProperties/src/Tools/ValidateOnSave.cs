@@ -245,7 +245,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
 
         private void CheckValidTotalQuantityInBOM(Inventor.AssemblyDocument assembly)
         {
-            List<string> validParts = new List<string>();
+            List<string> invalidParts = new List<string>();
             bool valid = true;
             Inventor.BOM documentBOM = assembly.ComponentDefinition.BOM;
 
@@ -278,14 +278,12 @@ namespace Valrizo.T4I.AutoProperties.Tools
                 {
                     if (bomRow.TotalQuantity == TotalQunatityNull)
                     {
-                        string rowPartNumber = (string)bomRow.ItemNumber;
-                        validParts.Add(rowPartNumber);
+                        invalidParts.Add(bomRow.ItemNumber);
                         valid = false;
                     }
                     else if (!this.CheckValidTotalQuantityInBOM(bomRow))
                     {
-                        string rowPartNumber = (string)bomRow.ItemNumber;
-                        validParts.Add(rowPartNumber);
+                        invalidParts.Add(bomRow.ItemNumber);
                         valid = false;
                     }
                 }
@@ -293,7 +291,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
 
             if (!valid && !this.errorTotalQuantityInBom.ContainsKey(assembly.DisplayName))
             {
-                this.errorTotalQuantityInBom.Add(assembly.DisplayName, validParts);
+                this.errorTotalQuantityInBom.Add(assembly.DisplayName, invalidParts);
             }
         }
 
