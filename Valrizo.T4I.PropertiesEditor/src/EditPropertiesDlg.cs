@@ -86,10 +86,9 @@ namespace Valrizo.T4I.PropertiesEditor
 
             foreach(Control c in controls)
             {
-                Control p = c;
-                if(p != null)
+                if(c != null)
                 {
-                    p.Dock = DockStyle.Fill;
+                    c.Dock = DockStyle.Fill;
                 }
                 
                 tlpProperties.Controls.Add(c);

@@ -126,56 +126,56 @@ namespace Valrizo.T4I.PropertiesEditor.Commands
     private iPropertyInfo[] GetPropertyInfosByDocument(Document doc)
     {
       #region Fill Properties from Configfile
-      iPropertyInfo[] strArray;
+      iPropertyInfo[] propertyInfos;
       switch (doc.DocumentType)
       {
         case DocumentTypeEnum.kAssemblyDocumentObject:
-          strArray = GetPropertyInfos(this.AssemblyInfos);
+          propertyInfos = GetPropertyInfos(this.AssemblyInfos);
           // The weldment list replaces the assembly list only when it has entries; otherwise
           // assemblies of this subtype use the assembly list or Default.
           if (doc.DocumentSubType.DocumentSubTypeID == "{28EC8354-9024-440F-A8A2-0E0E55D635B0}" && this.WeldmentInfos != null && this.WeldmentInfos.Count > 0)
           {
 
-            strArray = this.WeldmentInfos.ToArray();
+            propertyInfos = this.WeldmentInfos.ToArray();
 
           }
           break;
         case DocumentTypeEnum.kDesignElementDocumentObject:
           // Document types without their own list always use Default.
-          strArray = GetPropertyInfos(null);
+          propertyInfos = GetPropertyInfos(null);
           break;
         case DocumentTypeEnum.kDrawingDocumentObject:
-          strArray = GetPropertyInfos(this.DrawingInfos);
+          propertyInfos = GetPropertyInfos(this.DrawingInfos);
           break;
         case DocumentTypeEnum.kForeignModelDocumentObject:
-          strArray = GetPropertyInfos(null);
+          propertyInfos = GetPropertyInfos(null);
           break;
         case DocumentTypeEnum.kNoDocument:
-          strArray = GetPropertyInfos(null);
+          propertyInfos = GetPropertyInfos(null);
           break;
         case DocumentTypeEnum.kPartDocumentObject:
-          strArray = GetPropertyInfos(this.PartInfos);
+          propertyInfos = GetPropertyInfos(this.PartInfos);
           // Same rule for the sheet metal subtype over the part list.
           if (doc.DocumentSubType.DocumentSubTypeID == "{9C464203-9BAE-11D3-8BAD-0060B0CE6BB4}" && this.SheetMetalInfos != null && this.SheetMetalInfos.Count > 0)
           {
-            strArray = this.SheetMetalInfos.ToArray();
+            propertyInfos = this.SheetMetalInfos.ToArray();
           }
           break;
         case DocumentTypeEnum.kPresentationDocumentObject:
-          strArray = GetPropertyInfos(this.PresentationInfos);
+          propertyInfos = GetPropertyInfos(this.PresentationInfos);
           break;
         case DocumentTypeEnum.kSATFileDocumentObject:
-          strArray = GetPropertyInfos(null);
+          propertyInfos = GetPropertyInfos(null);
           break;
         case DocumentTypeEnum.kUnknownDocumentObject:
-          strArray = GetPropertyInfos(null);
+          propertyInfos = GetPropertyInfos(null);
           break;
         default:
-          strArray = GetPropertyInfos(null);
+          propertyInfos = GetPropertyInfos(null);
           break;
       }
       #endregion
-      return strArray;
+      return propertyInfos;
     }
 
     #endregion

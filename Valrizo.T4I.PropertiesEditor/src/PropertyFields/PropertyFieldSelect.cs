@@ -32,7 +32,7 @@ namespace Valrizo.T4I.PropertiesEditor.PropertyFields
             
             // Saves the typed text, not only the selected item, so values outside the list are
             // written as typed.
-            oProp.Value = comboBox.Text.ToString();
+            oProp.Value = comboBox.Text;
         }
 
         /// <summary>
