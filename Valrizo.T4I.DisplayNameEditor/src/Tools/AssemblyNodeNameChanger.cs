@@ -267,10 +267,10 @@ namespace Valrizo.T4I.DisplayNameEditor.Tools
                 }
 
                 msg.AdoptMessages("Invalid occurrences", true);
-                var b = inventor.ErrorManager.Show("Rename assembly nodes", true, false);
+                var pressedButton = inventor.ErrorManager.Show("Rename assembly nodes", true, false);
                 // Renaming continues only when Show returns kCancelButton; any other result leaves
                 // every name unchanged.
-                if (b != ButtonTypeEnum.kCancelButton)
+                if (pressedButton != ButtonTypeEnum.kCancelButton)
                     return;
             }
 

@@ -314,9 +314,9 @@ namespace Valrizo.T4I.PlusPackQuantities.ExtractQuantities
             return FullFilenameWithState(assy as Document);
         }
 
-        internal static string FilenameWithState(PartDocument assy)
+        internal static string FilenameWithState(PartDocument part)
         {
-            return FullFilenameWithState(assy as Document);
+            return FullFilenameWithState(part as Document);
         }
 
         /// <summary>
