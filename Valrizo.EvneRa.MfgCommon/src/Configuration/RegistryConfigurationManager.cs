@@ -66,8 +66,7 @@ namespace Valrizo.EvneRa.MfgCommon.Configuration
 
             // Any default (unnamed) value on the key marks the group read-only, whatever its
             // content.
-            object temp = configKey.GetValue("");
-            configuration.SetReadOnly(temp != null);
+            configuration.SetReadOnly(configKey.GetValue("") != null);
             configKey.Close();
         }
 

@@ -157,10 +157,10 @@ namespace Valrizo.T4I.Helpdesk.Tools
             }
         }
 
-        private bool IsExecutable(string extractedTeamViewerExe)
+        private bool IsExecutable(string fileName)
         {
             var valid = false;
-            using (var stream = new FileStream(extractedTeamViewerExe, FileMode.Open, FileAccess.Read))
+            using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 valid = stream.ReadByte() == 'M' && stream.ReadByte() == 'Z';
                 stream.Close();

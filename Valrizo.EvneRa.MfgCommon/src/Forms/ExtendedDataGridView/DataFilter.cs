@@ -417,8 +417,7 @@ namespace Valrizo.EvneRa.MfgCommon.Forms.ExtendedDataGridView
 		private string			StringForLikeClauseInnerWildCard(string columnName, string arg)
 		{
 			// Like Filter "aa*cc*ee" に対して不足の条件を追加 (" AND column LIKE '*cc*ee'")
-			var				s = arg.Replace("'", "''").Replace("*", string.Format("*' AND {0} LIKE '*", columnName));
-			return s;
+			return arg.Replace("'", "''").Replace("*", string.Format("*' AND {0} LIKE '*", columnName));
 		}
 
 		/// <summary>
