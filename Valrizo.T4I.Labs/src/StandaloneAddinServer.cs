@@ -419,7 +419,7 @@ namespace Valrizo.T4I.Labs
             var titleOfT4ITabInRibbon = "Be.Smart Labs";
 
             // For the individual ribbons, TAB string and RIBBON PANEL do not correspond.  This is the R.P. another level down for the sketched-based features (e.g., Extrude ,...)
-            var panelIdPart = "Valrizo.T4ILabs.AsmPanel";
+            var panelIdAsm = "Valrizo.T4ILabs.AsmPanel";
             var panelIdPrt = "Valrizo.T4ILabs.PrtPanel";
             // The drawing panel uses the same id as the assembly panel; each is created on a
             // different tab.
@@ -434,7 +434,7 @@ namespace Valrizo.T4I.Labs
             RibbonTab t4iTabDrawing = ribbonUi.CreateRibbonTab(ribbonUi.Ribbons.DrawingRibbon, titleOfT4ITabInRibbon, tabIdDrawing, "");
 
             // The RibbonTab and a name for the RibbonPanel go into the following.
-            RibbonPanel t4iExtensionsPanelOnAssemblyTab = ribbonUi.CreateRibbonPanel(t4iTabAssembly, titleOfT4IExtensionsPanel, panelIdPart, "");
+            RibbonPanel t4iExtensionsPanelOnAssemblyTab = ribbonUi.CreateRibbonPanel(t4iTabAssembly, titleOfT4IExtensionsPanel, panelIdAsm, "");
             RibbonPanel t4iExtensionsPanelOnPartTab = ribbonUi.CreateRibbonPanel(t4iTabParts, titleOfT4IExtensionsPanel, panelIdPrt, "");
             RibbonPanel t4iExtensionsPanelOnDrawingTab = ribbonUi.CreateRibbonPanel(t4iTabDrawing, titleOfT4IExtensionsPanel, panelIdDrw, "");
 

@@ -198,87 +198,87 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         public static DXFLayer CreateLayer(string argOptions, string dxfLayerName)
         {
             // The text before the first ':' is used as-is for the layer's name in the DXF.
-            var om = argOptions.Split(new char[] { ':' })[0];
-            var tmp = argOptions.Replace(om + ":", string.Empty).Split(new char[] { ';' });
-            var modelViewsVisible = tmp[0].Replace("Visibility=", string.Empty).ToLower().ToLower().Equals("on");
+            var layerName = argOptions.Split(new char[] { ':' })[0];
+            var layerOptions = argOptions.Replace(layerName + ":", string.Empty).Split(new char[] { ';' });
+            var modelViewsVisible = layerOptions[0].Replace("Visibility=", string.Empty).ToLower().ToLower().Equals("on");
 
-            var lineType = tmp[1].Replace("LinePattern=", string.Empty);
+            var lineType = layerOptions[1].Replace("LinePattern=", string.Empty);
 
             // Maps the INI line-pattern codes onto the values written out. Any code that is not
             // listed falls back to the same value as "28100".
             if (lineType.Equals("28100"))
             {
-                // int.ToString() gives the decimal form of the hex literal, not a hex string.
-                lineType = 0x00009301.ToString();
+                // The line pattern's number is written in decimal form.
+                lineType = ((int)DxfLinePattern.Continuous).ToString();
             }
             else if (lineType.Equals("28101"))
             {
-                lineType = 0x00009302.ToString();
+                lineType = ((int)DxfLinePattern.Dotted).ToString();
             }
             else if (lineType.Equals("28104"))
             {
-                lineType = 0x00009303.ToString();
+                lineType = ((int)DxfLinePattern.Dashed).ToString();
             }
             else if (lineType.Equals("28106"))
             {
-                lineType = 0x00009304.ToString();
+                lineType = ((int)DxfLinePattern.LongDash).ToString();
             }
             else if (lineType.Equals("28108"))
             {
-                lineType = 0x00009305.ToString();
+                lineType = ((int)DxfLinePattern.LongDash2).ToString();
             }
             else if (lineType.Equals("28110"))
             {
-                lineType = 0x00009306.ToString();
+                lineType = ((int)DxfLinePattern.DashDot2x2).ToString();
             }
             else if (lineType.Equals("28112"))
             {
-                lineType = 0x00009307.ToString();
+                lineType = ((int)DxfLinePattern.DashDot2x3).ToString();
             }
             else if (lineType.Equals("28114"))
             {
-                lineType = 0x00009308.ToString();
+                lineType = ((int)DxfLinePattern.DashDotDot).ToString();
             }
             else if (lineType.Equals("28103"))
             {
-                lineType = 0x0000930A.ToString();
+                lineType = ((int)DxfLinePattern.DashDot).ToString();
             }
             else if (lineType.Equals("28105"))
             {
-                lineType = 0x0000930B.ToString();
+                lineType = ((int)DxfLinePattern.MDash).ToString();
             }
             else if (lineType.Equals("28107"))
             {
-                lineType = 0x0000930C.ToString();
+                lineType = ((int)DxfLinePattern.MDash2).ToString();
             }
             else if (lineType.Equals("28109"))
             {
-                lineType = 0x0000930D.ToString();
+                lineType = ((int)DxfLinePattern.ShortDash).ToString();
             }
             else if (lineType.Equals("28111"))
             {
-                lineType = 0x0000930E.ToString();
+                lineType = ((int)DxfLinePattern.ShortDash2).ToString();
             }
             else if (lineType.Equals("28113"))
             {
-                lineType = 0x0000930F.ToString();
+                lineType = ((int)DxfLinePattern.ShortDotted).ToString();
             }
             else
             {
-                lineType = 0x00009301.ToString();
+                lineType = ((int)DxfLinePattern.Continuous).ToString();
             }
 
 
-            var lineWeight = tmp[2].Replace("LineWeight=", string.Empty);
+            var lineWeight = layerOptions[2].Replace("LineWeight=", string.Empty);
             // Decimal commas become points so the weight is passed on in invariant form.
             lineWeight = lineWeight.Replace(',', '.');
 
-            var lineColor = tmp[3].Replace("Color=", string.Empty);
+            var lineColor = layerOptions[3].Replace("Color=", string.Empty);
             // Commas between the color parts become ';', so for example "255,0,0" becomes
             // "255;0;0".
             lineColor = lineColor.Replace(',', ';');
 
-            return new DXFLayer(dxfLayerName, om, modelViewsVisible, lineType, lineWeight, lineColor);
+            return new DXFLayer(dxfLayerName, layerName, modelViewsVisible, lineType, lineWeight, lineColor);
         }
     }
 }
