@@ -100,9 +100,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
         [LocalizedDescription("Pdf vector resolution", "LocDesc_VectorResolution")]
         public PdfDpiOptions VectorResolution
         {
-            // The default 400 is cast straight to PdfDpiOptions, so PdfDpiOptions must keep a
-            // member whose value is 400, or the default reads back as an unnamed enum value.
-            get { return (PdfDpiOptions)GetSetting("VectorResolution", 400); }
+            get { return (PdfDpiOptions)GetSetting("VectorResolution", (int)PdfDpiOptions.DPI_400); }
             // Saved as the raw int; a stored number with no matching PdfDpiOptions member is still
             // returned by the getter, because the cast never checks it.
             set { SetSetting("VectorResolution", (int)value); }
@@ -515,7 +513,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
                 // The stored value is in millimetres, as the description states; 0.01 therefore
                 // means a hundredth of a millimetre, whatever units the model uses.
                 return
-                                    GetSetting("IgesSplineFitAccuracy", (double)0.01);                                    
+                                    GetSetting("IgesSplineFitAccuracy", 0.01);                                    
             }
             set { SetSetting("IgesSplineFitAccuracy", value); }
         }
@@ -617,7 +615,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
             // All four STL mesh limits default to 0 and are stored as doubles; the (double) casts
             // keep the int literal off the int overload.
             get { return GetSetting("StlSurfaceDeviation", (double)0); }
-            set { SetSetting("StlSurfaceDeviation", (double)value); }
+            set { SetSetting("StlSurfaceDeviation", value); }
         }
 
         /// <summary>
@@ -629,7 +627,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
         public double StlNormalDeviation
         {
             get { return GetSetting("StlNormalDeviation", (double)0); }
-            set { SetSetting("StlNormalDeviation", (double)value); }
+            set { SetSetting("StlNormalDeviation", value); }
         }
 
         /// <summary>
@@ -643,7 +641,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
             // A stored value of 0 is returned unchanged; nothing here checks the value against a
             // range.
             get { return GetSetting("StlMaxEdgeLength", (double)0); }
-            set { SetSetting("StlMaxEdgeLength", (double)value); }
+            set { SetSetting("StlMaxEdgeLength", value); }
         }
 
         /// <summary>
@@ -655,7 +653,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
         public double StlAspectRatio
         {
             get { return GetSetting("StlAspectRatio", (double)0); }
-            set { SetSetting("StlAspectRatio", (double)value); }
+            set { SetSetting("StlAspectRatio", value); }
         }
 
         /// <summary>
@@ -667,8 +665,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
         public bool StlAllowMoveMeshNode
         {
             get { return GetSetting("StlAllowMoveMeshNode", false); }
-            // The cast to bool does nothing, since value is already a bool.
-            set { SetSetting("StlAllowMoveMeshNode", (bool)value); }
+            set { SetSetting("StlAllowMoveMeshNode", value); }
         }
 
         /// <summary>
@@ -686,7 +683,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration
             }
             // Defaults to true; the DefaultValue attribute above carries the same value, so a new
             // configuration shows as unchanged in the property grid.
-            set { SetSetting("StlExportColor", (bool)value); }
+            set { SetSetting("StlExportColor", value); }
         }
 
         #endregion

@@ -69,9 +69,9 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
                 // The constructor pre-fills 15 default layers. They are cleared so that only
                 // layers read from the file count towards the 15 and reach the export.
                 inifile.layers.Clear();
-                var sr = File.ReadAllLines(path, encoding);
+                var lines = File.ReadAllLines(path, encoding);
                 {
-                    foreach (var line in sr)
+                    foreach (var line in lines)
                     {
                         //line parsing
                         var split = line.Split("=".ToCharArray(), 2);
@@ -302,14 +302,14 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         /// </summary>
         private static double ParseDouble(string propertyValue, double defaultValue = 0.05)
         {
-            if (!double.TryParse(propertyValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var lineWeight) && 
-                !double.TryParse(propertyValue, out lineWeight))
+            if (!double.TryParse(propertyValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) && 
+                !double.TryParse(propertyValue, out value))
             {
                 Logger.Warn("Invalid lineWeight value '" + propertyValue + "'");
-                lineWeight = defaultValue;
+                value = defaultValue;
             }
 
-            return lineWeight;
+            return value;
         }
         
         /// <summary>

@@ -138,7 +138,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         {
             // The translator add-in is looked up by its id. If it is not loaded, nothing is
             // written and no message is shown.
-            TranslatorAddIn stlAddIn = this.inventor.ApplicationAddIns.ItemById["{533E9A98-FC3B-11D4-8E7E-0010B541CD80}"] as TranslatorAddIn;
+            TranslatorAddIn stlAddIn = this.inventor.ApplicationAddIns.ItemById[TranslatorAddInItemIds.STL] as TranslatorAddIn;
             if (stlAddIn == null) return;
 
             // A null folder means the configured folder does not exist and the user has already
@@ -173,7 +173,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
 
         public void PublishIges(Document modelDocument)
         {
-            TranslatorAddIn igesAddIn = this.inventor.ApplicationAddIns.ItemById["{90AF7F44-0C01-11D5-8E83-0010B541CD80}"] as TranslatorAddIn;
+            TranslatorAddIn igesAddIn = this.inventor.ApplicationAddIns.ItemById[TranslatorAddInItemIds.IGES] as TranslatorAddIn;
             if (igesAddIn == null) return;
 
             string fileworkFolder = OutputFolder(this.settings.ExportFolderIGES, "IGES", modelDocument.FullFileName);
@@ -201,7 +201,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
 
         public void PublishSat(Document modelDocument)
         {
-            TranslatorAddIn satAddIn = this.inventor.ApplicationAddIns.ItemById["{89162634-02B6-11D5-8E80-0010B541CD80}"] as TranslatorAddIn;
+            TranslatorAddIn satAddIn = this.inventor.ApplicationAddIns.ItemById[TranslatorAddInItemIds.SAT] as TranslatorAddIn;
             if (satAddIn == null) return;
 
             string fileworkFolder = OutputFolder(this.settings.ExportFolderSAT, "SAT", modelDocument.FullFileName);
@@ -223,7 +223,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
 
         public void PublishStep(Document modelDocument)
         {
-            TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById["{90AF7F40-0C01-11D5-8E83-0010B541CD80}"] as TranslatorAddIn;
+            TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById[TranslatorAddInItemIds.STEP] as TranslatorAddIn;
             if (addIn == null) return;
 
             string fileworkFolder = OutputFolder(this.settings.ExportFolderSTEP, "STEP", modelDocument.FullFileName);
@@ -256,7 +256,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         {
             // The SubType id decides whether this counts as a sheet metal part. The cast below is
             // a second guard on the same condition.
-            if (partDoc.SubType != "{9C464203-9BAE-11D3-8BAD-0060B0CE6BB4}")
+            if (partDoc.SubType != SubTypeGuids.SheetMetalPart)
             {
                 reason = Resources.Msg_Publisher_PublishFlatpatternDxfPrecheck_This_is_not_a_sheet_metal_part;
                 return false;
@@ -366,7 +366,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
         /// </summary>
         public void PublishDxf(DrawingDocument drawingDocument)
         {
-            TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById["{C24E3AC2-122E-11D5-8E91-0010B541CD80}"] as TranslatorAddIn;
+            TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById[TranslatorAddInItemIds.AutocadDWG] as TranslatorAddIn;
             if (addIn == null) return;
 
             string fileworkFolder = OutputFolder(this.settings.ExportFolderDXF2D, "DXF-drawing", drawingDocument.FullFileName);
@@ -397,7 +397,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
 
         public void PublishDwg(DrawingDocument drawingDocument)
         {
-            TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById["{C24E3AC2-122E-11D5-8E91-0010B541CD80}"] as TranslatorAddIn;
+            TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById[TranslatorAddInItemIds.AutocadDWG] as TranslatorAddIn;
             if (addIn == null) return;
 
             string fileworkFolder = OutputFolder(this.settings.DwgExportFolder, "DWG", drawingDocument.FullFileName);
@@ -442,7 +442,7 @@ namespace Valrizo.T4I.PlusPackPublisher.Tools
             var generatedFiles = new List<string>();
             try
             {
-                TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById["{0AC6FD96-2F4D-42CE-8BE0-8AEA580399E4}"] as TranslatorAddIn;
+                TranslatorAddIn addIn = this.inventor.ApplicationAddIns.ItemById[TranslatorAddInItemIds.PDF] as TranslatorAddIn;
                 if (addIn == null) return generatedFiles.ToArray();
 
                 string fileworkFolder = OutputFolder(this.settings.ExportFolderPDF, "PDF", drawingDocument.FullFileName);
