@@ -42,7 +42,7 @@ namespace Valrizo.T4I.Labs
             // add-in.
             try
             {
-                t4iAddin = inventor.ApplicationAddIns.get_ItemById("{0e77709f-2dfa-4e12-960d-836f654a3f78}");
+                t4iAddin = inventor.ApplicationAddIns.get_ItemById(T4IClientId);
 
             }
             catch (Exception)

@@ -55,8 +55,8 @@ namespace Valrizo.T4I
         public object Automation => this;
 
         /// <summary>
-        /// The modules this add-in hosts; each module folder joins here when it comes into the build.
-        /// 002 comes last: it places its rule buttons on panels the other modules build.
+        /// The modules this add-in hosts. The iLogic extension comes last: it places its rule buttons
+        /// on panels the other modules build.
         /// </summary>
         private static IEnumerable<IModule> CreateModules() => new IModule[]
         {
