@@ -173,21 +173,8 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                     //Set corresponding quantities to each file
                     foreach (PushPart part in topAssyPartNameList)
                     {
-                        // Content Center and library files are never written to, so they are
-                        // skipped before any property is touched.
-                        if (IsCcPath(part.FilePath))
-                        {
-                            continue;
-                        }
-
-                        if (IsLibraryPath(part.FilePath))
-                        {
-                            continue;
-                        }
-
-                        // Read-only files are skipped only when the setting asks for it; otherwise
-                        // writing is tried anyway.
-                        if (settings.PushQuantitySkipReadOnly && IsReadOnly(part.FilePath))
+                        // Skipped files are left before any property is touched.
+                        if (IsSkippedPath(part.FilePath))
                         {
                             continue;
                         }
@@ -210,8 +197,7 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
                     foreach (var suppressedComponent in suppressedComponents)
                     {
                         // These are saved below, so the files skipped above are skipped here too.
-                        if (IsCcPath(suppressedComponent) || IsLibraryPath(suppressedComponent) ||
-                            settings.PushQuantitySkipReadOnly && IsReadOnly(suppressedComponent))
+                        if (IsSkippedPath(suppressedComponent))
                         {
                             continue;
                         }
@@ -269,6 +255,13 @@ namespace Valrizo.T4I.PlusPackQuantities.Commands
         }
 
         #region Private methods        
+
+        /// <summary>
+        /// Content Center and library files are never written to. Read-only files are skipped
+        /// only when the setting asks for it; otherwise writing is tried anyway.
+        /// </summary>
+        private bool IsSkippedPath(string filename) =>
+            IsCcPath(filename) || IsLibraryPath(filename) || settings.PushQuantitySkipReadOnly && IsReadOnly(filename);
 
         /// <summary>
         /// A relative library path starting with "." is resolved against the project file's folder,
