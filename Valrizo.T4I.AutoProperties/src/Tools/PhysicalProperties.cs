@@ -8,7 +8,6 @@ namespace Valrizo.T4I.AutoProperties.Tools
     public class PhysicalProperties : ToolBase, IPhysicalProperties
     {
         private readonly IPhysicalPropertiesConfig physicalPropertiesConfig;
-        private string massUnitsUsed;
         /// <summary>
         /// "?." keeps logger creation from throwing if no method is available.
         /// </summary>
@@ -101,7 +100,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
         /// <returns>The mass of the document as a string in the requested units.</returns>
         private string GetMassString(Document massDocument, string requiredUnits, int precision, bool displayUnits)
         {
-            double mass = GetMassValue(massDocument, requiredUnits);
+            double mass = GetMassValue(massDocument, requiredUnits, out string massUnitsUsed);
             if (displayUnits)
             {
                 return string.Format("{0} {1}", mass, massUnitsUsed);
@@ -133,7 +132,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
             return 0;
         }
 
-        private double GetMassValue(Document massDocument, string requiredUnits)
+        private double GetMassValue(Document massDocument, string requiredUnits, out string massUnitsUsed)
         {
             double mass = GetMassValue(massDocument);
 
@@ -166,7 +165,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
 
             if (physicalPropertiesConfig.MassAsDouble)
             {
-                var mass = GetNumericValue(GetMassValue(massDocument, physicalPropertiesConfig.MassUnits));
+                var mass = GetNumericValue(GetMassValue(massDocument, physicalPropertiesConfig.MassUnits, out _));
 
                 SetUserPropertyValue(propDocument, physicalPropertiesConfig.MassPropName, mass,
                     physicalPropertiesConfig.AlwaysCreateProperty);
@@ -212,7 +211,7 @@ namespace Valrizo.T4I.AutoProperties.Tools
             }
             catch (Exception e)
             {
-                // Units that cannot be converted to write no value and no unit name; the save goes on.
+                // Units that cannot be converted leave no value and no unit name; the save goes on.
                 log.Error("Set max dimensions failed. Check units identifier: " + physicalPropertiesConfig.MaxDimensionUnits, e);
                 return;
             }

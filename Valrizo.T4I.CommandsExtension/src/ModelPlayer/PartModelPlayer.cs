@@ -58,8 +58,8 @@ namespace Valrizo.T4I.CommandsExtension.ModelPlayer
         /// <summary>
         /// Returns the node whose children are the feature list. For sheet metal, this is the flat
         /// pattern or folded model child, depending on which one is active, or the top node while
-        /// the part has no flat pattern. Returns null for other
-        /// definitions, which Init does not guard against.
+        /// the part has no flat pattern. Returns null for other definitions, which Init does not
+        /// guard against.
         /// </summary>
         private BrowserNode ModelTopNode(BrowserPane browserPane)
         {
