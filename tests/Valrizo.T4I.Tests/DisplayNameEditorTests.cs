@@ -153,12 +153,12 @@ namespace Valrizo.T4I.Tests
                 var frame = (AssemblyDocument)host.Open("Names-Frame.iam");
                 var changer = new AssemblyNodeNameChanger(host.App);
 
+                host.App.PromptAnswers.Enqueue(DialogResult.Cancel);
                 changer.RenameNodes(frame, PartNumber);
                 Assert.Contains("[error manager]     Grease:1 : Duplicate name", host.Output);
                 Assert.Contains("[error manager]     Tape:1 : Missing property or value", host.Output);
                 Assert.Equal("Names-Bolt:1", frame.ComponentDefinition.Occurrences[1].Name);
 
-                host.App.PromptAnswers.Enqueue(DialogResult.Cancel);
                 changer.RenameNodes(frame, PartNumber);
                 Assert.Equal(new[] { "B-10:1", "P-20:1", "B-10:2", "S-30:1", "RAL5010:1", "RAL5010:2", "Grease:1", "Tape:1", "Spare:1" }, SavedNames(host));
 

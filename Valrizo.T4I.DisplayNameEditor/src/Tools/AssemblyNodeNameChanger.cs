@@ -268,9 +268,9 @@ namespace Valrizo.T4I.DisplayNameEditor.Tools
 
                 msg.AdoptMessages("Invalid occurrences", true);
                 var pressedButton = inventor.ErrorManager.Show("Rename assembly nodes", true, false);
-                // Renaming continues only when Show returns kCancelButton; any other result leaves
-                // every name unchanged.
-                if (pressedButton != ButtonTypeEnum.kCancelButton)
+                // Canceling the message leaves every name unchanged; any other result goes on
+                // renaming.
+                if (pressedButton == ButtonTypeEnum.kCancelButton)
                     return;
             }
 
