@@ -238,6 +238,13 @@ namespace Valrizo.T4I.Tests
                     host.Host.Run("Settings");
                     Assert.True(config.AutoPDF);
                     Assert.Equal("Jane Roe", config.Author);
+
+                    // A binary config with colours, restored over the ASCII page, keeps its colours.
+                    config.StlOutputFileType = StlOutputFileType.ASCII;
+                    ModuleOf(host).ConfigCtrl.Restore();
+                    (config.StlOutputFileType, config.StlExportColor) = (StlOutputFileType.BINARY, true);
+                    ModuleOf(host).ConfigCtrl.Restore();
+                    Assert.True(config.StlExportColor);
                 }
                 finally
                 {

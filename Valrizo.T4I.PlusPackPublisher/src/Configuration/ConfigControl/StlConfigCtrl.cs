@@ -392,6 +392,10 @@ namespace Valrizo.T4I.PlusPackPublisher.Configuration.ConfigControl
 
         private void rbFormatAscii_CheckedChanged(object sender, EventArgs e)
         {
+            // Also fires when ASCII is unchecked, e.g. while a binary config is loaded; only
+            // checking ASCII clears the colours.
+            if (!rbFormatAscii.Checked)
+                return;
             if (c == null)
             {
                 Logger.Warn("Config is null in rbFormatAscii_CheckedChanged");
